@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// It has no members and does nothing when attached.
+/// </summary>
+public class xmlParserbubble : MonoBehaviour {
+	
+}
