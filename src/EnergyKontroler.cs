@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Komunikacija;
+using static Komunikacija;
 
 public class EnergyKontroler : MonoBehaviour
 {

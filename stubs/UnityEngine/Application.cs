@@ -1,0 +1,171 @@
+// Stand-in for the Unity engine: Application (paths, scene loading, quit, screenshots) and Screen.
+using System.IO;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        internal bool gotovo;
+
+        public bool isDone
+        {
+            get { return gotovo; }
+        }
+
+        public float progress
+        {
+            get { return gotovo ? 1f : 0.9f; }
+        }
+
+        public bool allowSceneActivation { get; set; } = true;
+
+        internal static AsyncOperation Done()
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.gotovo = true;
+            return op;
+        }
+    }
+
+    public static class Application
+    {
+        internal static int ucitanaScena;
+        internal static string putanja = Path.GetTempPath();
+        static int zakazanaScena = -1;
+        static AsyncOperation zakazanaOperacija;
+
+        internal static void ResetStatics()
+        {
+            ucitanaScena = 0;
+            zakazanaScena = -1;
+            zakazanaOperacija = null;
+        }
+
+        public static string persistentDataPath
+        {
+            get { return putanja; }
+        }
+
+        public static string dataPath
+        {
+            get { return putanja; }
+        }
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static int loadedLevel
+        {
+            get { return ucitanaScena; }
+        }
+
+        public static string loadedLevelName
+        {
+            get
+            {
+                string ime;
+                return Host.imenaScena.TryGetValue(ucitanaScena, out ime) ? ime : "";
+            }
+        }
+
+        public static bool isLoadingLevel
+        {
+            get { return zakazanaScena >= 0; }
+        }
+
+        public static void LoadLevel(int index)
+        {
+            zakazanaScena = index;
+        }
+
+        public static void LoadLevel(string name)
+        {
+            foreach (var par in Host.imenaScena)
+            {
+                if (par.Value == name)
+                {
+                    LoadLevel(par.Key);
+                    return;
+                }
+            }
+            Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+        }
+
+        public static AsyncOperation LoadLevelAsync(int index)
+        {
+            LoadLevel(index);
+            zakazanaOperacija = new AsyncOperation();
+            return zakazanaOperacija;
+        }
+
+        internal static void UcitajAkoTreba()
+        {
+            if (zakazanaScena < 0)
+            {
+                return;
+            }
+            int n = zakazanaScena;
+            AsyncOperation op = zakazanaOperacija;
+            zakazanaScena = -1;
+            zakazanaOperacija = null;
+            Engine.UcitajScenu(n);
+            if (op != null)
+            {
+                op.gotovo = true;
+            }
+        }
+
+        public static void Quit()
+        {
+            Host.Quit();
+        }
+
+        // Android writes the screenshot under persistentDataPath; the stand-in writes a blank image of the screen's size.
+        public static void CaptureScreenshot(string filename)
+        {
+            CaptureScreenshot(filename, 1);
+        }
+
+        public static void CaptureScreenshot(string filename, int superSize)
+        {
+            string put = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
+            Directory.CreateDirectory(Path.GetDirectoryName(put));
+            File.WriteAllBytes(put, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
+        }
+    }
+
+    public enum ScreenOrientation
+    {
+        Unknown = 0,
+        Portrait = 1,
+        PortraitUpsideDown = 2,
+        LandscapeLeft = 3,
+        LandscapeRight = 4,
+        AutoRotation = 5,
+        Landscape = 3
+    }
+
+    public static class Screen
+    {
+        internal static int sirina = 720;
+        internal static int visina = 1280;
+
+        internal static void ResetStatics()
+        {
+            sirina = 720;
+            visina = 1280;
+            orientation = ScreenOrientation.Portrait;
+        }
+
+        public static int width
+        {
+            get { return sirina; }
+        }
+
+        public static int height
+        {
+            get { return visina; }
+        }
+
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+    }
+}

@@ -1,0 +1,259 @@
+// Stand-in for the Unity engine: Social, which forwards to the active social platform, and the local platform it starts with.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Entry point to the active social platform. Until a platform is activated it is a local one
+    /// whose user signs in at once and which keeps reported scores and achievements in memory.
+    /// </summary>
+    public static class Social
+    {
+        private static ISocialPlatform active;
+
+        public static ISocialPlatform Active
+        {
+            get
+            {
+                if (active == null)
+                {
+                    active = new LocalSocialPlatform();
+                }
+                return active;
+            }
+            set { active = value; }
+        }
+
+        public static ILocalUser localUser
+        {
+            get { return Active.localUser; }
+        }
+
+        public static void ReportScore(long score, string board, Action<bool> callback)
+        {
+            Active.ReportScore(score, board, callback);
+        }
+
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            Active.ReportProgress(achievementID, progress, callback);
+        }
+
+        public static void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
+        {
+            Active.LoadAchievementDescriptions(callback);
+        }
+
+        public static void LoadAchievements(Action<IAchievement[]> callback)
+        {
+            Active.LoadAchievements(callback);
+        }
+
+        public static void LoadScores(string leaderboardID, Action<IScore[]> callback)
+        {
+            Active.LoadScores(leaderboardID, callback);
+        }
+
+        public static ILeaderboard CreateLeaderboard()
+        {
+            return Active.CreateLeaderboard();
+        }
+
+        public static void ShowAchievementsUI()
+        {
+            Active.ShowAchievementsUI();
+        }
+
+        public static void ShowLeaderboardUI()
+        {
+            Active.ShowLeaderboardUI();
+        }
+
+        internal static void ResetStatics()
+        {
+            active = null;
+        }
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    /// <summary>
+    /// The platform Social uses before any other is activated: one local user that signs in at
+    /// once, and scores and achievements kept in memory for the session.
+    /// </summary>
+    internal sealed class LocalSocialPlatform : ISocialPlatform
+    {
+        private readonly LocalUser user;
+        private readonly List<LocalScore> scores = new List<LocalScore>();
+        private readonly List<LocalAchievement> achievements = new List<LocalAchievement>();
+
+        internal LocalSocialPlatform()
+        {
+            user = new LocalUser();
+        }
+
+        public ILocalUser localUser
+        {
+            get { return user; }
+        }
+
+        public void ReportScore(long score, string board, Action<bool> callback)
+        {
+            if (!user.authenticated)
+            {
+                Debug.LogWarning("Social: ReportScore needs an authenticated user");
+                Call(callback, false);
+                return;
+            }
+            scores.Add(new LocalScore(board, score, user.id, DateTime.Now));
+            Debug.Log("Social: score " + score + " reported to " + board);
+            Call(callback, true);
+        }
+
+        public void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            if (!user.authenticated)
+            {
+                Debug.LogWarning("Social: ReportProgress needs an authenticated user");
+                Call(callback, false);
+                return;
+            }
+            LocalAchievement achievement = achievements.Find(a => a.id == achievementID);
+            if (achievement == null)
+            {
+                achievement = new LocalAchievement();
+                achievement.id = achievementID;
+                achievements.Add(achievement);
+            }
+            achievement.percentCompleted = Math.Max(achievement.percentCompleted, progress);
+            Debug.Log("Social: achievement " + achievementID + " progress " + progress);
+            Call(callback, true);
+        }
+
+        public void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
+        {
+            if (callback != null)
+            {
+                callback(new IAchievementDescription[0]);
+            }
+        }
+
+        public void LoadAchievements(Action<IAchievement[]> callback)
+        {
+            if (callback != null)
+            {
+                callback(achievements.ToArray());
+            }
+        }
+
+        public void LoadScores(string leaderboardID, Action<IScore[]> callback)
+        {
+            if (callback != null)
+            {
+                callback(ScoresOf(leaderboardID));
+            }
+        }
+
+        public ILeaderboard CreateLeaderboard()
+        {
+            return new LocalLeaderboard(this);
+        }
+
+        public void ShowAchievementsUI()
+        {
+            Debug.Log("Social: achievements UI shown");
+        }
+
+        public void ShowLeaderboardUI()
+        {
+            Debug.Log("Social: leaderboard UI shown");
+        }
+
+        /// <summary>The scores posted to a board, highest first.</summary>
+        internal IScore[] ScoresOf(string leaderboardID)
+        {
+            List<LocalScore> found = scores.FindAll(s => s.leaderboardID == leaderboardID);
+            found.Sort((a, b) => b.value.CompareTo(a.value));
+            return found.ToArray();
+        }
+
+        private static void Call(Action<bool> callback, bool result)
+        {
+            if (callback != null)
+            {
+                callback(result);
+            }
+        }
+
+        private sealed class LocalUser : ILocalUser
+        {
+            public string userName
+            {
+                get { return "Local User"; }
+            }
+
+            public string id
+            {
+                get { return "0"; }
+            }
+
+            public bool authenticated { get; private set; }
+
+            public void Authenticate(Action<bool> callback)
+            {
+                authenticated = true;
+                Call(callback, true);
+            }
+        }
+
+        private sealed class LocalScore : IScore
+        {
+            internal LocalScore(string board, long value, string userID, DateTime date)
+            {
+                leaderboardID = board;
+                this.value = value;
+                this.userID = userID;
+                this.date = date;
+            }
+
+            public string leaderboardID { get; set; }
+            public long value { get; set; }
+            public string userID { get; private set; }
+            public DateTime date { get; private set; }
+        }
+
+        private sealed class LocalAchievement : IAchievement
+        {
+            public string id { get; set; }
+            public double percentCompleted { get; set; }
+
+            public bool completed
+            {
+                get { return percentCompleted >= 100.0; }
+            }
+        }
+
+        private sealed class LocalLeaderboard : ILeaderboard
+        {
+            private readonly LocalSocialPlatform platform;
+
+            internal LocalLeaderboard(LocalSocialPlatform platform)
+            {
+                this.platform = platform;
+                scores = new IScore[0];
+            }
+
+            public string id { get; set; }
+            public IScore[] scores { get; private set; }
+
+            public void LoadScores(Action<bool> callback)
+            {
+                scores = platform.ScoresOf(id);
+                Call(callback, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: TextMesh and Font; they hold values only.
+namespace UnityEngine
+{
+    public sealed class TextMesh : Component
+    {
+        public string text = "";
+        public Font font;
+        public float lineSpacing = 1f;
+    }
+
+    public sealed class Font : Object
+    {
+        public Font()
+        {
+        }
+
+        public Font(string name)
+        {
+            this.name = name;
+        }
+    }
+}
