@@ -23,11 +23,6 @@ public static class Everyplay
         Debug.Log("Everyplay: recording stopped");
     }
 
-    public static bool IsRecording()
-    {
-        return recording;
-    }
-
     public static void PlayLastRecording()
     {
         Debug.Log(hasRecording ? "Everyplay: playing the last recording" : "Everyplay: no recording to play");

@@ -80,7 +80,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
         string Filename { get; }
         string Description { get; }
         TimeSpan TotalTimePlayed { get; }
-        DateTime LastModifiedTimestamp { get; }
     }
 
     /// <summary>The metadata changes a commit makes; unset fields keep their old values.</summary>
@@ -300,51 +299,6 @@ namespace GooglePlayGames
             }
         }
 
-        public void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(new IAchievementDescription[0]);
-            }
-        }
-
-        public void LoadAchievements(Action<IAchievement[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(achievements.ToArray());
-            }
-        }
-
-        public void LoadScores(string leaderboardID, Action<IScore[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(ScoresOf(leaderboardID));
-            }
-        }
-
-        public ILeaderboard CreateLeaderboard()
-        {
-            return new PlayGamesLeaderboard(this);
-        }
-
-        public void ShowAchievementsUI()
-        {
-            if (Require("ShowAchievementsUI"))
-            {
-                Debug.Log("Play Games: achievements UI shown");
-            }
-        }
-
-        public void ShowLeaderboardUI()
-        {
-            if (Require("ShowLeaderboardUI"))
-            {
-                Debug.Log("Play Games: leaderboards UI shown");
-            }
-        }
-
         public void ShowLeaderboardUI(string leaderboardId)
         {
             if (Require("ShowLeaderboardUI"))
@@ -368,13 +322,6 @@ namespace GooglePlayGames
                 Debug.LogError("Play Games: " + call + " can only be called after authentication");
             }
             return authenticated;
-        }
-
-        private IScore[] ScoresOf(string leaderboardID)
-        {
-            List<PlayGamesScore> found = scores.FindAll(s => s.leaderboardID == leaderboardID);
-            found.Sort((a, b) => b.value.CompareTo(a.value));
-            return found.ToArray();
         }
 
         private sealed class PlayGamesLocalUser : ILocalUser
@@ -431,29 +378,6 @@ namespace GooglePlayGames
             public bool completed
             {
                 get { return percentCompleted >= 100.0; }
-            }
-        }
-
-        private sealed class PlayGamesLeaderboard : ILeaderboard
-        {
-            private readonly PlayGamesPlatform platform;
-
-            internal PlayGamesLeaderboard(PlayGamesPlatform platform)
-            {
-                this.platform = platform;
-                scores = new IScore[0];
-            }
-
-            public string id { get; set; }
-            public IScore[] scores { get; private set; }
-
-            public void LoadScores(Action<bool> callback)
-            {
-                scores = platform.ScoresOf(id);
-                if (callback != null)
-                {
-                    callback(true);
-                }
             }
         }
     }

@@ -104,11 +104,6 @@ namespace UnityEngine
             this.clip = clip;
         }
 
-        public string name
-        {
-            get { return clip.name; }
-        }
-
         public float length
         {
             get { return clip.length; }
@@ -232,12 +227,6 @@ namespace UnityEngine
                 }
                 return false;
             }
-        }
-
-        public bool IsPlaying(string name)
-        {
-            AnimationState s;
-            return states.TryGetValue(name, out s) && s.enabled;
         }
 
         // Plays the default clip (the first one added).

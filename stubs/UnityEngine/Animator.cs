@@ -9,15 +9,15 @@ namespace UnityEngine
 
         public float speed = 1f;
 
-        // For the host and tests: every parameter set so far (int, float or bool; a trigger is a bool).
-        internal IReadOnlyDictionary<string, object> Parameters
-        {
-            get { return parameters; }
-        }
-
         public void SetInteger(string name, int value)
         {
             parameters[name] = value;
+        }
+
+        public int GetInteger(string name)
+        {
+            object v;
+            return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0;
         }
 
         public void SetFloat(string name, float value)
@@ -33,24 +33,6 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             parameters[name] = true;
-        }
-
-        public int GetInteger(string name)
-        {
-            object v;
-            return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0;
-        }
-
-        public float GetFloat(string name)
-        {
-            object v;
-            return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f;
-        }
-
-        public bool GetBool(string name)
-        {
-            object v;
-            return parameters.TryGetValue(name, out v) && v is bool && (bool)v;
         }
 
         internal override void AfterClone()

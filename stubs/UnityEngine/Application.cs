@@ -6,25 +6,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal bool gotovo;
-
-        public bool isDone
-        {
-            get { return gotovo; }
-        }
-
-        public float progress
-        {
-            get { return gotovo ? 1f : 0.9f; }
-        }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        internal static AsyncOperation Done()
-        {
-            AsyncOperation op = new AsyncOperation();
-            op.gotovo = true;
-            return op;
-        }
     }
 
     public static class Application
@@ -65,11 +46,6 @@ namespace UnityEngine
                 string ime;
                 return Host.imenaScena.TryGetValue(ucitanaScena, out ime) ? ime : "";
             }
-        }
-
-        public static bool isLoadingLevel
-        {
-            get { return zakazanaScena >= 0; }
         }
 
         public static void LoadLevel(int index)
@@ -119,12 +95,6 @@ namespace UnityEngine
             Host.Quit();
         }
 
-        // Android writes the screenshot under persistentDataPath; the stand-in writes a blank image of the screen's size.
-        public static void CaptureScreenshot(string filename)
-        {
-            CaptureScreenshot(filename, 1);
-        }
-
         public static void CaptureScreenshot(string filename, int superSize)
         {
             string put = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
@@ -135,13 +105,9 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Unknown = 0,
         Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5,
-        Landscape = 3
+        LandscapeRight = 4
     }
 
     public static class Screen

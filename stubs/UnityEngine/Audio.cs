@@ -74,15 +74,6 @@ namespace UnityEngine
                 paused = true;
             }
         }
-
-        public void UnPause()
-        {
-            if (paused)
-            {
-                anchorTime = Now;
-                paused = false;
-            }
-        }
     }
 
     // A placeholder sound: a name, a length and the sample layout, no samples.
@@ -128,11 +119,6 @@ namespace UnityEngine
 
     public enum FFTWindow
     {
-        Rectangular,
-        Triangle,
-        Hamming,
-        Hanning,
-        Blackman,
-        BlackmanHarris
+        Rectangular
     }
 }

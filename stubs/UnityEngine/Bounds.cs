@@ -50,57 +50,6 @@ namespace UnityEngine
             m_Center = min + m_Extents;
         }
 
-        public void Encapsulate(Vector3 point)
-        {
-            SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-        }
-
-        public void Encapsulate(Bounds bounds)
-        {
-            Encapsulate(bounds.min);
-            Encapsulate(bounds.max);
-        }
-
-        public void Expand(float amount)
-        {
-            m_Extents += new Vector3(amount, amount, amount) * 0.5f;
-        }
-
-        public void Expand(Vector3 amount)
-        {
-            m_Extents += amount * 0.5f;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-        }
-
-        public bool Intersects(Bounds bounds)
-        {
-            Vector3 aMin = min, aMax = max, bMin = bounds.min, bMax = bounds.max;
-            return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
-        }
-
-        public bool IntersectRay(Ray ray)
-        {
-            float distance;
-            return IntersectRay(ray, out distance);
-        }
-
-        // Slab test: true when the ray meets the box at or after its origin; distance is where it
-        // enters (0 when the origin is inside).
-        public bool IntersectRay(Ray ray, out float distance)
-        {
-            float enter;
-            float exit;
-            bool hit = Slab(ray.origin, ray.direction, out enter, out exit) && exit >= 0f;
-            distance = hit ? Math.Max(enter, 0f) : 0f;
-            return hit;
-        }
-
         internal bool Slab(Vector3 origin, Vector3 direction, out float enter, out float exit)
         {
             enter = float.NegativeInfinity;
@@ -141,16 +90,6 @@ namespace UnityEngine
                 }
             }
             return true;
-        }
-
-        public static bool operator ==(Bounds a, Bounds b)
-        {
-            return a.center == b.center && a.extents == b.extents;
-        }
-
-        public static bool operator !=(Bounds a, Bounds b)
-        {
-            return !(a == b);
         }
 
         public bool Equals(Bounds other)

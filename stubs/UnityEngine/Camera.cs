@@ -1,17 +1,11 @@
 // Stand-in for the Unity engine: Camera, always orthographic (its rotation is ignored).
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
         private float m_OrthographicSize = 5f;
-        private bool m_Orthographic = true;
         private float m_Aspect = -1f;
         private float m_NearClipPlane = 0.3f;
-        private float m_FarClipPlane = 1000f;
-        private float m_FieldOfView = 60f;
-        private float m_Depth;
         private Color m_BackgroundColor = new Color(0.192156866f, 0.3019608f, 0.4745098f, 0f);
 
         // The first active, enabled camera tagged "MainCamera", or null.
@@ -30,33 +24,11 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> list = new List<Camera>();
-                foreach (Camera c in Engine.Live<Camera>())
-                {
-                    if (c.enabled)
-                    {
-                        list.Add(c);
-                    }
-                }
-                return list.ToArray();
-            }
-        }
-
         // Half the view's height in world units.
         public float orthographicSize
         {
             get { return m_OrthographicSize; }
             set { m_OrthographicSize = value; }
-        }
-
-        public bool orthographic
-        {
-            get { return m_Orthographic; }
-            set { m_Orthographic = value; }
         }
 
         // Width / height of the screen unless set.
@@ -66,33 +38,10 @@ namespace UnityEngine
             set { m_Aspect = value; }
         }
 
-        public void ResetAspect()
-        {
-            m_Aspect = -1f;
-        }
-
         public float nearClipPlane
         {
             get { return m_NearClipPlane; }
             set { m_NearClipPlane = value; }
-        }
-
-        public float farClipPlane
-        {
-            get { return m_FarClipPlane; }
-            set { m_FarClipPlane = value; }
-        }
-
-        public float fieldOfView
-        {
-            get { return m_FieldOfView; }
-            set { m_FieldOfView = value; }
-        }
-
-        public float depth
-        {
-            get { return m_Depth; }
-            set { m_Depth = value; }
         }
 
         public Color backgroundColor
@@ -159,11 +108,6 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 position)
         {
             return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, m_NearClipPlane)), Vector3.forward);
-        }
-
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            return new Ray(ViewportToWorldPoint(new Vector3(position.x, position.y, m_NearClipPlane)), Vector3.forward);
         }
     }
 }

@@ -50,17 +50,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 ClosestPointOnBounds(Vector3 position)
-        {
-            Bounds b = bounds;
-            return Vector3.Max(b.min, Vector3.Min(b.max, position));
-        }
-
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Physics.RaycastCollider(this, ray, maxDistance, out hitInfo);
-        }
-
         // Centre and size of the collider's box in the object's local space.
         internal virtual void LocalBox(out Vector3 center, out Vector3 size)
         {
@@ -99,31 +88,6 @@ namespace UnityEngine
         private float m_Radius = 0.5f;
         private float m_Height = 2f;
         private int m_Direction = 1;
-
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
-
-        public float radius
-        {
-            get { return m_Radius; }
-            set { m_Radius = value; }
-        }
-
-        public float height
-        {
-            get { return m_Height; }
-            set { m_Height = value; }
-        }
-
-        // 0 = x, 1 = y, 2 = z: the axis the capsule's height runs along.
-        public int direction
-        {
-            get { return m_Direction; }
-            set { m_Direction = value; }
-        }
 
         internal override void LocalBox(out Vector3 center, out Vector3 size)
         {

@@ -12,12 +12,6 @@ namespace UnityEngine
             set { m_IsTrigger = value; }
         }
 
-        public Vector2 offset
-        {
-            get { return m_Offset; }
-            set { m_Offset = value; }
-        }
-
         // The Rigidbody2D on this object or the nearest parent that has one.
         public Rigidbody2D attachedRigidbody
         {
@@ -47,12 +41,6 @@ namespace UnityEngine
             }
         }
 
-        public bool OverlapPoint(Vector2 point)
-        {
-            Bounds b = bounds;
-            return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
-        }
-
         internal virtual Vector2 LocalSize()
         {
             return Vector2.zero;
@@ -62,12 +50,6 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         private Vector2 m_Size = Vector2.one;
-
-        public Vector2 size
-        {
-            get { return m_Size; }
-            set { m_Size = value; }
-        }
 
         internal override Vector2 LocalSize()
         {

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine: Component and Behaviour.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -33,20 +31,9 @@ namespace UnityEngine
             get { return go.transform; }
         }
 
-        public string tag
-        {
-            get { return go.tag; }
-            set { go.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return go.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return go.GetComponent(type);
         }
 
         public bool CompareTag(string tag)
@@ -67,11 +54,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             go.SendMessage(methodName, options);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            go.SendMessage(methodName, value, options);
         }
 
         // Called on a copy made by Instantiate, after its fields point into the copied tree.

@@ -10,29 +10,14 @@ namespace UnityEngine
             Host.Pisi(message == null ? "Null" : message.ToString());
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
         public static void LogWarning(object message)
         {
             Host.Pisi("Warning: " + message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
         public static void LogError(object message)
         {
             Host.Pisi("Error: " + message);
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
         }
 
         public static void LogException(Exception exception)

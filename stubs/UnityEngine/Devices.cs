@@ -50,11 +50,6 @@ namespace UnityEngine
             }
         }
 
-        public static bool IsRecording(string deviceName)
-        {
-            return IsDevice(deviceName) && clip != null && (looping || Elapsed < clip.length);
-        }
-
         private static float Elapsed
         {
             get { return Time.realtimeSinceStartup - startTime; }
@@ -82,14 +77,7 @@ namespace UnityEngine
 
     public enum TouchScreenKeyboardType
     {
-        Default,
-        ASCIICapable,
-        NumbersAndPunctuation,
-        URL,
-        NumberPad,
-        PhonePad,
-        NamePhonePad,
-        EmailAddress
+        Default
     }
 
     // The on-screen keyboard. The host types into the open one with Type.

@@ -5,15 +5,7 @@ namespace UnityEngine
 {
     public class UnityException : SystemException
     {
-        public UnityException() : base("A Unity Runtime error occurred!")
-        {
-        }
-
         public UnityException(string message) : base(message)
-        {
-        }
-
-        public UnityException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
@@ -21,16 +13,5 @@ namespace UnityEngine
     // Thrown when a script uses an engine object that has been destroyed.
     public class MissingReferenceException : SystemException
     {
-        public MissingReferenceException() : base("The object has been destroyed but you are still trying to access it.")
-        {
-        }
-
-        public MissingReferenceException(string message) : base(message)
-        {
-        }
-
-        public MissingReferenceException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
     }
 }

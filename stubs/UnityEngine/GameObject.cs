@@ -29,14 +29,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         internal GameObject(string name, bool aktivirajOdmah)
         {
             imeObjekta = name;
@@ -62,11 +54,6 @@ namespace UnityEngine
         {
             get { return oznaka; }
             set { oznaka = value; }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return oznaka == tag;
         }
 
         public bool activeSelf
@@ -129,31 +116,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in komponente)
-            {
-                if (type.IsInstanceOfType(c) && !c.unisten)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> lista = new List<T>();
-            foreach (Component c in komponente)
-            {
-                if (c is T && !c.unisten)
-                {
-                    lista.Add((T)(object)c);
-                }
-            }
-            return lista.ToArray();
         }
 
         public void SendMessage(string methodName)
@@ -248,12 +210,6 @@ namespace UnityEngine
                 }
             }
             return lista.ToArray();
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            GameObject[] svi = FindGameObjectsWithTag(tag);
-            return svi.Length > 0 ? svi[0] : null;
         }
     }
 }

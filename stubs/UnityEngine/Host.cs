@@ -72,6 +72,16 @@ namespace UnityEngine
             }
             QuitRequested = true;
             Posalji("OnApplicationQuit", null);
+            // As in Unity, quitting then disables and destroys every object (OnDisable, OnDestroy).
+            GameObject[] koreni = Engine.sviObjekti.FindAll(g => g.transform.parent == null).ToArray();
+            foreach (GameObject g in koreni)
+            {
+                g.SetActive(false);
+            }
+            foreach (GameObject g in koreni)
+            {
+                Engine.Unisti(g);
+            }
             PlayerPrefs.Save();
         }
 
@@ -133,12 +143,6 @@ namespace UnityEngine
         internal static void Tilt(Vector3 acceleration)
         {
             Input.Nagni(acceleration);
-        }
-
-        internal static void SetScreen(int width, int height)
-        {
-            Screen.sirina = width;
-            Screen.visina = height;
         }
     }
 }

@@ -24,10 +24,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly Stack<IEnumerator> stek = new Stack<IEnumerator>();
@@ -157,25 +153,6 @@ namespace UnityEngine
             }
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine k in korutine.ToArray())
-            {
-                if (k.stek.Count > 0 && k.stek.ToArray()[k.stek.Count - 1] == routine)
-                {
-                    Zaustavi(k);
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                Zaustavi(routine);
-            }
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine k in korutine.ToArray())
@@ -215,16 +192,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             pozivi.RemoveAll(p => p.ime == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return pozivi.Exists(p => p.ime == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return pozivi.Count > 0;
         }
     }
 }

@@ -23,11 +23,6 @@ namespace UnityEngine
             set { imeObjekta = value; }
         }
 
-        internal bool Ziv
-        {
-            get { return !unisten; }
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().Name + ")";
@@ -59,11 +54,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !ReferenceEquals(o, null) && !o.unisten;
-        }
-
         public static void Destroy(Object obj)
         {
             Destroy(obj, 0f);
@@ -76,14 +66,6 @@ namespace UnityEngine
                 return;
             }
             Engine.ZakaziUnistenje(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (!ReferenceEquals(obj, null) && !obj.unisten)
-            {
-                Engine.Unisti(obj);
-            }
         }
 
         public static void DontDestroyOnLoad(Object target)

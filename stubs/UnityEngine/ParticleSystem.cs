@@ -3,26 +3,13 @@ namespace UnityEngine
 {
     public sealed class ParticleSystem : Component
     {
-        private bool playing;
-
         // Particles asked for by Emit, for the host and tests to read.
         internal int emitted;
 
         public Color startColor = Color.white;
 
-        public bool isPlaying
-        {
-            get { return playing; }
-        }
-
         public void Play()
         {
-            playing = true;
-        }
-
-        public void Stop()
-        {
-            playing = false;
         }
 
         public void Emit(int count)

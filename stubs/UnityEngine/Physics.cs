@@ -2,7 +2,6 @@
 // rigidbody motion and trigger/collision events) and Collision.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -16,12 +15,6 @@ namespace UnityEngine
         {
             m_Collider = other;
             m_RelativeVelocity = relativeVelocity;
-        }
-
-        // The collider that was hit.
-        public Collider collider
-        {
-            get { return m_Collider; }
         }
 
         public Rigidbody rigidbody
@@ -43,32 +36,24 @@ namespace UnityEngine
         {
             get { return transform.gameObject; }
         }
-
-        public Vector3 relativeVelocity
-        {
-            get { return m_RelativeVelocity; }
-        }
     }
 
     public static class Physics
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         private static readonly Vector3 StartGravity = new Vector3(0f, -9.81f, 0f);
 
         private static Vector3 s_Gravity = StartGravity;
         private static HashSet<Pair> s_Touching = new HashSet<Pair>();
         private static readonly HashSet<Pair> s_IgnoredPairs = new HashSet<Pair>();
-        private static readonly HashSet<int> s_IgnoredLayers = new HashSet<int>();
 
         internal static void ResetStatics()
         {
             s_Gravity = StartGravity;
             s_Touching = new HashSet<Pair>();
             s_IgnoredPairs.Clear();
-            s_IgnoredLayers.Clear();
         }
 
         public static Vector3 gravity
@@ -77,38 +62,11 @@ namespace UnityEngine
             set { s_Gravity = value; }
         }
 
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
-        {
-            SetIgnored(s_IgnoredPairs, collider1, collider2, ignore);
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
-        {
-            SetIgnoredLayers(s_IgnoredLayers, layer1, layer2, ignore);
-        }
-
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2)
-        {
-            return s_IgnoredLayers.Contains(LayerKey(layer1, layer2));
-        }
-
         // ---- Raycasts ----
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            RaycastHit hit;
-            return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-        }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            RaycastHit hit;
-            return Raycast(ray, out hit, maxDistance, layerMask);
         }
 
         // The nearest enabled collider of an active object that the ray enters within maxDistance.
@@ -119,7 +77,7 @@ namespace UnityEngine
             bool found = false;
             foreach (Collider c in Engine.Live<Collider>())
             {
-                if (!c.enabled || (layerMask & (1 << LayerOf(c.gameObject))) == 0)
+                if (!c.enabled || (layerMask & 1) == 0)
                 {
                     continue;
                 }
@@ -131,20 +89,6 @@ namespace UnityEngine
                 }
             }
             return found;
-        }
-
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (Collider c in Engine.Live<Collider>())
-            {
-                RaycastHit hit;
-                if (c.enabled && (layerMask & (1 << LayerOf(c.gameObject))) != 0 && RaycastCollider(c, ray, maxDistance, out hit))
-                {
-                    hits.Add(hit);
-                }
-            }
-            return hits.ToArray();
         }
 
         internal static bool RaycastCollider(Collider c, Ray ray, float maxDistance, out RaycastHit hit)
@@ -213,7 +157,7 @@ namespace UnityEngine
                 shapes.Add(new Shape(c, c.bounds, c.isTrigger, body, body != null && !body.isKinematic));
             }
             List<Start> started = new List<Start>();
-            s_Touching = FindOverlaps(shapes, false, s_Touching, s_IgnoredPairs, s_IgnoredLayers, started);
+            s_Touching = FindOverlaps(shapes, false, s_Touching, s_IgnoredPairs, started);
             foreach (Start s in started)
             {
                 Collider a = (Collider)s.A.Collider;
@@ -292,14 +236,9 @@ namespace UnityEngine
         // Pairs that overlap now and may report (a trigger and any rigidbody, or two solids and a
         // non-kinematic rigidbody; not two colliders of one rigidbody); those not in `before` go to
         // `started`. Returns the pairs overlapping now.
-        internal static HashSet<Pair> FindOverlaps(List<Shape> shapes, bool flat, HashSet<Pair> before, HashSet<Pair> ignoredPairs, HashSet<int> ignoredLayers, List<Start> started)
+        internal static HashSet<Pair> FindOverlaps(List<Shape> shapes, bool flat, HashSet<Pair> before, HashSet<Pair> ignoredPairs, List<Start> started)
         {
             HashSet<Pair> now = new HashSet<Pair>();
-            int[] layers = new int[shapes.Count];
-            for (int i = 0; i < shapes.Count; i++)
-            {
-                layers[i] = ignoredLayers.Count > 0 ? LayerOf(shapes[i].Collider.gameObject) : 0;
-            }
             for (int i = 0; i < shapes.Count; i++)
             {
                 Shape a = shapes[i];
@@ -320,10 +259,6 @@ namespace UnityEngine
                         continue;
                     }
                     if (!Overlap(a.Box, b.Box, flat))
-                    {
-                        continue;
-                    }
-                    if (ignoredLayers.Count > 0 && ignoredLayers.Contains(LayerKey(layers[i], layers[j])))
                     {
                         continue;
                     }
@@ -380,61 +315,6 @@ namespace UnityEngine
                 Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y),
                 Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
             return new Bounds(t.TransformPoint(center), ext * 2f);
-        }
-
-        internal static void SetIgnored(HashSet<Pair> set, object a, object b, bool ignore)
-        {
-            if (ignore)
-            {
-                set.Add(new Pair(a, b));
-            }
-            else
-            {
-                set.Remove(new Pair(a, b));
-            }
-        }
-
-        internal static void SetIgnoredLayers(HashSet<int> set, int layer1, int layer2, bool ignore)
-        {
-            if (ignore)
-            {
-                set.Add(LayerKey(layer1, layer2));
-            }
-            else
-            {
-                set.Remove(LayerKey(layer1, layer2));
-            }
-        }
-
-        internal static int LayerKey(int layer1, int layer2)
-        {
-            return Math.Min(layer1, layer2) * 32 + Math.Max(layer1, layer2);
-        }
-
-        private static bool s_LayerLookedUp;
-        private static PropertyInfo s_LayerProperty;
-        private static FieldInfo s_LayerField;
-
-        // The object's layer (0..31) if GameObject has a `layer` member, else 0.
-        internal static int LayerOf(GameObject go)
-        {
-            if (!s_LayerLookedUp)
-            {
-                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-                s_LayerProperty = typeof(GameObject).GetProperty("layer", flags);
-                s_LayerField = s_LayerProperty == null ? typeof(GameObject).GetField("layer", flags) : null;
-                s_LayerLookedUp = true;
-            }
-            object value = null;
-            if (s_LayerProperty != null)
-            {
-                value = s_LayerProperty.GetValue(go);
-            }
-            else if (s_LayerField != null)
-            {
-                value = s_LayerField.GetValue(go);
-            }
-            return value is int ? ((int)value & 31) : 0;
         }
     }
 }

@@ -10,35 +10,18 @@ namespace UnityEngine
         private static Vector2 s_Gravity = StartGravity;
         private static HashSet<Physics.Pair> s_Touching = new HashSet<Physics.Pair>();
         private static readonly HashSet<Physics.Pair> s_IgnoredPairs = new HashSet<Physics.Pair>();
-        private static readonly HashSet<int> s_IgnoredLayers = new HashSet<int>();
 
         internal static void ResetStatics()
         {
             s_Gravity = StartGravity;
             s_Touching = new HashSet<Physics.Pair>();
             s_IgnoredPairs.Clear();
-            s_IgnoredLayers.Clear();
         }
 
         public static Vector2 gravity
         {
             get { return s_Gravity; }
             set { s_Gravity = value; }
-        }
-
-        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
-        {
-            Physics.SetIgnored(s_IgnoredPairs, collider1, collider2, ignore);
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
-        {
-            Physics.SetIgnoredLayers(s_IgnoredLayers, layer1, layer2, ignore);
-        }
-
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2)
-        {
-            return s_IgnoredLayers.Contains(Physics.LayerKey(layer1, layer2));
         }
 
         // 2D overlaps (x/y only) after the bodies moved; OnTriggerEnter2D(Collider2D) to both sides
@@ -57,7 +40,7 @@ namespace UnityEngine
                 shapes.Add(new Physics.Shape(c, c.bounds, c.isTrigger, body, body != null && !body.isKinematic));
             }
             List<Physics.Start> started = new List<Physics.Start>();
-            s_Touching = Physics.FindOverlaps(shapes, true, s_Touching, s_IgnoredPairs, s_IgnoredLayers, started);
+            s_Touching = Physics.FindOverlaps(shapes, true, s_Touching, s_IgnoredPairs, started);
             foreach (Physics.Start s in started)
             {
                 if (s.Trigger)

@@ -99,11 +99,6 @@ namespace UnityEngine
             Values.Remove(key);
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-        }
-
         // Writes every key to the file (the engine also calls this when the game quits).
         public static void Save()
         {

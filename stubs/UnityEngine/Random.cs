@@ -14,12 +14,6 @@ namespace UnityEngine
             InitState(StartSeed);
         }
 
-        public static int seed
-        {
-            get { return currentSeed; }
-            set { InitState(value); }
-        }
-
         public static void InitState(int seed)
         {
             currentSeed = seed;
@@ -46,51 +40,6 @@ namespace UnityEngine
                 return min;
             }
             return rng.Next(min, max);
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector2 p = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
-                    if (p.sqrMagnitude <= 1f)
-                    {
-                        return p;
-                    }
-                }
-            }
-        }
-
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
-                    if (p.sqrMagnitude <= 1f)
-                    {
-                        return p;
-                    }
-                }
-            }
-        }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector3 p = insideUnitSphere;
-                    if (p.sqrMagnitude > 1e-4f)
-                    {
-                        return p.normalized;
-                    }
-                }
-            }
         }
     }
 }

@@ -28,11 +28,6 @@ namespace UnityEngine
         {
             return m_Origin + m_Direction * distance;
         }
-
-        public override string ToString()
-        {
-            return "Origin: " + m_Origin + ", Dir: " + m_Direction;
-        }
     }
 
     public struct RaycastHit
@@ -56,26 +51,10 @@ namespace UnityEngine
             set { m_Point = value; }
         }
 
-        public Vector3 normal
-        {
-            get { return m_Normal; }
-            set { m_Normal = value; }
-        }
-
         public float distance
         {
             get { return m_Distance; }
             set { m_Distance = value; }
-        }
-
-        public Collider collider
-        {
-            get { return m_Collider; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return m_Collider != null ? m_Collider.attachedRigidbody : null; }
         }
 
         // As in Unity: the Transform of the hit collider's rigidbody if it has one, else the collider's.

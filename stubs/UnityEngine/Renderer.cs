@@ -98,12 +98,5 @@ namespace UnityEngine
     {
         internal float width;
         internal float height;
-
-        internal Sprite(string name, float width = 1f, float height = 1f)
-        {
-            this.name = name;
-            this.width = width;
-            this.height = height;
-        }
     }
 }

@@ -12,12 +12,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         private Vector3 m_Velocity = Vector3.zero;
-        private Vector3 m_AngularVelocity = Vector3.zero;
         private bool m_IsKinematic;
         private bool m_UseGravity = true;
         private float m_Mass = 1f;
-        private float m_Drag;
-        private bool m_FreezeRotation;
 
         // Forces added since the last fixed step: an acceleration and a direct velocity change.
         private Vector3 pendingAcceleration = Vector3.zero;
@@ -29,51 +26,10 @@ namespace UnityEngine
             set { m_Velocity = value; }
         }
 
-        public Vector3 angularVelocity
-        {
-            get { return m_AngularVelocity; }
-            set { m_AngularVelocity = value; }
-        }
-
         public bool isKinematic
         {
             get { return m_IsKinematic; }
             set { m_IsKinematic = value; }
-        }
-
-        public bool useGravity
-        {
-            get { return m_UseGravity; }
-            set { m_UseGravity = value; }
-        }
-
-        public float mass
-        {
-            get { return m_Mass; }
-            set { m_Mass = value > 1e-7f ? value : 1e-7f; }
-        }
-
-        public float drag
-        {
-            get { return m_Drag; }
-            set { m_Drag = value < 0f ? 0f : value; }
-        }
-
-        public bool freezeRotation
-        {
-            get { return m_FreezeRotation; }
-            set { m_FreezeRotation = value; }
-        }
-
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
-        }
-
-        public void MovePosition(Vector3 position)
-        {
-            transform.position = position;
         }
 
         // Applied at the next fixed step; a kinematic body ignores forces, as in Unity.
@@ -121,10 +77,6 @@ namespace UnityEngine
                 acceleration += Physics.gravity;
             }
             m_Velocity += velocityChange + acceleration * dt;
-            if (m_Drag > 0f)
-            {
-                m_Velocity *= 1f / (1f + m_Drag * dt);
-            }
             if (m_Velocity.sqrMagnitude > 0f)
             {
                 transform.position = transform.position + m_Velocity * dt;

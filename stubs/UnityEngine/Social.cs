@@ -41,36 +41,6 @@ namespace UnityEngine
             Active.ReportProgress(achievementID, progress, callback);
         }
 
-        public static void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
-        {
-            Active.LoadAchievementDescriptions(callback);
-        }
-
-        public static void LoadAchievements(Action<IAchievement[]> callback)
-        {
-            Active.LoadAchievements(callback);
-        }
-
-        public static void LoadScores(string leaderboardID, Action<IScore[]> callback)
-        {
-            Active.LoadScores(leaderboardID, callback);
-        }
-
-        public static ILeaderboard CreateLeaderboard()
-        {
-            return Active.CreateLeaderboard();
-        }
-
-        public static void ShowAchievementsUI()
-        {
-            Active.ShowAchievementsUI();
-        }
-
-        public static void ShowLeaderboardUI()
-        {
-            Active.ShowLeaderboardUI();
-        }
-
         internal static void ResetStatics()
         {
             active = null;
@@ -133,53 +103,6 @@ namespace UnityEngine.SocialPlatforms
             Call(callback, true);
         }
 
-        public void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(new IAchievementDescription[0]);
-            }
-        }
-
-        public void LoadAchievements(Action<IAchievement[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(achievements.ToArray());
-            }
-        }
-
-        public void LoadScores(string leaderboardID, Action<IScore[]> callback)
-        {
-            if (callback != null)
-            {
-                callback(ScoresOf(leaderboardID));
-            }
-        }
-
-        public ILeaderboard CreateLeaderboard()
-        {
-            return new LocalLeaderboard(this);
-        }
-
-        public void ShowAchievementsUI()
-        {
-            Debug.Log("Social: achievements UI shown");
-        }
-
-        public void ShowLeaderboardUI()
-        {
-            Debug.Log("Social: leaderboard UI shown");
-        }
-
-        /// <summary>The scores posted to a board, highest first.</summary>
-        internal IScore[] ScoresOf(string leaderboardID)
-        {
-            List<LocalScore> found = scores.FindAll(s => s.leaderboardID == leaderboardID);
-            found.Sort((a, b) => b.value.CompareTo(a.value));
-            return found.ToArray();
-        }
-
         private static void Call(Action<bool> callback, bool result)
         {
             if (callback != null)
@@ -190,11 +113,6 @@ namespace UnityEngine.SocialPlatforms
 
         private sealed class LocalUser : ILocalUser
         {
-            public string userName
-            {
-                get { return "Local User"; }
-            }
-
             public string id
             {
                 get { return "0"; }
@@ -229,31 +147,6 @@ namespace UnityEngine.SocialPlatforms
         {
             public string id { get; set; }
             public double percentCompleted { get; set; }
-
-            public bool completed
-            {
-                get { return percentCompleted >= 100.0; }
-            }
-        }
-
-        private sealed class LocalLeaderboard : ILeaderboard
-        {
-            private readonly LocalSocialPlatform platform;
-
-            internal LocalLeaderboard(LocalSocialPlatform platform)
-            {
-                this.platform = platform;
-                scores = new IScore[0];
-            }
-
-            public string id { get; set; }
-            public IScore[] scores { get; private set; }
-
-            public void LoadScores(Action<bool> callback)
-            {
-                scores = platform.ScoresOf(id);
-                Call(callback, true);
-            }
         }
     }
 }

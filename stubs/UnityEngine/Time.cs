@@ -48,11 +48,6 @@ namespace UnityEngine
             get { return uFiksnom ? fiksnaDelta : delta; }
         }
 
-        public static float unscaledDeltaTime
-        {
-            get { return nerazmernaDelta; }
-        }
-
         public static float fixedDeltaTime
         {
             get { return fiksnaDelta; }
@@ -73,11 +68,6 @@ namespace UnityEngine
         public static float timeSinceLevelLoad
         {
             get { return odUcitavanja; }
-        }
-
-        public static int frameCount
-        {
-            get { return brojKadra; }
         }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
 {
     public enum Space
     {
-        World = 0,
         Self = 1
     }
 
@@ -25,22 +24,10 @@ namespace UnityEngine
             set { lokalnaPozicija = value; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return lokalnaRotacija; }
-            set { lokalnaRotacija = value; }
-        }
-
         public Vector3 localScale
         {
             get { return lokalnaSkala; }
             set { lokalnaSkala = value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return lokalnaRotacija.eulerAngles; }
-            set { lokalnaRotacija = Quaternion.Euler(value); }
         }
 
         public Vector3 position
@@ -66,21 +53,6 @@ namespace UnityEngine
             get { return roditelj == null ? lokalnaSkala : Vector3.Scale(roditelj.lossyScale, lokalnaSkala); }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
-
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
         public Transform parent
         {
             get { return roditelj; }
@@ -90,11 +62,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return roditelj == null ? this : roditelj.root; }
-        }
-
-        public void SetParent(Transform p)
-        {
-            PostaviRoditelja(p, true, true);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -175,28 +142,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string name)
-        {
-            return Find(name);
-        }
-
-        public int GetSiblingIndex()
-        {
-            return roditelj == null ? 0 : roditelj.deca.IndexOf(this);
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.roditelj)
-            {
-                if (t == p)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         public IEnumerator GetEnumerator()
         {
             return deca.ToArray().GetEnumerator();
@@ -215,11 +160,6 @@ namespace UnityEngine
             return new Vector3(Podeli(v.x, lokalnaSkala.x), Podeli(v.y, lokalnaSkala.y), Podeli(v.z, lokalnaSkala.z));
         }
 
-        public Vector3 TransformDirection(Vector3 smer)
-        {
-            return rotation * smer;
-        }
-
         public void Translate(Vector3 translation)
         {
             Translate(translation, Space.Self);
@@ -233,16 +173,6 @@ namespace UnityEngine
         public void Translate(float x, float y, float z)
         {
             Translate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Translate(float x, float y, float z, Space relativeTo)
-        {
-            Translate(new Vector3(x, y, z), relativeTo);
-        }
-
-        public void Rotate(Vector3 eulers)
-        {
-            Rotate(eulers, Space.Self);
         }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
@@ -261,21 +191,6 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z)
         {
             Rotate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Rotate(float x, float y, float z, Space relativeTo)
-        {
-            Rotate(new Vector3(x, y, z), relativeTo);
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            LookAt(worldPosition, Vector3.up);
         }
 
         // Turns the transform so that its forward axis points at the target, its up axis towards worldUp.
