@@ -57,12 +57,12 @@ public class Bot_interfejs_Spavaca: MonoBehaviour{
 				Togluj_Svetlo();
 				Karakter_Animacije.GetComponent<Kontroler_Animacije_Karaktera>().Pusti_Default_Animaciju();
 			}else{
-				// Asleep with the sleep energy already full: the room stays dark, but Spavanjac is
+				// Asleep: the room stays dark. With the sleep energy already full Spavanjac is
 				// not called again, so the sleep animation and particles are not restarted.
+				ukljuceno_svetlo = false;
+				mrak.SetActive(true);
 				if(EnergyKontroler.napunio_energiju_spavanja){
 					Debug.Log("ovdeeeee");
-					ukljuceno_svetlo = false;
-					mrak.SetActive(true);
 					Karakter_Animacije.GetComponent<Kontroler_Animacije_Karaktera>().Pusti_Default_Animaciju();
 				}else{
 					Spavanjac ();

@@ -1,0 +1,118 @@
+// Small helpers shared by the scene builders: named objects under a parent, the tapped objects with
+// their box colliders, texts, placeholder sounds and clips, title boards, pools and child lookup.
+using UnityEngine;
+
+public static class Gradnja
+{
+	// A new object named ime under roditelj (null for a root) at the local position x, y, z.
+	public static GameObject Novi(string ime, Transform roditelj, float x = 0f, float y = 0f, float z = 0f)
+	{
+		GameObject g = new GameObject(ime);
+		g.transform.SetParent(roditelj, false);
+		g.transform.localPosition = new Vector3(x, y, z);
+		return g;
+	}
+
+	// The same, inactive as the scene keeps it until a script shows it.
+	public static GameObject Skriven(string ime, Transform roditelj, float x = 0f, float y = 0f, float z = 0f)
+	{
+		GameObject g = Novi(ime, roditelj, x, y, z);
+		g.SetActive(false);
+		return g;
+	}
+
+	// A thin box collider of the given size on the object.
+	public static BoxCollider Kolajder(GameObject g, float sirina, float visina)
+	{
+		BoxCollider b = g.AddComponent<BoxCollider>();
+		b.size = new Vector3(sirina, visina, 0.1f);
+		return b;
+	}
+
+	// Something the player taps: an object with a box collider (0.7 x 0.7 unless told otherwise).
+	public static Transform Dugme(string ime, Transform roditelj, float x, float y, float z = 0f, float sirina = 0.7f, float visina = 0.7f)
+	{
+		GameObject g = Novi(ime, roditelj, x, y, z);
+		Kolajder(g, sirina, visina);
+		return g.transform;
+	}
+
+	public static TextMesh Tekst(string ime, Transform roditelj, float x = 0f, float y = 0f, string tekst = "")
+	{
+		GameObject g = Novi(ime, roditelj, x, y);
+		g.AddComponent<MeshRenderer>();
+		TextMesh t = g.AddComponent<TextMesh>();
+		t.text = tekst;
+		return t;
+	}
+
+	public static SpriteRenderer Slika(string ime, Transform roditelj, float x = 0f, float y = 0f)
+	{
+		return Novi(ime, roditelj, x, y).AddComponent<SpriteRenderer>();
+	}
+
+	// An AudioSource with a silent clip of the given length.
+	public static AudioSource Zvuk(GameObject g, float duzina = 1f, bool petlja = false)
+	{
+		AudioSource a = g.AddComponent<AudioSource>();
+		a.clip = AudioClip.Placeholder(g.name, duzina);
+		a.loop = petlja;
+		return a;
+	}
+
+	// A legacy Animation that knows the named placeholder clips; the first one is its default.
+	public static Animation Animacija(GameObject g, params string[] klipovi)
+	{
+		Animation a = g.AddComponent<Animation>();
+		foreach (string k in klipovi)
+		{
+			a.AddClip(k);
+		}
+		return a;
+	}
+
+	// The orthographic main camera at (0, 0, -10): 5 units up and down from the centre.
+	public static GameObject Kamera()
+	{
+		GameObject g = Novi("Main Camera", null, 0f, 0f, -10f);
+		g.tag = "MainCamera";
+		g.AddComponent<Camera>().orthographicSize = 5f;
+		return g;
+	}
+
+	// A title board under roditelj (the code reads it as roditelj's child 0): the board script T and
+	// its drop clips; child 0 holds the pictures, child 1 the title text.
+	public static TextMesh Tabla<T>(Transform roditelj, string naslov = "") where T : Component
+	{
+		GameObject tabla = Novi("Tabla", roditelj);
+		tabla.AddComponent<T>();
+		Animacija(tabla, "TitleTablaNaDole", "TitleTablaNaGore");
+		Novi("Slike", tabla.transform);
+		return Tekst("Naslov", tabla.transform, 0f, 0f, naslov);
+	}
+
+	// The inactive template a pool copies: a picture that goes back to its pool (after trajanje s if set).
+	public static GameObject Sablon(string ime, float trajanje = 0f)
+	{
+		GameObject g = Skriven(ime, null);
+		g.AddComponent<SpriteRenderer>();
+		PoolKapUMoru kap = g.AddComponent<PoolKapUMoru>();
+		kap.vremenski_ograniceno = trajanje > 0f;
+		kap.vreme_trajanja = trajanje;
+		return g;
+	}
+
+	// A pool with no children of its own (PoolBoy takes every child for a free copy).
+	public static PoolBoy Bazen(string ime, Transform roditelj, GameObject sablon)
+	{
+		PoolBoy bazen = Novi(ime, roditelj).AddComponent<PoolBoy>();
+		bazen.prefab_objekta = sablon;
+		return bazen;
+	}
+
+	// A component of the child at a '/'-separated path under t.
+	public static T Komponenta<T>(Transform t, string putanja) where T : Component
+	{
+		return t.Find(putanja).GetComponent<T>();
+	}
+}

@@ -1,0 +1,12 @@
+// The scene builders: each creates the objects that the scripts of its scene look up and read
+// (Scena0.cs, Scena1*.cs; helpers in Gradnja.cs).
+using UnityEngine;
+
+public static partial class Sceneri
+{
+	public static void Registruj()
+	{
+		Host.RegisterScene(0, "Loader", Scena0);
+		Host.RegisterScene(1, "glavna", Scena1);
+	}
+}
