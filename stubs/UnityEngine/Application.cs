@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
     {
-        internal bool gotovo;
     }
 
     public static class Application
@@ -13,13 +12,11 @@ namespace UnityEngine
         internal static int ucitanaScena;
         internal static string putanja = Path.GetTempPath();
         static int zakazanaScena = -1;
-        static AsyncOperation zakazanaOperacija;
 
         internal static void ResetStatics()
         {
             ucitanaScena = 0;
             zakazanaScena = -1;
-            zakazanaOperacija = null;
         }
 
         public static string persistentDataPath
@@ -69,8 +66,7 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(int index)
         {
             LoadLevel(index);
-            zakazanaOperacija = new AsyncOperation();
-            return zakazanaOperacija;
+            return new AsyncOperation();
         }
 
         internal static void UcitajAkoTreba()
@@ -80,14 +76,8 @@ namespace UnityEngine
                 return;
             }
             int n = zakazanaScena;
-            AsyncOperation op = zakazanaOperacija;
             zakazanaScena = -1;
-            zakazanaOperacija = null;
             Engine.UcitajScenu(n);
-            if (op != null)
-            {
-                op.gotovo = true;
-            }
         }
 
         public static void Quit()

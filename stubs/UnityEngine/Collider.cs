@@ -22,20 +22,7 @@ namespace UnityEngine
         // The Rigidbody on this object or the nearest parent that has one.
         public Rigidbody attachedRigidbody
         {
-            get
-            {
-                Transform t = transform;
-                while (t != null)
-                {
-                    Rigidbody body = t.GetComponent<Rigidbody>();
-                    if (body != null)
-                    {
-                        return body;
-                    }
-                    t = t.parent;
-                }
-                return null;
-            }
+            get { return Physics.NaSebiIliRoditelju<Rigidbody>(transform); }
         }
 
         // The world-space box around the collider.

@@ -15,20 +15,7 @@ namespace UnityEngine
         // The Rigidbody2D on this object or the nearest parent that has one.
         public Rigidbody2D attachedRigidbody
         {
-            get
-            {
-                Transform t = transform;
-                while (t != null)
-                {
-                    Rigidbody2D body = t.GetComponent<Rigidbody2D>();
-                    if (body != null)
-                    {
-                        return body;
-                    }
-                    t = t.parent;
-                }
-                return null;
-            }
+            get { return Physics.NaSebiIliRoditelju<Rigidbody2D>(transform); }
         }
 
         // The world-space box around the collider (only x and y matter for 2D overlaps).

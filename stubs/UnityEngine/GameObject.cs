@@ -17,7 +17,6 @@ namespace UnityEngine
         internal bool aktivanSam = true;
         internal bool videoAktivan;
         internal bool cuvajPriUcitavanju;
-        internal int scena;
         string oznaka = "Untagged";
         readonly Transform tr;
 
@@ -35,7 +34,6 @@ namespace UnityEngine
             tr = new Transform();
             tr.go = this;
             komponente.Add(tr);
-            scena = Application.ucitanaScena;
             Engine.sviObjekti.Add(this);
             videoAktivan = aktivirajOdmah && !Engine.gradnja;
         }

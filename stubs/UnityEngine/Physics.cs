@@ -300,6 +300,20 @@ namespace UnityEngine
             }
         }
 
+        // The component T on this object or the nearest parent that has one (a collider's rigidbody).
+        internal static T NaSebiIliRoditelju<T>(Transform t) where T : Component
+        {
+            for (; t != null; t = t.parent)
+            {
+                T c = t.GetComponent<T>();
+                if (c != null)
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
         // The world-space axis-aligned box around a local box (centre, size) of a transform: the centre
         // goes through TransformPoint, the size is scaled by lossyScale and rotated.
         internal static Bounds WorldBox(Transform t, Vector3 center, Vector3 size)

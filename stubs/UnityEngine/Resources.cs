@@ -60,9 +60,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets()
         {
-            AsyncOperation done = new AsyncOperation();
-            done.gotovo = true;
-            return done;
+            return new AsyncOperation();
         }
 
         internal static void ResetStatics()

@@ -9,7 +9,6 @@ namespace UnityEngine
         internal static float realno;
         internal static float odUcitavanja;
         internal static float fiksniAkumulator;
-        internal static float nerazmernaDelta;
         internal static bool uFiksnom;
         internal static int brojKadra;
         static float fiksnaDelta = 0.02f;
@@ -22,7 +21,6 @@ namespace UnityEngine
             realno = 0f;
             odUcitavanja = 0f;
             fiksniAkumulator = 0f;
-            nerazmernaDelta = 0f;
             uFiksnom = false;
             brojKadra = 0;
             fiksnaDelta = 0.02f;
@@ -31,7 +29,6 @@ namespace UnityEngine
         internal static void Napreduj(float dt)
         {
             brojKadra++;
-            nerazmernaDelta = dt;
             realno += dt;
             delta = dt * skala;
             vreme += delta;
