@@ -2,9 +2,9 @@
  * Song list of the bedroom radio, opened by Bot_interfejs_Spavaca's radio button. Each song is a
  * button under the dialog with its own collider and AudioSource: tapping it stops the other songs
  * and plays it, tapping the song that is playing stops it. Closing the list (close button or Back)
- * leaves the song playing; TopInterfejs calls Iskljuci_spolja on every switch to another room,
- * which stops the music and hides the list. A press and a release over the same button make one
- * click.
+ * hides the songs' AudioSources with it, so the music stops too; TopInterfejs calls
+ * Iskljuci_spolja on every switch to another room, which stops the music and hides the list. A
+ * press and a release over the same button make one click.
  */
 using UnityEngine;
 using System.Collections;

@@ -12,7 +12,6 @@ namespace UnityEngine
         internal static bool gradnja;
         static readonly List<KeyValuePair<Object, float>> zaUnistenje = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> metode = new Dictionary<string, MethodInfo>();
-        static readonly MethodInfo nema = typeof(Engine).GetMethod("Live", BindingFlags.Static | BindingFlags.NonPublic);
 
         internal static IEnumerable<T> Live<T>() where T : Component
         {
@@ -60,9 +59,9 @@ namespace UnityEngine
                         }
                     }
                 }
-                metode[kljuc] = m ?? nema;
+                metode[kljuc] = m;
             }
-            return m == nema ? null : m;
+            return m;
         }
 
         internal static object PozoviMetodu(MonoBehaviour mb, MethodInfo m, object vrednost, bool imaVrednost)
@@ -160,11 +159,6 @@ namespace UnityEngine
             {
                 OsveziAktivnost(dete.gameObject);
             }
-        }
-
-        internal static void PosleKreiranja(GameObject g)
-        {
-            OsveziAktivnost(g);
         }
 
         internal static void ZakaziUnistenje(Object o, float t)
@@ -406,23 +400,25 @@ namespace UnityEngine
             Input.KrajKadra();
         }
 
+        // Disables, then destroys the root objects with their children: all of them, or those that
+        // DontDestroyOnLoad does not keep.
+        internal static void UnistiKorene(bool iSacuvane)
+        {
+            GameObject[] koreni = sviObjekti.FindAll(g => g.transform.roditelj == null && (iSacuvane || !g.cuvajPriUcitavanju)).ToArray();
+            foreach (GameObject g in koreni)
+            {
+                g.SetActive(false);
+            }
+            foreach (GameObject g in koreni)
+            {
+                Unisti(g);
+            }
+        }
+
         // Destroys the scene's objects (not those kept by DontDestroyOnLoad) and builds scene n.
         internal static void UcitajScenu(int n)
         {
-            foreach (GameObject g in sviObjekti.ToArray())
-            {
-                if (!g.unisten && g.transform.roditelj == null && !g.cuvajPriUcitavanju)
-                {
-                    g.SetActive(false);
-                }
-            }
-            foreach (GameObject g in sviObjekti.ToArray())
-            {
-                if (!g.unisten && g.transform.root.gameObject.cuvajPriUcitavanju == false)
-                {
-                    Unisti(g);
-                }
-            }
+            UnistiKorene(false);
             zaUnistenje.RemoveAll(p => p.Key.unisten);
             Application.ucitanaScena = n;
             Time.odUcitavanja = 0f;
@@ -433,7 +429,6 @@ namespace UnityEngine
                 return;
             }
             gradnja = true;
-            int pre = sviObjekti.Count;
             try
             {
                 graditelj();

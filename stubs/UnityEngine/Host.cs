@@ -73,15 +73,7 @@ namespace UnityEngine
             QuitRequested = true;
             Posalji("OnApplicationQuit", null);
             // As in Unity, quitting then disables and destroys every object (OnDisable, OnDestroy).
-            GameObject[] koreni = Engine.sviObjekti.FindAll(g => g.transform.parent == null).ToArray();
-            foreach (GameObject g in koreni)
-            {
-                g.SetActive(false);
-            }
-            foreach (GameObject g in koreni)
-            {
-                Engine.Unisti(g);
-            }
+            Engine.UnistiKorene(true);
             PlayerPrefs.Save();
         }
 

@@ -128,7 +128,7 @@ namespace UnityEngine
                     c.AfterClone();
                 }
             }
-            Engine.PosleKreiranja(kopija);
+            Engine.OsveziAktivnost(kopija);
             return (T)mapa[original];
         }
 
