@@ -1,5 +1,6 @@
 // Small helpers shared by the scene builders: named objects under a parent, the tapped objects with
-// their box colliders, texts, placeholder sounds and clips, title boards, pools and child lookup.
+// their box colliders, texts, placeholder sounds and clips, title boards, pools, child lookup and
+// what every mini-game scene has.
 using UnityEngine;
 
 public static class Gradnja
@@ -108,6 +109,47 @@ public static class Gradnja
 		PoolBoy bazen = Novi(ime, roditelj).AddComponent<PoolBoy>();
 		bazen.prefab_objekta = sablon;
 		return bazen;
+	}
+
+	// What every mini-game scene has: the camera (6.4 units up and down, 100 pixels a unit on the
+	// 720x1280 screen), and Komunikacija with the GooglePlay it reports scores to (neither is kept
+	// across scenes).
+	public static GameObject MiniIgra()
+	{
+		GameObject kamera = Kamera();
+		kamera.GetComponent<Camera>().orthographicSize = 6.4f;
+		KomunikacijaBezPodesavanja();
+		return kamera;
+	}
+
+	// Komunikacija with its GooglePlay in a scene that has no settings screen (scene 0 and the
+	// mini-games): a hidden stand-in lets the autosave on pause run.
+	public static Komunikacija KomunikacijaBezPodesavanja()
+	{
+		Komunikacija k = Novi("Komunikacija", null).AddComponent<Komunikacija>();
+		k.GplaySkripta = Novi("GooglePlay", null).AddComponent<GPlaySkripta>().transform;
+		k.SettingsEkran = Skriven("Settings", null);
+		return k;
+	}
+
+	// The hidden loading bar that takes the player back to the pet house.
+	public static GameObject Ucitavanje(Transform roditelj)
+	{
+		GameObject g = Skriven("Loader", roditelj);
+		g.AddComponent<Loader>().loader_bar = Novi("loader_bar", g.transform).transform;
+		return g;
+	}
+
+	// The sounds of a scene under g: one child with an AudioSource each, in the order the script
+	// indexes them; the looped ones by index.
+	public static AudioSource[] Zvukovi(GameObject g, int broj, params int[] petlje)
+	{
+		AudioSource[] zvuci = new AudioSource[broj];
+		for (int i = 0; i < broj; i++)
+		{
+			zvuci[i] = Zvuk(Novi("Zvuk_" + i, g.transform), 1f, System.Array.IndexOf(petlje, i) >= 0);
+		}
+		return zvuci;
 	}
 
 	// A component of the child at a '/'-separated path under t.

@@ -21,12 +21,7 @@ public static partial class Sceneri
 		// that Komunikacija reads, Leveli_Glavna sets the level before Menadzer_Podataka dresses
 		// the pet, and EnergyKontroler starts before TopInterfejs picks the room.
 		Kamera().AddComponent<Podesavanja>();
-		zvuci = Novi("Zvuci", null).AddComponent<Zvuci>();
-		zvuci.zvuci_sve = new AudioSource[52];
-		for (int i = 0; i < 52; i++)
-		{
-			zvuci.zvuci_sve[i] = Zvuk(Novi("Zvuk_" + i, zvuci.transform));
-		}
+		zvuci = NoviZvuci();
 		komunikacija = Novi("Komunikacija", null).AddComponent<Komunikacija>();
 		gplay = Novi("GooglePlay", null).AddComponent<GPlaySkripta>();
 		spisak = Novi("Spisak_Tekstova", null).AddComponent<Spisak_Tekstova>();
@@ -43,6 +38,14 @@ public static partial class Sceneri
 		Prodavnica();
 		Dijalozi();
 		Povezi();
+	}
+
+	// Zvuci with its 52 sounds (zvuci_sve); scene 0 has one too.
+	static Zvuci NoviZvuci()
+	{
+		Zvuci z = Novi("Zvuci", null).AddComponent<Zvuci>();
+		z.zvuci_sve = Zvukovi(z.gameObject, 52);
+		return z;
 	}
 
 	// What the scene-wide scripts read of the other parts.
@@ -68,6 +71,7 @@ public static partial class Sceneri
 		energija.Bottom_interfejs_spavaca = top.Sobe_bottom_interfejs[3].transform;
 
 		menadzer._Dress_up_Glavna = meniji;
+		top._MenadzerPodataka = menadzer.gameObject;
 		menadzer.niz_tekstova_za_balans_novcica = new TextMesh[] { Komponenta<TextMesh>(top.dugme_shop, "Novcici"), Komponenta<TextMesh>(prodavnica.dugme_novcici, "Novcici") };
 		novcici.MenadzerPodataka = menadzer.gameObject;
 

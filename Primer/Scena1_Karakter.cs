@@ -61,31 +61,40 @@ public static partial class Sceneri
 		}
 	}
 
+	// The pet's body, its child 0 (the same in scenes 0 and 1): the tap box (head taps land in its
+	// upper part), the Animator, the mouths and the dirt picture; then its children 1 and 2, the
+	// food and sleep particles.
+	static Transform Telo(Transform karakter, out Transform[] usta)
+	{
+		GameObject telo = Novi("Karakter_animacije", karakter);
+		BoxCollider kutija = Kolajder(telo, 2.4f, 4f);
+		kutija.center = new Vector3(0f, -0.5f, 0f);
+		kutija.size = new Vector3(2.4f, 4f, 0.2f);
+		telo.AddComponent<Animator>();
+		usta = new Transform[4];
+		for (int i = 0; i < 4; i++)
+		{
+			usta[i] = Skriven("Usta_" + i, telo.transform).transform;
+		}
+		Slika("Prljavstina", telo.transform);
+		Skriven("partikli_hrane", karakter).AddComponent<ParticleSystem>();
+		Skriven("partikli_spavanje", karakter).AddComponent<ParticleSystem>();
+		return telo.transform;
+	}
+
 	static void Lik()
 	{
 		karakter = Novi("Karakter", Novi("Karakter_root", null).transform).transform;
 		kontroler = karakter.gameObject.AddComponent<Kontroler_Animacije_Karaktera>();
 
-		// Child 0, the body: the tap box (head taps land in its upper part), the Animator, mouths,
-		// the dirt picture and the part slots.
-		GameObject telo = Novi("Karakter_animacije", karakter);
-		BoxCollider kutija = Kolajder(telo, 2.4f, 4f);
-		kutija.center = new Vector3(0f, -0.5f, 0f);
-		kutija.size = new Vector3(2.4f, 4f, 0.2f);
-		kontroler.Karakter_anim = telo.transform;
-		kontroler.avatarAnimator = telo.AddComponent<Animator>();
-		kontroler.usta_poredjana_po_velicini = new Transform[4];
-		for (int i = 0; i < 4; i++)
-		{
-			kontroler.usta_poredjana_po_velicini[i] = Skriven("Usta_" + i, telo.transform).transform;
-		}
-		SpriteRenderer prljavstina = Slika("Prljavstina", telo.transform);
-		deloviLika = DeloviLika(telo.transform, out kapci);
-
-		// Children 1 and 2: food and sleep particles; then the poo (three levels under the scaled
+		// The body with its part slots, the particles; then the poo (three levels under the scaled
 		// root, whose scale it cancels) and the thermometer.
-		kontroler.partikli_hrane = Skriven("partikli_hrane", karakter).AddComponent<ParticleSystem>();
-		Skriven("partikli_spavanje", karakter).AddComponent<ParticleSystem>();
+		Transform telo = Telo(karakter, out kontroler.usta_poredjana_po_velicini);
+		kontroler.Karakter_anim = telo;
+		kontroler.avatarAnimator = telo.GetComponent<Animator>();
+		SpriteRenderer prljavstina = Komponenta<SpriteRenderer>(telo, "Prljavstina");
+		deloviLika = DeloviLika(telo, out kapci);
+		kontroler.partikli_hrane = karakter.GetChild(1).GetComponent<ParticleSystem>();
 		GameObject govno = Skriven("govno1", Novi("Govna", karakter).transform, 0f, -3f, -0.5f);
 		Kolajder(govno, 0.8f, 0.8f);
 		govno.AddComponent<Skripta_Govno>();

@@ -32,11 +32,7 @@ public static partial class Sceneri
 		top.tekstovi_procenti_soba = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			ikone[i] = Dugme(dugmiciSoba[i], t, -2.1f + 1.4f * i, 4.3f);
-			oznakeSoba[i] = Skriven("Oznaka", ikone[i]);
-			Transform metar = Novi("Metar", ikone[i], 0f, -0.45f).transform;
-			energija.bar_ovi[i] = Slika("Bar", metar);
-			energija.maske[i] = Novi("Maska", metar).transform;
+			ikone[i] = Ikonica(dugmiciSoba[i], t, i, oznakeSoba, energija.maske, energija.bar_ovi);
 			top.tekstovi_procenti_soba[i] = Tekst("Procenat_" + i, t, 0f, 2.7f).gameObject;
 		}
 		top.dugme_play_room = ikone[0];
@@ -68,8 +64,29 @@ public static partial class Sceneri
 		top.ZvuciGO = zvuci.gameObject;
 	}
 
-	// The four rooms, hidden until TopInterfejs shows one: child 0 the background, child 1 holds the
-	// title board (its child 0), child 2 the five decor slots whose Zid and Pod end with the room's own.
+	// Room icon i of a top bar (the same in scenes 0 and 1), with its marker (lit for the open room)
+	// and its meter (bar and mask).
+	static Transform Ikonica(string ime, Transform t, int i, GameObject[] oznake, Transform[] maske, SpriteRenderer[] barovi)
+	{
+		Transform ikona = Dugme(ime, t, -2.1f + 1.4f * i, 4.3f);
+		oznake[i] = Skriven("Oznaka", ikona);
+		Transform metar = Novi("Metar", ikona, 0f, -0.45f).transform;
+		barovi[i] = Slika("Bar", metar);
+		maske[i] = Novi("Maska", metar).transform;
+		return ikona;
+	}
+
+	// A room, hidden until shown: child 0 the background, child 1 holds the title board (its child 0).
+	static GameObject Soba(string ime, Transform koren)
+	{
+		GameObject g = Skriven(ime, koren);
+		Slika("Pozadina", g.transform);
+		Tabla<Skriptica_za_tablu>(Novi("Tabla_gore", g.transform, 0f, 2.6f).transform);
+		return g;
+	}
+
+	// The four rooms, hidden until TopInterfejs shows one; child 2 holds the five decor slots whose
+	// Zid and Pod end with the room's own.
 	static void Sobe()
 	{
 		Transform koren = Novi("Sobe", null, 0f, 0f, 1f).transform;
@@ -77,11 +94,8 @@ public static partial class Sceneri
 		dekorSoba = new Transform[20];
 		for (int s = 0; s < 4; s++)
 		{
-			top.Sobe[s] = Skriven(imenaSoba[s], koren);
-			Transform soba = top.Sobe[s].transform;
-			Slika("Pozadina", soba);
-			Tabla<Skriptica_za_tablu>(Novi("Tabla_gore", soba, 0f, 2.6f).transform);
-			Transform dekor = Novi("Dekor", soba).transform;
+			top.Sobe[s] = Soba(imenaSoba[s], koren);
+			Transform dekor = Novi("Dekor", top.Sobe[s].transform).transform;
 			for (int p = 0; p < 5; p++)
 			{
 				dekorSoba[s * 5 + p] = Novi(deloviSobe[p], dekor).transform;
@@ -156,22 +170,33 @@ public static partial class Sceneri
 		kuhinjaBar = g.AddComponent<Bot_interfejs_Kuhinja>();
 		kuhinjaBar.Top_interfejs = top.transform;
 		kuhinjaBar.dugme_kupovina_namirnica = Dugme("dugme_kupovina_namirnica", t, -2.4f, -4f);
-		kuhinjaBar.dugme_prethodni_item = Dugme("dugme_prethodni_item", t, -1.5f, -4f);
-		kuhinjaBar.dugme_item = Dugme("dugme_item", t, 0.868f, -4f);
-		kuhinjaBar.dugme_sledeci_item = Dugme("dugme_sledeci_item", t, 2.3f, -4f);
-		kuhinjaBar.tekst_ispod_namirnice = Tekst("tekst_ispod_namirnice", t, 0.868f, -4.6f);
-		// Foods 0..93 in stock order and the empty slot 94, under a holder at the origin (the
-		// dragged food takes the pointer's world position as its local one); no colliders.
-		kuhinjaBar.Namirnice_Holder = Novi("Namirnice_Holder", t).transform;
-		for (int i = 0; i < 95; i++)
-		{
-			Slika("Namirnica_" + i, kuhinjaBar.Namirnice_Holder, 0.868f, -4f).gameObject.SetActive(false);
-		}
+		Namirnice(t);
+		kuhinjaBar.dugme_prethodni_item = t.Find("dugme_prethodni_item");
+		kuhinjaBar.dugme_item = t.Find("dugme_item");
+		kuhinjaBar.dugme_sledeci_item = t.Find("dugme_sledeci_item");
+		kuhinjaBar.tekst_ispod_namirnice = Komponenta<TextMesh>(t, "tekst_ispod_namirnice");
+		kuhinjaBar.Namirnice_Holder = t.Find("Namirnice_Holder");
 		kuhinjaBar.Kontroler_Energije = energija.transform;
 		kuhinjaBar.LeveliGlavna = leveli.gameObject;
 		kuhinjaBar.Karakter = karakter;
 		kuhinjaBar.Talk_bubbles = govor.transform;
 		return g;
+	}
+
+	// The kitchen bar's food browser (the same in scenes 0 and 1): previous, the shown food, next,
+	// its count, and foods 0..93 in stock order with the empty slot 94 under a holder at the origin
+	// (the dragged food takes the pointer's world position as its local one); no colliders.
+	static void Namirnice(Transform t)
+	{
+		Dugme("dugme_prethodni_item", t, -1.5f, -4f);
+		Dugme("dugme_item", t, 0.868f, -4f);
+		Dugme("dugme_sledeci_item", t, 2.3f, -4f);
+		Tekst("tekst_ispod_namirnice", t, 0.868f, -4.6f);
+		Transform holder = Novi("Namirnice_Holder", t).transform;
+		for (int i = 0; i < 95; i++)
+		{
+			Slika("Namirnica_" + i, holder, 0.868f, -4f).gameObject.SetActive(false);
+		}
 	}
 
 	static GameObject Zdravlje(Transform koren)
@@ -181,23 +206,15 @@ public static partial class Sceneri
 		zdravljeBar = g.AddComponent<Bot_interfejs_Zdravlje>();
 		zdravljeBar.Top_interfejs = top.transform;
 		zdravljeBar.dugme_kupovina_napitaka = Dugme("dugme_kupovina_napitaka", t, -2.2f, -4f);
-		zdravljeBar.dugme_prethodni_item = Dugme("dugme_prethodni_item", t, -1f, -4f, 0f, 0.6f, 0.6f);
-		zdravljeBar.dugme_item = Dugme("dugme_item", t, 0f, -3.9f);
-		zdravljeBar.dugme_sledeci_item = Dugme("dugme_sledeci_item", t, 1f, -4f, 0f, 0.6f, 0.6f);
-		zdravljeBar.tekst_ispod_napici = Tekst("tekst_ispod_napici", t, 0f, -4.6f);
-		// The sponge button sits at the origin with its collider on the sponge's spot: the dragged
-		// sponge (child 0, no collider) takes the pointer's world position as its local one.
-		GameObject sundjer = Novi("dugme_Sundjer", t);
-		Kolajder(sundjer, 0.7f, 0.7f).center = new Vector3(1.87f, -4f, 0f);
-		Slika("Sundjer", sundjer.transform, 1.87f, -4f);
-		zdravljeBar.dugme_Sundjer = sundjer.transform;
-		zdravljeBar.mehurici = Novi("Mehurici", t, 200f, 200f).AddComponent<ParticleSystem>().transform;
-		// Potions 0..6 and the empty slot 7, at the origin like the foods; one effect pool each.
-		zdravljeBar.napici_Holder = Novi("Napici_Holder", t).transform;
-		for (int i = 0; i < 8; i++)
-		{
-			Slika("Napitak_" + i, zdravljeBar.napici_Holder, 0f, -3.927f).gameObject.SetActive(false);
-		}
+		Napici(t);
+		zdravljeBar.dugme_prethodni_item = t.Find("dugme_prethodni_item");
+		zdravljeBar.dugme_item = t.Find("dugme_item");
+		zdravljeBar.dugme_sledeci_item = t.Find("dugme_sledeci_item");
+		zdravljeBar.tekst_ispod_napici = Komponenta<TextMesh>(t, "tekst_ispod_napici");
+		zdravljeBar.dugme_Sundjer = t.Find("dugme_Sundjer");
+		zdravljeBar.mehurici = t.Find("Mehurici");
+		zdravljeBar.napici_Holder = t.Find("Napici_Holder");
+		// One effect pool for each potion.
 		GameObject efekat = Sablon("Efekat_Napitka", 1f);
 		zdravljeBar.EfektiNapitaka = new PoolBoy[7];
 		for (int i = 0; i < 7; i++)
@@ -211,19 +228,49 @@ public static partial class Sceneri
 		return g;
 	}
 
+	// The health bar's potion browser and sponge (the same in scenes 0 and 1): previous, the shown
+	// potion, next, its count; the sponge button at the origin with its collider on the sponge's
+	// spot (the dragged sponge, child 0, no collider, takes the pointer's world position as its
+	// local one); the bubbles; potions 0..6 and the empty slot 7 at the origin like the foods.
+	static void Napici(Transform t)
+	{
+		Dugme("dugme_prethodni_item", t, -1f, -4f, 0f, 0.6f, 0.6f);
+		Dugme("dugme_item", t, 0f, -3.9f);
+		Dugme("dugme_sledeci_item", t, 1f, -4f, 0f, 0.6f, 0.6f);
+		Tekst("tekst_ispod_napici", t, 0f, -4.6f);
+		GameObject sundjer = Novi("dugme_Sundjer", t);
+		Kolajder(sundjer, 0.7f, 0.7f).center = new Vector3(1.87f, -4f, 0f);
+		Slika("Sundjer", sundjer.transform, 1.87f, -4f);
+		Novi("Mehurici", t, 200f, 200f).AddComponent<ParticleSystem>();
+		Transform holder = Novi("Napici_Holder", t).transform;
+		for (int i = 0; i < 8; i++)
+		{
+			Slika("Napitak_" + i, holder, 0f, -3.927f).gameObject.SetActive(false);
+		}
+	}
+
+	// The bedroom bar's light and radio (the same in scenes 0 and 1), and the dark room behind the
+	// buttons, whose child 0 takes the taps on the room.
+	static void Svetlo(Transform t)
+	{
+		Dugme("dugme_svetlo", t, -1.5f, -4f);
+		Dugme("dugme_radio", t, 1.5f, -4f);
+		GameObject mrak = Skriven("mrak", t, 0f, 0f, 0.5f);
+		Kolajder(Novi("Tama", mrak.transform), 5.7f, 10f);
+	}
+
 	static GameObject Spavaca(Transform koren)
 	{
 		GameObject g = Skriven("Bottom_Interfejs_Spavaca", koren);
 		spavacaBar = g.AddComponent<Bot_interfejs_Spavaca>();
 		spavacaBar.Top_interfejs = top.transform;
 		spavacaBar.Karakter_Animacije = karakter;
-		spavacaBar.dugme_svetlo = Dugme("dugme_svetlo", g.transform, -1.5f, -4f);
-		spavacaBar.dugme_radio = Dugme("dugme_radio", g.transform, 1.5f, -4f);
+		Svetlo(g.transform);
+		spavacaBar.dugme_svetlo = g.transform.Find("dugme_svetlo");
+		spavacaBar.dugme_radio = g.transform.Find("dugme_radio");
+		spavacaBar.mrak = g.transform.Find("mrak").gameObject;
 		spavacaBar.Dugme_Next = top.dugme_next.gameObject;
 		spavacaBar.Dugme_Prev = top.dugme_previous.gameObject;
-		// The dark room, behind the bars' buttons; its child 0 takes the taps on the room.
-		spavacaBar.mrak = Skriven("mrak", g.transform, 0f, 0f, 0.5f);
-		Kolajder(Novi("Tama", spavacaBar.mrak.transform), 5.7f, 10f);
 		spavacaBar.KontrolerEnergije = energija.transform;
 		spavacaBar.partikli_spavanje = top.partikli_spavanja;
 		spavacaBar.Think_bubbles = misli.transform;

@@ -8,5 +8,7 @@ public static partial class Sceneri
 	{
 		Host.RegisterScene(0, "Loader", Scena0);
 		Host.RegisterScene(1, "glavna", Scena1);
+		Host.RegisterScene(6, "Jump", Scena6);
+		Host.RegisterScene(9, "JellySmash", Scena9);
 	}
 }

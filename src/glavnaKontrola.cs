@@ -217,7 +217,7 @@ public class glavnaKontrola : MonoBehaviour {
 			
 			BrojSakupljenihNovcicaTXT.text = brojNovcica.ToString();
 			
-			int StariBrojKoina = PlayerPrefs.GetInt("brojKoina");
+			int StariBrojKoina = PlayerPrefs.GetInt("dodati_novcici_");
 			
 			Debug.Log("Stari Broj Novcica je " + StariBrojKoina);
 
@@ -226,7 +226,7 @@ public class glavnaKontrola : MonoBehaviour {
 			int NaUplatu = StariBrojKoina + brojNovcica;
 			Debug.Log("Ukupan broj Novcica je " + NaUplatu);		
 
-			PlayerPrefs.SetInt("brojKoina", NaUplatu);
+			PlayerPrefs.SetInt("dodati_novcici_", NaUplatu);
 			
 			krajEkran.SetActive(true);
 			aktivanKrajEkran = true;

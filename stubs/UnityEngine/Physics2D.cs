@@ -24,6 +24,20 @@ namespace UnityEngine
             set { s_Gravity = value; }
         }
 
+        // The two colliders no longer (or, with ignore false, again) report to each other.
+        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
+        {
+            Physics.Pair p = new Physics.Pair(collider1, collider2);
+            if (ignore)
+            {
+                s_IgnoredPairs.Add(p);
+            }
+            else
+            {
+                s_IgnoredPairs.Remove(p);
+            }
+        }
+
         // 2D overlaps (x/y only) after the bodies moved; OnTriggerEnter2D(Collider2D) to both sides
         // of each pair that starts to overlap. Two solid colliders send nothing (the scripts use no
         // 2D collision events).

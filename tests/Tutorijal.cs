@@ -1,0 +1,58 @@
+// The first-run tutorial of scene 0 (J2) and its skip button (J3), driven through Primer's commands
+// as a player does (no prefs: a first run), and the rule that only a full sleep ends it.
+using UnityEngine;
+using Xunit;
+
+public class Tutorijal
+{
+	// Feed, wash, play and sleep up to the bedroom light.
+	static readonly string[] doSpavanja = { "wait 7", "tap Dugme_Kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 4", "tap Dugme_Zdravlje", "press dugme_Sundjer", "drag Karakter_animacije", "wait 2", "release Karakter_animacije", "wait 4", "tap Dugme_dnevna_soba", "tap Karakter_animacije", "wait 4", "tap Dugme_Spavaca_Soba", "tap dugme_svetlo" };
+
+	// Scene 1 opens with the name-your-pet dialog, which moves the flag on to 2.
+	static void DijalogZaIme(Igra igra)
+	{
+		Assert.Equal(1, PlayerPrefs.GetInt("tutorial_zavrsen"));
+		Assert.Equal(1, PlayerPrefs.GetInt("tutorial_upravo_zavrsen"));
+		igra.Radi("wait 2.5");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Igra.Aktivan("Name_Your_Pet_Dijalog"));
+		Assert.Equal(2, PlayerPrefs.GetInt("tutorial_upravo_zavrsen"));
+	}
+
+	[Fact]
+	public void J2_hranjenje_kupanje_igra_i_spavanje_zavrsavaju_tutorijal()
+	{
+		using (Igra igra = new Igra())
+		{
+			igra.Radi(doSpavanja);
+			Assert.Equal(2, PlayerPrefsX.GetIntArray("namirnice_tutorial")[55]);
+			Assert.Contains("Android: Flurry_Event(Tutorial_korak 5_Im_sleepy)", igra.Log);
+			igra.Radi("wait 4", "tap dugme_svetlo", "wait 3");
+			DijalogZaIme(igra);
+		}
+	}
+
+	[Fact]
+	public void J3_preskakanje_tutorijala_daje_isti_kraj()
+	{
+		using (Igra igra = new Igra())
+		{
+			igra.Radi("wait 1", "tap skip_dugme");
+			DijalogZaIme(igra);
+		}
+	}
+
+	// Woken while the sleep meter still fills, the pet is up but the tutorial goes on.
+	[Fact]
+	public void Budjenje_pre_punog_sna_ne_zavrsava_tutorijal()
+	{
+		using (Igra igra = new Igra())
+		{
+			igra.Radi(doSpavanja);
+			igra.Radi("wait 1", "tap dugme_svetlo", "wait 6");
+			Assert.False(PlayerPrefs.HasKey("tutorial_zavrsen"));
+			Assert.Equal(0, Application.loadedLevel);
+			Assert.True(Igra.Aktivan("Ruke/Ruka_7"));
+		}
+	}
+}
