@@ -112,13 +112,18 @@ public static class Gradnja
 	}
 
 	// What every mini-game scene has: the camera (6.4 units up and down, 100 pixels a unit on the
-	// 720x1280 screen), and Komunikacija with the GooglePlay it reports scores to (neither is kept
-	// across scenes).
+	// 720x1280 screen), Komunikacija with the GooglePlay it reports scores to (neither is kept
+	// across scenes), and the round counter the pet house charges the meters by (Flappy's
+	// Kontrola counts its own rounds).
 	public static GameObject MiniIgra()
 	{
 		GameObject kamera = Kamera();
 		kamera.GetComponent<Camera>().orthographicSize = 6.4f;
 		KomunikacijaBezPodesavanja();
+		if (Application.loadedLevel != 2)
+		{
+			Novi("Brojac_Miini_Games", null).AddComponent<Brojac_Miini_Games>();
+		}
 		return kamera;
 	}
 

@@ -62,6 +62,7 @@ public static partial class Sceneri
 
 		leveli.Karakter_root = karakter.parent;
 		leveli.BottomZdravlje = top.Sobe_bottom_interfejs[2];
+		EkraniNivoa();
 
 		energija.Kontroler_Animacije = karakter;
 		energija.Leveli = leveli.transform;

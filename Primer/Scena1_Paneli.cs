@@ -1,4 +1,5 @@
-// Scene 1: the full-screen panels the top bar opens (the mini-games list; the others are still
+// Scene 1: the full-screen panels the top bar opens (the mini-games list; the settings family in
+// Scena1_Podesavanja.cs; the level screens and coin shop in Scena1_Nivoi.cs; the others are still
 // empty panels with their title boards), the grocery shop, the photo holder, the dialogs and the
 // quit menu. Panels and dialogs carry a full-screen collider in front of what lies under them.
 using UnityEngine;
@@ -30,20 +31,16 @@ public static partial class Sceneri
 				Tabla<Skriptica_za_tablu>(top.Pozadine_tabla[i]);
 			}
 		}
-		kontroler.Level_progress_ekran = top.Full_Screen[0];
-		leveli.text_nivo_2 = Tekst("Nivo", top.Full_Screen[0].transform, 0f, 2.5f);
-		leveli.nivo_level_progress = Tekst("Velicina", top.Full_Screen[0].transform, 0f, 2f);
-		leveli.nivo_level_progress_2 = Tekst("Velicina_2", top.Full_Screen[0].transform, 0f, 1.5f);
-		leveli.Ekran_Reached_Level = Skriven("Level_up", fullScreen);
-		leveli.Grow_up_ekran = Skriven("Grow_up", fullScreen);
+		Nivoi();
 
 		Mini_Games_Ekran igre = top.Full_Screen[3].AddComponent<Mini_Games_Ekran>();
 		igre.Polje_exit = Dugme("Polje_exit", igre.transform, 2.3f, 2.6f, -0.5f);
 		igre.Pozadina_Title = top.Pozadine_tabla[3];
 		igre.TopInterfejs = top.gameObject;
+		PaneliPodesavanja();
 
 		HolderSlikanjeSkripta slikanje = Novi("Slikanje_Holder", null).AddComponent<HolderSlikanjeSkripta>();
-		slikanje.Slikanje_Skripta = Skriven("Slikanje", slikanje.transform);
+		Fotografije(slikanje);
 		slikanje.BottomInterfejs = top.Sobe_bottom_interfejs[0].transform.parent.gameObject;
 		slikanje.FullScreen = fullScreen.gameObject;
 		slikanje.Sobe = top.Sobe;
@@ -145,9 +142,10 @@ public static partial class Sceneri
 		Transform dijalozi = Novi("Dijalozi", null, 0f, 0f, -5f).transform;
 		misli.Dijalozi = dijalozi;
 		top.Rate_Dijalog = Skriven("Rate_Dijalog", dijalozi);
-		top.Name_Your_Pet_Dijalog = Skriven("Name_Your_Pet_Dijalog", dijalozi);
+		ImeLjubimca(dijalozi);
 		top.PumpUpVolumeDijalog = Skriven("PumpUpVolume_Dijalog", dijalozi);
-		Komponenta<Mini_Games_Ekran>(fullScreen, "Mini_Games").Dijalog_too_tired_to_play = Skriven("TooTiredToPlay_Dijalog", dijalozi);
+		Umoran(dijalozi);
+		BanerISnimanje();
 
 		GameObject g = Dijalog("ReceivedCoinsDijalog", dijalozi);
 		ReceivedCoinsDijalog novcanice = g.AddComponent<ReceivedCoinsDijalog>();

@@ -8,7 +8,14 @@ public static partial class Sceneri
 	{
 		Host.RegisterScene(0, "Loader", Scena0);
 		Host.RegisterScene(1, "glavna", Scena1);
+		Host.RegisterScene(2, "Flappy", Scena2);
+		Host.RegisterScene(3, "FoodDrop", Scena3);
+		Host.RegisterScene(4, "WatchOut", Scena4);
+		Host.RegisterScene(5, "Spikes", Scena5);
 		Host.RegisterScene(6, "Jump", Scena6);
+		Host.RegisterScene(7, "Mastermind", Scena7);
 		Host.RegisterScene(9, "JellySmash", Scena9);
+		Host.RegisterScene(10, "BubbleShoot", Scena10);
+		Host.RegisterScene(11, "WolfAndEggs", Scena11);
 	}
 }

@@ -2341,6 +2341,8 @@ public class KontrolaKugli : MonoBehaviour {
     /// </summary>
     void KrajIgre()
     {
+        // Once: a descent and the end check can both end the same game.
+        if (kontrolerEkrana.KrajIgre) return;
         Debug.Log(" **** Kraj Igre *****");
         tutorijalBomba.SetActive(false);
         tutorijalDuga.SetActive(false);
@@ -2369,9 +2371,9 @@ public class KontrolaKugli : MonoBehaviour {
        
 
 
-        int brojKoina = PlayerPrefs.GetInt("brojKoina");
+        int brojKoina = PlayerPrefs.GetInt("dodati_novcici_");
 
-        PlayerPrefs.SetInt("brojKoina", coins + brojKoina);
+        PlayerPrefs.SetInt("dodati_novcici_", coins + brojKoina);
 
     }
 

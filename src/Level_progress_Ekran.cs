@@ -164,6 +164,8 @@ public class Level_progress_Ekran : MonoBehaviour {
         Dugme_3.GetChild(1).GetChild(1).gameObject.SetActive(true);
         Dugme_3.GetChild(1).GetChild(2).gameObject.SetActive(true);
 
+        // Slots left empty this time must not keep the previous showing's item.
+        kategorija_koja_se_otkljucava = new int[] { -1, -1, -1 };
         // The target is the level being reached: with trenutni_nivo 4, the screen shows items
         // whose unlock level is 5.
         int dv_level = Leveli_Glavna.trenutni_nivo + 1;

@@ -131,7 +131,7 @@ public class Level_up_Ekran : MonoBehaviour
 		// The level label is the localized word plus the saved player level. It is passed through
 		// ArabicFixer when the language is Arabic so the glyphs are reshaped for display.
 		text_broj_levela_1.text=Spisak_Tekstova.level_string+" "+PlayerPrefs.GetInt("lvl_igraca",1).ToString();
-		if(PlayerPrefs.GetString("jezik")=="Arapski")
+		if(PlayerPrefs.GetString("setovan_jezik")=="Arapski")
 		{
 			text_broj_levela_1.text=  ArabicFixer.Fix ( text_broj_levela_1.text );
 		}
@@ -150,6 +150,8 @@ public class Level_up_Ekran : MonoBehaviour
 		Dugme_3.GetChild (1).GetChild (1).gameObject.SetActive (true);
 		Dugme_3.GetChild (1).GetChild (2).gameObject.SetActive (true);
 
+		// Slots left empty this time must not keep the previous showing's item.
+		kategorija_koja_se_otkljucava = new int[] { -1, -1, -1 };
 		int lokalni_nivo = Leveli_Glavna.trenutni_nivo;
 		int j2 = 0;
 

@@ -242,7 +242,7 @@ public class Leveli_Glavna : MonoBehaviour {
 			
 			nivo_level_progress_2.text = nivo_level_progress.text;
 			
-			if(PlayerPrefs.GetString("jezik")=="Arapski")//Only arabic ...
+			if(PlayerPrefs.GetString("setovan_jezik")=="Arapski")//Only arabic ...
 			{
 				nivo_level_progress_2.text = ArabicFixer.Fix(nivo_level_progress_2.text);
 				nivo_level_progress.text = ArabicFixer.Fix(nivo_level_progress.text);
@@ -288,7 +288,7 @@ public class Leveli_Glavna : MonoBehaviour {
 			
 			nivo_level_progress_2.text = nivo_level_progress.text;
 			
-			if(PlayerPrefs.GetString("jezik")=="Arapski")//Only arabic ...
+			if(PlayerPrefs.GetString("setovan_jezik")=="Arapski")//Only arabic ...
 			{
 				nivo_level_progress_2.text = ArabicFixer.Fix(nivo_level_progress_2.text);
 				nivo_level_progress.text = ArabicFixer.Fix(nivo_level_progress.text);

@@ -144,7 +144,7 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
 			niz_ekrana [indeks_aktivne_kategorije].SetActive (true);
 
 			text_naslov_kategorije.text = Spisak_Tekstova.niz_imena_groceries_kategorija [indeks_aktivne_kategorije];
-			if (PlayerPrefs.GetString ("jezik") == "Arapski") {
+			if (PlayerPrefs.GetString ("setovan_jezik") == "Arapski") {
 				text_naslov_kategorije.text = ArabicFixer.Fix (text_naslov_kategorije.text);
 			}
 
@@ -408,7 +408,7 @@ if(brojac_elemenata==0){
 		niz_ekrana [indeks_aktivne_kategorije].SetActive (true);
 		text_naslov_kategorije.text = Spisak_Tekstova.niz_imena_groceries_kategorija [indeks_aktivne_kategorije];
 		
-		if (PlayerPrefs.GetString ("jezik") == "Arapski") {
+		if (PlayerPrefs.GetString ("setovan_jezik") == "Arapski") {
 			text_naslov_kategorije.text = ArabicFixer.Fix (text_naslov_kategorije.text);
 		}
 		

@@ -289,9 +289,9 @@ public class SaveGame: MonoBehaviour
 			reaktiviran_tutorial = 0;
 			skipovano = 0;
 
-			// A missing name falls back to "GU". Strings are restored without a marker check, so
-			// this fallback is written back on restore.
-			ime_karaktera_ = PlayerPrefs.GetString("ime_karaktera_", "GU");
+			// A missing name falls back to "Princess", the name shown until one is saved. Strings are
+			// restored without a marker check, so this fallback is written back on restore.
+			ime_karaktera_ = PlayerPrefs.GetString("ime_karaktera_", "Princess");
 
 			Dress_Boje_Tela_kategorija = PlayerPrefs.GetInt("Dress_Boje_Tela_kategorija", defaultna_vrednost);
 			Dress_Boje_Tela_dugme = PlayerPrefs.GetInt("Dress_Boje_Tela_dugme", defaultna_vrednost);
@@ -391,7 +391,7 @@ public class SaveGame: MonoBehaviour
 
 			// Defaults to "Engleski" when unset; like the other strings it is restored without a
 			// marker check.
-			jezik = PlayerPrefs.GetString("jezik", "Engleski");
+			jezik = PlayerPrefs.GetString("setovan_jezik", "Engleski");
 			setovan_indeks_jezik_a = PlayerPrefs.GetInt("setovan_indeks_jezik_a", defaultna_vrednost);
 			jezik_eclipse = PlayerPrefs.GetInt("jezik_eclipse", defaultna_vrednost);
 		}
@@ -573,10 +573,13 @@ public class SaveGame: MonoBehaviour
 		// A static flag, so it applies right away to the whole running game.
 		EnergyKontroler.bolestanJe = data.BolestanPriIzlazu;
 
-		//podesavanja
+		//podesavanja (also into prefs, which Podesavanja reads again when the game reloads)
 		Podesavanja.sound_on = data.sound_on;
 		Podesavanja.notifications_on = data.notifications_on;
 		Podesavanja.widget_on = data.widget_on;
+		PlayerPrefs.SetInt("sound_on", data.sound_on ? 1 : 0);
+		PlayerPrefs.SetInt("notifications_on", data.notifications_on ? 1 : 0);
+		PlayerPrefs.SetInt("widget_on", data.widget_on ? 1 : 0);
 
 		//social media xp
 		if (data.lajkovao != data.defaultna_vrednost) {PlayerPrefs.SetInt("lajkovao", data.lajkovao);}
@@ -706,7 +709,7 @@ public class SaveGame: MonoBehaviour
 		if (data.indeks_zadnje_aktivirane_kategorije != data.defaultna_vrednost) {PlayerPrefs.SetInt("indeks_zadnje_aktivirane_kategorije", data.indeks_zadnje_aktivirane_kategorije);}
 		if (data.zapamceni_nivo_dress_up != data.defaultna_vrednost) {PlayerPrefs.SetInt("zapamceni_nivo_dress_up", data.zapamceni_nivo_dress_up);}
 
-		PlayerPrefs.SetString("jezik", data.jezik);
+		PlayerPrefs.SetString("setovan_jezik", data.jezik);
 		if (data.setovan_indeks_jezik_a != data.defaultna_vrednost) {PlayerPrefs.SetInt ("setovan_indeks_jezik_a", data.setovan_indeks_jezik_a);}
 		if (data.jezik_eclipse != data.defaultna_vrednost) {PlayerPrefs.SetInt("jezik_eclipse", data.jezik_eclipse);}
 	}

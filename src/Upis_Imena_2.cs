@@ -110,7 +110,8 @@ public class Upis_Imena_2 : MonoBehaviour {
                     // accepted name on screen.
                     if(keyboard.text.Length < max_duzina)
                     {
-                        temp = keyboard.text;
+                        // Also the name an empty keyboard shows again, so reopening keeps it.
+                        ime_kar = temp = keyboard.text;
 
                         ime_karaktera_tekst.text = temp;
                         PlayerPrefs.SetString("ime_karaktera_", ime_karaktera_tekst.text);  // sacuvava ime karaktera  

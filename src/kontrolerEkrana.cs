@@ -26,6 +26,7 @@ private bool zabraniKlik;
     	Time.timeScale=1;
     	KrajIgre =false;
 		Pauza = false;
+		aktivanTutorijal = false;
     	UgasiSveEkrane();
         // The first-run tutorial opens once, and the ball swap button stays hidden until its
         // second step.

@@ -8,7 +8,7 @@ public class Tutorijal
 	// Feed, wash, play and sleep up to the bedroom light.
 	static readonly string[] doSpavanja = { "wait 7", "tap Dugme_Kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 4", "tap Dugme_Zdravlje", "press dugme_Sundjer", "drag Karakter_animacije", "wait 2", "release Karakter_animacije", "wait 4", "tap Dugme_dnevna_soba", "tap Karakter_animacije", "wait 4", "tap Dugme_Spavaca_Soba", "tap dugme_svetlo" };
 
-	// Scene 1 opens with the name-your-pet dialog, which moves the flag on to 2.
+	// Scene 1 opens with the name-your-pet dialog: the top bar moves the flag on to 2, the dialog to 3.
 	static void DijalogZaIme(Igra igra)
 	{
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorial_zavrsen"));
@@ -16,7 +16,7 @@ public class Tutorijal
 		igra.Radi("wait 2.5");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(Igra.Aktivan("Name_Your_Pet_Dijalog"));
-		Assert.Equal(2, PlayerPrefs.GetInt("tutorial_upravo_zavrsen"));
+		Assert.Equal(3, PlayerPrefs.GetInt("tutorial_upravo_zavrsen"));
 	}
 
 	[Fact]

@@ -87,7 +87,8 @@ namespace UnityEngine
 
         public static void CaptureScreenshot(string filename, int superSize)
         {
-            string put = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
+            // As on Android, the name is appended to persistentDataPath, even one that starts with a slash.
+            string put = Path.Combine(persistentDataPath, filename.TrimStart('/'));
             Directory.CreateDirectory(Path.GetDirectoryName(put));
             File.WriteAllBytes(put, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
         }

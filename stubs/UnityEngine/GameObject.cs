@@ -165,8 +165,13 @@ namespace UnityEngine
             return primalaca;
         }
 
+        // As Unity documents it: no object of that name (null too) gives null.
         public static GameObject Find(string name)
         {
+            if (name == null)
+            {
+                return null;
+            }
             if (name.Contains("/"))
             {
                 string[] delovi = name.Trim('/').Split('/');

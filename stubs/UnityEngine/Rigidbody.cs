@@ -32,6 +32,12 @@ namespace UnityEngine
             set { m_IsKinematic = value; }
         }
 
+        public bool useGravity
+        {
+            get { return m_UseGravity; }
+            set { m_UseGravity = value; }
+        }
+
         // Applied at the next fixed step; a kinematic body ignores forces, as in Unity.
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
