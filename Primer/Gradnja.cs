@@ -157,6 +157,43 @@ public static class Gradnja
 		return zvuci;
 	}
 
+	// The stars prefab that the scripts Instantiate: active itself under the hidden root prefabi, so
+	// that only its copies (roots) play; other prefabs are kept the same way.
+	public static GameObject Zvezdice(Transform prefabi)
+	{
+		GameObject g = Novi("Zvezdice", prefabi);
+		g.AddComponent<KretanjeZvezdica>();
+		return g;
+	}
+
+	// The pause menu of PauseScript (the mini-games use it): hidden, with its three buttons.
+	public static GameObject MeniPauze(Transform roditelj, GameObject hud, GameObject loader)
+	{
+		GameObject meni = Skriven("PauzaMeni", roditelj, 0f, 0f, 5f);
+		PauseScript pauza = meni.AddComponent<PauseScript>();
+		pauza.HUD = hud;
+		pauza.Loader = loader;
+		pauza.KlikZvuk = Zvuk(Novi("KlikZvuk", meni.transform));
+		Dugme("Resume", meni.transform, 0f, 1.5f, 0f, 2.5f, 1f);
+		Dugme("Restart", meni.transform, 0f, 0f, 0f, 2.5f, 1f);
+		Dugme("Quit", meni.transform, 0f, -1.5f, 0f, 2.5f, 1f);
+		return meni;
+	}
+
+	// The hidden game-over screen with KrajIgrice's buttons; the game adds its texts.
+	public static KrajIgrice EkranKraja(Transform roditelj, int koja, GameObject loader, string ime = "KrajEkran", float z = 5f)
+	{
+		KrajIgrice kraj = Skriven(ime, roditelj, 0f, 0f, z).AddComponent<KrajIgrice>();
+		kraj.KojaIgrica = koja;
+		kraj.Loading_Ekran = loader;
+		kraj.KlikZvuk = Zvuk(Novi("KlikZvuk", kraj.transform));
+		Dugme("Dugme_Double_coins", kraj.transform, 0f, -1f, 0f, 2.5f, 1f);
+		Dugme("Quit", kraj.transform, -1.5f, -2f, 0f, 1.2f, 1f);
+		Dugme("LeaderBoardSve", kraj.transform, 0f, -2f, 0f, 1.2f, 1f);
+		Dugme("Polje_More_Games", kraj.transform, 1.5f, -2f, 0f, 1.2f, 1f);
+		return kraj;
+	}
+
 	// A component of the child at a '/'-separated path under t.
 	public static T Komponenta<T>(Transform t, string putanja) where T : Component
 	{

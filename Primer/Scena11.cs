@@ -75,18 +75,11 @@ public static partial class Sceneri
 		igra.cp2 = penali[5];
 
 		// The game-over board (KrajIgrice, leaderboard 8) and the pause menu.
-		igra.tablaGameOver = Skriven("TablaGameOver", ekran, 0f, 0f, -1f);
-		KrajIgrice kraj = igra.tablaGameOver.AddComponent<KrajIgrice>();
-		kraj.KojaIgrica = 8;
-		kraj.Loading_Ekran = loader;
-		kraj.KlikZvuk = Zvuk(Novi("KlikZvuk", kraj.transform));
+		KrajIgrice kraj = EkranKraja(ekran, 8, loader, "TablaGameOver", -1f);
+		igra.tablaGameOver = kraj.gameObject;
 		igra.scoreBrojText = Tekst("Score", kraj.transform, 0f, 3f);
 		igra.highscoreBrojText = Tekst("HighScore", kraj.transform, 0f, 2f);
 		igra.finalBrojCoinaText = Tekst("Coins", kraj.transform, 0f, 1f);
-		Dugme("Dugme_Double_coins", kraj.transform, 0f, -0.5f, 0f, 2.5f, 1f);
-		Dugme("Quit", kraj.transform, -1.5f, -2f, 0f, 1.2f, 1f);
-		Dugme("LeaderBoardSve", kraj.transform, 0f, -2f, 0f, 1.2f, 1f);
-		Dugme("Polje_More_Games", kraj.transform, 1.5f, -2f, 0f, 1.2f, 1f);
 		igra.holderPauza = PauzaZaMasterIJaja(ekran, igra.HUD, loader).gameObject;
 
 		// The first-run tutorial: a tap on its background starts the game.

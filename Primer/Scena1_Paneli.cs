@@ -1,7 +1,8 @@
-// Scene 1: the full-screen panels the top bar opens (the mini-games list; the settings family in
-// Scena1_Podesavanja.cs; the level screens and coin shop in Scena1_Nivoi.cs; the others are still
-// empty panels with their title boards), the grocery shop, the photo holder, the dialogs and the
-// quit menu. Panels and dialogs carry a full-screen collider in front of what lies under them.
+// Scene 1: the full-screen panels the top bar opens (the mini-games list, its entries in
+// Scena1_MiniIgre.cs; the settings family in Scena1_Podesavanja.cs; the level screens and coin
+// shop in Scena1_Nivoi.cs; the others are still empty panels with their title boards), the grocery
+// shop, the photo holder, the dialogs and the quit menu. Panels and dialogs carry a full-screen
+// collider in front of what lies under them.
 using UnityEngine;
 using static Gradnja;
 
@@ -37,6 +38,7 @@ public static partial class Sceneri
 		igre.Polje_exit = Dugme("Polje_exit", igre.transform, 2.3f, 2.6f, -0.5f);
 		igre.Pozadina_Title = top.Pozadine_tabla[3];
 		igre.TopInterfejs = top.gameObject;
+		ListaMiniIgara(igre.transform);
 		PaneliPodesavanja();
 
 		HolderSlikanjeSkripta slikanje = Novi("Slikanje_Holder", null).AddComponent<HolderSlikanjeSkripta>();

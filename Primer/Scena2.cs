@@ -78,41 +78,4 @@ public static partial class Sceneri
 		Kolajder(g, sirina, visina).isTrigger = true;
 		g.AddComponent<Impact>();
 	}
-
-	// The stars prefab that the scripts Instantiate: active itself under the hidden root prefabi, so
-	// that only its copies (roots) play; other prefabs are kept the same way.
-	static GameObject Zvezdice(Transform prefabi)
-	{
-		GameObject g = Novi("Zvezdice", prefabi);
-		g.AddComponent<KretanjeZvezdica>();
-		return g;
-	}
-
-	// The pause menu of PauseScript (the mini-games use it): hidden, with its three buttons.
-	static GameObject MeniPauze(Transform roditelj, GameObject hud, GameObject loader)
-	{
-		GameObject meni = Skriven("PauzaMeni", roditelj, 0f, 0f, 5f);
-		PauseScript pauza = meni.AddComponent<PauseScript>();
-		pauza.HUD = hud;
-		pauza.Loader = loader;
-		pauza.KlikZvuk = Zvuk(Novi("KlikZvuk", meni.transform));
-		Dugme("Resume", meni.transform, 0f, 1.5f, 0f, 2.5f, 1f);
-		Dugme("Restart", meni.transform, 0f, 0f, 0f, 2.5f, 1f);
-		Dugme("Quit", meni.transform, 0f, -1.5f, 0f, 2.5f, 1f);
-		return meni;
-	}
-
-	// The hidden game-over screen with KrajIgrice's buttons; the game adds its texts.
-	static KrajIgrice EkranKraja(Transform roditelj, int koja, GameObject loader)
-	{
-		KrajIgrice kraj = Skriven("KrajEkran", roditelj, 0f, 0f, 5f).AddComponent<KrajIgrice>();
-		kraj.KojaIgrica = koja;
-		kraj.Loading_Ekran = loader;
-		kraj.KlikZvuk = Zvuk(Novi("KlikZvuk", kraj.transform));
-		Dugme("Dugme_Double_coins", kraj.transform, 0f, -1f, 0f, 2.5f, 1f);
-		Dugme("Quit", kraj.transform, -1.5f, -2f, 0f, 1.2f, 1f);
-		Dugme("LeaderBoardSve", kraj.transform, 0f, -2f, 0f, 1.2f, 1f);
-		Dugme("Polje_More_Games", kraj.transform, 1.5f, -2f, 0f, 1.2f, 1f);
-		return kraj;
-	}
 }

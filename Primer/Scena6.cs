@@ -54,18 +54,11 @@ public static partial class Sceneri
 		Dugme("Quit", pauza.transform, 0f, -1.5f, 0f, 2.5f, 1f);
 
 		// The game-over screen: the score, the best, the bones taken as coins, and KrajIgrice's buttons.
-		pudla.GameOverEkran = Skriven("GameOverEkran", kamera, 0f, 0f, 5f);
-		KrajIgrice kraj = pudla.GameOverEkran.AddComponent<KrajIgrice>();
-		kraj.KojaIgrica = 4;
-		kraj.Loading_Ekran = loader;
-		kraj.KlikZvuk = Zvuk(Novi("KlikZvuk", kraj.transform));
+		KrajIgrice kraj = EkranKraja(kamera, 4, loader, "GameOverEkran");
+		pudla.GameOverEkran = kraj.gameObject;
 		pudla.ScoreText = Tekst("Score", kraj.transform, 0f, 3f);
 		pudla.HighScoreText = Tekst("HighScore", kraj.transform, 0f, 2f);
 		pudla.Coins = Tekst("Coins", kraj.transform, 0f, 1f);
-		Dugme("Dugme_Double_coins", kraj.transform, 0f, -0.5f, 0f, 2.5f, 1f);
-		Dugme("Quit", kraj.transform, -1.5f, -2f, 0f, 1.2f, 1f);
-		Dugme("LeaderBoardSve", kraj.transform, 0f, -2f, 0f, 1.2f, 1f);
-		Dugme("Polje_More_Games", kraj.transform, 1.5f, -2f, 0f, 1.2f, 1f);
 
 		KontrolaPlatformi kontrola = Novi("KontrolaPlatformi", null).AddComponent<KontrolaPlatformi>();
 		kontrola.igrac = igrac.transform;

@@ -7,13 +7,6 @@ using Xunit;
 
 public class Flappy_Spikes
 {
-	static Igra Pokreni(int dugme, params object[] prefs)
-	{
-		Igra igra = new Igra(new object[] { "tutorial_zavrsen", 1, "LogovanSaGoogle", "aaa", "dodati_novcici_", 7 }.Concat(prefs).ToArray());
-		igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme " + dugme, "wait 1");
-		return igra;
-	}
-
 	// How the player flaps: when the bird is under the gap of the next pole and not rising fast.
 	static bool Mahni()
 	{
@@ -28,7 +21,7 @@ public class Flappy_Spikes
 	[Fact]
 	public void J27_Flappy_do_kraja_igre_cuva_najbolji_skor_i_novcice()
 	{
-		using (Igra igra = Pokreni(1, "HighScoreFlappy", 2))
+		using (Igra igra = Igra.MiniIgra("Flappy", "HighScoreFlappy", 2))
 		{
 			Assert.Equal(2, Application.loadedLevel);
 			igra.Radi("tap Main Camera");
@@ -74,7 +67,7 @@ public class Flappy_Spikes
 	[Fact]
 	public void J30_Spikes_do_kraja_igre_cuva_najbolji_skor_i_novcice()
 	{
-		using (Igra igra = Pokreni(4, "score", 2))
+		using (Igra igra = Igra.MiniIgra("Spikes", "score", 2))
 		{
 			Assert.Equal(5, Application.loadedLevel);
 			igra.Radi("tap Main Camera");
@@ -100,7 +93,7 @@ public class Flappy_Spikes
 	[Fact]
 	public void Spikes_slabiji_skor_ne_menja_najbolji()
 	{
-		using (Igra igra = Pokreni(4, "score", 40))
+		using (Igra igra = Igra.MiniIgra("Spikes", "score", 40))
 		{
 			igra.Radi("tap Main Camera", "wait 3");
 			Assert.True(Igra.Aktivan("KrajEkran"));

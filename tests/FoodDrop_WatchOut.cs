@@ -7,20 +7,13 @@ using Xunit;
 
 public class FoodDrop_WatchOut
 {
-	static Igra Pokreni(int dugme, params object[] prefs)
-	{
-		Igra igra = new Igra(new object[] { "tutorial_zavrsen", 1, "LogovanSaGoogle", "aaa", "dodati_novcici_", 7 }.Concat(prefs).ToArray());
-		igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme " + dugme, "wait 1");
-		return igra;
-	}
-
 	// After the countdown the player holds the finger and slides it under each good food falling,
 	// then holds it still until the game ends and lets go over the game-over screen. The score is the food eaten; a best of
 	// 100 stays and is what Google Play gets.
 	[Fact]
 	public void J28_Food_Drop_do_kraja_igre_daje_novcice_i_cuva_najbolji_rezultat()
 	{
-		using (Igra igra = Pokreni(2, "HighScoreVocke", 100))
+		using (Igra igra = Igra.MiniIgra("FoodDrop", "HighScoreVocke", 100))
 		{
 			Assert.Equal(3, Application.loadedLevel);
 			igra.Radi("tap Objasnjenje", "wait 3", "press Majmun");
@@ -52,7 +45,7 @@ public class FoodDrop_WatchOut
 	[Fact]
 	public void J29_Watch_Out_do_kraja_igre_daje_novcice_i_novi_najbolji_rezultat()
 	{
-		using (Igra igra = Pokreni(3, "HighScoreWatch", 5))
+		using (Igra igra = Igra.MiniIgra("WatchOut", "HighScoreWatch", 5))
 		{
 			Assert.Equal(4, Application.loadedLevel);
 			igra.Radi("tap UputstvoSredina", "tap UputstvoDesno", "tap UputstvoLevo", "tap UputstvoTap");

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,15 @@ public sealed class Igra : IDisposable
 		}
 		PlayerPrefs.Save();
 		igrac = Igrac.Pokreni(Folder);
+	}
+
+	// A start in the pet house (signed in to Google Play, 7 coins of earlier rounds waiting to be
+	// paid out), then the mini-game ime from the mini-games list.
+	public static Igra MiniIgra(string ime, params object[] prefs)
+	{
+		Igra igra = new Igra(new object[] { "tutorial_zavrsen", 1, "LogovanSaGoogle", "aaa", "dodati_novcici_", 7 }.Concat(prefs).ToArray());
+		igra.Radi("wait 2", "tap dugme_mini_games", "tap Igra_" + ime, "wait 1");
+		return igra;
 	}
 
 	// Runs the commands and returns what they printed.

@@ -8,13 +8,6 @@ using Xunit;
 
 public class Mastermind_Jaja
 {
-	static Igra Pokreni(int dugme, params object[] prefs)
-	{
-		Igra igra = new Igra(new object[] { "tutorial_zavrsen", 1, "LogovanSaGoogle", "aaa", "dodati_novcici_", 7 }.Concat(prefs).ToArray());
-		igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme " + dugme, "wait 1");
-		return igra;
-	}
-
 	// Black and white hints of a guess against a secret.
 	static int[] Ocena(int[] tajna, int[] pokusaj)
 	{
@@ -46,7 +39,7 @@ public class Mastermind_Jaja
 	[Fact]
 	public void J32_Mastermind_od_uputstva_do_pobede()
 	{
-		using (Igra igra = Pokreni(6, "high", 30))
+		using (Igra igra = Igra.MiniIgra("Mastermind", "high", 30))
 		{
 			Assert.Equal(7, Application.loadedLevel);
 			Assert.True(Igra.Aktivan("Tutorial1"));
@@ -88,7 +81,7 @@ public class Mastermind_Jaja
 	[Fact]
 	public void Mastermind_poraz_cuva_najbolji_skor_i_brise_tekuci()
 	{
-		using (Igra igra = Pokreni(6, "MasterPrvi", "aa", "skor", 150, "high", 100))
+		using (Igra igra = Igra.MiniIgra("Mastermind", "MasterPrvi", "aa", "skor", 150, "high", 100))
 		{
 			igra.Radi("tap PlayDugme", "wait 1", "tap Objasnjenje");
 			for (int red = 0; red < 8; red++)
@@ -128,7 +121,7 @@ public class Mastermind_Jaja
 	[Fact]
 	public void J35_Wolf_and_Eggs_od_uputstva_do_kraja_igre()
 	{
-		using (Igra igra = Pokreni(10, "TrenutniHighScoreNoviDizajn", 2))
+		using (Igra igra = Igra.MiniIgra("WolfAndEggs", "TrenutniHighScoreNoviDizajn", 2))
 		{
 			Assert.Equal(11, Application.loadedLevel);
 			Assert.True(Igra.Aktivan("Tutorial"));

@@ -17,7 +17,7 @@ public class Mehurici
 
 	static void UdjiUIgru(Igra igra)
 	{
-		igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme 9", "wait 1");
+		igra.Radi("wait 2", "tap dugme_mini_games", "tap Igra_BubbleShoot", "wait 1");
 		Assert.Equal(10, Application.loadedLevel);
 	}
 

@@ -1,20 +1,12 @@
-// The mini-games Jump (J31) and Jelly Smash (J33), started from the mini-games list of the pet house
-// (the list's Kliknuto_dugme, sent since the list has no buttons yet) and played to game over: the
-// score, the best score, the coins for the pet house, the score sent to Google Play and the
-// game-over screen.
+// The mini-games Jump (J31) and Jelly Smash (J33), started by a tap on their entry in the mini-games
+// list of the pet house and played to game over: the score, the best score, the coins for the pet
+// house, the score sent to Google Play and the game-over screen.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MiniIgre
 {
-	static Igra Pokreni(int dugme, params object[] prefs)
-	{
-		Igra igra = new Igra(new object[] { "tutorial_zavrsen", 1, "LogovanSaGoogle", "aaa", "dodati_novcici_", 7 }.Concat(prefs).ToArray());
-		igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme " + dugme, "wait 1");
-		return igra;
-	}
-
 	// How the player tilts: falling, towards the highest platform in view under the dog that it can
 	// still reach sideways (8.3 units a second at full tilt); rising, towards the nearest bone above.
 	static string Nagib()
@@ -38,7 +30,7 @@ public class MiniIgre
 	[Fact]
 	public void J31_Jump_do_kraja_igre_cuva_poene_i_koske_kao_novcice()
 	{
-		using (Igra igra = Pokreni(5, "PoeniBroj", 5))
+		using (Igra igra = Igra.MiniIgra("Jump", "PoeniBroj", 5))
 		{
 			Assert.Equal(6, Application.loadedLevel);
 			for (int i = 0; i < 150 && !Igra.Aktivan("GameOverEkran"); i++)
@@ -68,7 +60,7 @@ public class MiniIgre
 	[Fact]
 	public void Magnet_privlaci_samo_koske_i_broji_ih_jednom()
 	{
-		using (Igra igra = Pokreni(5))
+		using (Igra igra = Igra.MiniIgra("Jump"))
 		{
 			GameObject pas = Igra.Nadji("kobeGlavni");
 			pas.GetComponent<Pudla>().MagnetColl.SetActive(true);
@@ -93,7 +85,7 @@ public class MiniIgre
 	[Fact]
 	public void J33_Jelly_Smash_do_kraja_igre_a_propusteni_propus_ne_kosta_srce()
 	{
-		using (Igra igra = Pokreni(8, "Score", 3))
+		using (Igra igra = Igra.MiniIgra("JellySmash", "Score", 3))
 		{
 			Assert.Equal(9, Application.loadedLevel);
 			igra.Radi("tap StartDugme");

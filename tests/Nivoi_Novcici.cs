@@ -104,7 +104,7 @@ public class Nivoi_Novcici
 	{
 		using (Igra igra = new Igra("tutorial_zavrsen", 1, "dodati_novcici_", 30))
 		{
-			igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme 8", "wait 1",
+			igra.Radi("wait 2", "tap dugme_mini_games", "tap Igra_JellySmash", "wait 1",
 				"tap PocetniEkran/StartDugme", "tap GameplayEkran/PauzaDugme", "tap PauzaEkran/QuitDugme", "wait 3");
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal(1030, PlayerPrefs.GetInt("broj_novcica"));

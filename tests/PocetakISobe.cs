@@ -67,6 +67,10 @@ public class PocetakISobe
 			igra.Radi("touch CloseSviranjeDuggme");
 			Assert.False(Igra.Aktivan("Klavir"));
 			Assert.True(Igra.Aktivan("dugme_klavir"));
+
+			// A tap on a game's entry in the list loads its scene.
+			igra.Radi("tap dugme_mini_games", "tap Igra_JellySmash");
+			Assert.Equal(9, Application.loadedLevel);
 		}
 	}
 

@@ -91,7 +91,7 @@ public class Slike_Ime_Dijalozi
 		using (Igra igra = new Igra("tutorial_zavrsen", 1, "EnergijaSpavacaSoba", 5))
 		{
 			PlayerPrefsX.SetIntArray("napici", new int[] { 0, 2, 0, 0, 0, 0, 0 });
-			igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme 5");
+			igra.Radi("wait 2", "tap dugme_mini_games", "tap Igra_Jump");
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal("2", Igra.Tekst("Dijalozi/TooTiredToPlay_Dijalog/dugme_energy/kolicina_napitaka"));
 			igra.Radi("tap dugme_energy");
@@ -108,9 +108,9 @@ public class Slike_Ime_Dijalozi
 	{
 		using (Igra igra = new Igra("tutorial_zavrsen", 1, "EnergijaSpavacaSoba", 5))
 		{
-			igra.Radi("wait 2", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme 5", "tap dugme_energy");
+			igra.Radi("wait 2", "tap dugme_mini_games", "tap Igra_Jump", "tap dugme_energy");
 			Assert.True(Igra.Aktivan("Prodavnica_Hrane_I_Pica/Kategorija_8"));
-			igra.Radi("tap dugme_exit", "tap dugme_play_room", "tap dugme_mini_games", "send Mini_Games Kliknuto_dugme 5", "tap dugme_spavaca");
+			igra.Radi("tap dugme_exit", "tap dugme_play_room", "tap dugme_mini_games", "tap Igra_Jump", "tap dugme_spavaca");
 			Assert.False(Igra.Aktivan("TooTiredToPlay_Dijalog"));
 			Assert.True(Igra.Aktivan("Sobe/Spavaca_Soba"));
 		}
