@@ -72,6 +72,7 @@ public static partial class Sceneri
 		energija.Bottom_interfejs_spavaca = top.Sobe_bottom_interfejs[3].transform;
 
 		menadzer._Dress_up_Glavna = meniji;
+		meniji._Menadzer_Podataka = menadzer;
 		top._MenadzerPodataka = menadzer.gameObject;
 		menadzer.niz_tekstova_za_balans_novcica = new TextMesh[] { Komponenta<TextMesh>(top.dugme_shop, "Novcici"), Komponenta<TextMesh>(prodavnica.dugme_novcici, "Novcici") };
 		novcici.MenadzerPodataka = menadzer.gameObject;

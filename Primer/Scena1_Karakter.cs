@@ -147,6 +147,21 @@ public static partial class Sceneri
 		meniji.kapci = kapci;
 		meniji.elementi_za_dress_up_sobe = dekorSoba;
 		top.Meniji = g;
+		// The slots it fills: 16 categories (the root's parts) in four rows, 6 elements, and back.
+		meniji.dugmici_kategorija = new Transform[16];
+		for (int i = 0; i < 16; i++)
+		{
+			meniji.dugmici_kategorija[i] = Dugme("Kategorija_" + i, g.transform, -2.1f + 1.4f * (i % 4), -0.5f - (i / 4));
+			Tekst("Ime", meniji.dugmici_kategorija[i]);
+		}
+		meniji.dugmici_elemenata = new Transform[6];
+		for (int j = 0; j < 6; j++)
+		{
+			meniji.dugmici_elemenata[j] = Dugme("Element_" + j, g.transform, -1.4f + 1.4f * (j % 3), -1f - 1.5f * (j / 3));
+			Tekst("Cena", meniji.dugmici_elemenata[j], 0f, -0.4f);
+			Tekst("Nivo", meniji.dugmici_elemenata[j]);
+		}
+		meniji.dugme_nazad = Dugme("dugme_nazad", g.transform, 0f, -4.5f);
 		kontroler.animator_za_menije = g.AddComponent<Animator>();
 		kontroler.Delovi_i_meniji_interfejs = g;
 

@@ -155,6 +155,15 @@ public static partial class Sceneri
 		novcanice.tekst_broj_novcica = Tekst("tekst_broj_novcica", g.transform, 0f, 0.5f);
 		komunikacija.ReceivedCoinsDialog = g;
 
+		// Too few coins for a dress-up element: watch a video for coins, or close.
+		g = Dijalog("WatchVideoForCoins_Dijalog", dijalozi);
+		WatchVideoForCoinsDijalog video = g.AddComponent<WatchVideoForCoinsDijalog>();
+		video.dugme_close = Dugme("dugme_close", g.transform, 2f, 2f, -0.5f);
+		video.dugme_Go_to_shop = Dugme("dugme_Go_to_shop", g.transform, 0f, -1.5f, -0.5f);
+		video.TopInterfejs = top.gameObject;
+		video.Delovi_Meniji_Interfejs = meniji.gameObject;
+		meniji.WatchVideoForCoins_Dijalog = g;
+
 		// The song list covers only its panel, never the room icons; songs loop for about a minute.
 		g = Skriven("Songs_Dijalog", dijalozi);
 		Kolajder(g, 4f, 5f);

@@ -6,10 +6,13 @@
  * a room: the absolute category number picks a child of one part slot, the element (dugme) picks
  * the colours of that child's pictures. Grow_up_Ekran does the same on its own preview pet.
  * Meniji starts inactive, while Menadzer_Podataka and the level screens use the table from the
- * scene start, so nothing here waits for Awake or Start.
+ * scene start, so nothing here waits for Awake or Start. While open, the menu fills its slots for
+ * the category on show (a node's sub-categories, or a category's elements); a tap on an element
+ * buys it with coins if needed and puts it on, saved; back goes up one level.
  */
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using ArabicSupport;
 
@@ -89,6 +92,23 @@ public class Dress_Up_Glavna : MonoBehaviour
     public TextMesh naslov_kategorije;
 
     /// <summary>
+    /// The menu's slots: a category slot shows a sub-category's title in its child 0; an element
+    /// slot shows the price in child 0 while not bought and the unlock level in child 1 while locked.
+    /// </summary>
+    public Transform[] dugmici_kategorija;
+    public Transform[] dugmici_elemenata;
+    public Transform dugme_nazad;
+    public Menadzer_Podataka _Menadzer_Podataka;
+    public GameObject WatchVideoForCoins_Dijalog;
+
+    /// <summary>
+    /// The room that decor goes on: the room on screen when the menu opens, then the one chosen under 290.
+    /// </summary>
+    int indeks_sobe;
+    List<int> prikazane_kategorije = new List<int>();
+    Transform temp_transform;
+
+    /// <summary>
     /// First category of each title in Spisak_Tekstova.niz_imena_kategorija: a part node and the
     /// shapes after it share the part's title. The room root 290 takes the main title.
     /// </summary>
@@ -96,6 +116,11 @@ public class Dress_Up_Glavna : MonoBehaviour
 
     void OnEnable()
     {
+        GameObject[] sobe = Top_interfejs.GetComponent<TopInterfejs>().Sobe;
+        for (int i = 0; i < sobe.Length; i++)
+        {
+            if (sobe[i].activeInHierarchy) indeks_sobe = i;
+        }
         Aktiviraj_Kategoriju();
     }
 
@@ -106,20 +131,201 @@ public class Dress_Up_Glavna : MonoBehaviour
     void Aktiviraj_Kategoriju()
     {
         int indeks_aktivne_kategorije = PlayerPrefs.GetInt("indeks_zadnje_aktivirane_kategorije", 0);
+        naslov_kategorije.text = Naslov(indeks_aktivne_kategorije);
+
+        // A node shows its sub-categories, any other category its elements, which now count as seen.
+        prikazane_kategorije.Clear();
+        if (niz_kategorija[indeks_aktivne_kategorije].ima_subkategorije)
+        {
+            for (int i = 0; i < niz_kategorija.Length; i++)
+            {
+                if (Roditelj(i) == indeks_aktivne_kategorije && (niz_kategorija[i].ima_subkategorije || niz_kategorija[i].niz_elemenata.Length > 0)) prikazane_kategorije.Add(i);
+            }
+        }
+        for (int i = 0; i < dugmici_kategorija.Length; i++)
+        {
+            dugmici_kategorija[i].gameObject.SetActive(i < prikazane_kategorije.Count);
+            if (i < prikazane_kategorije.Count) dugmici_kategorija[i].GetChild(0).GetComponent<TextMesh>().text = Naslov(prikazane_kategorije[i]);
+        }
+
+        Element[] niz_elemenata = niz_kategorija[indeks_aktivne_kategorije].niz_elemenata;
+        for (int j = 0; j < dugmici_elemenata.Length; j++)
+        {
+            dugmici_elemenata[j].gameObject.SetActive(j < niz_elemenata.Length);
+            if (j < niz_elemenata.Length)
+            {
+                niz_elemenata[j].pregledan = true;
+                dugmici_elemenata[j].GetChild(0).GetComponent<TextMesh>().text = niz_elemenata[j].kupljen ? "" : niz_elemenata[j].cena_elementa.ToString();
+                dugmici_elemenata[j].GetChild(1).GetComponent<TextMesh>().text = niz_elemenata[j].otkljucan ? "" : Popravi(Spisak_Tekstova.level_string + " " + niz_elemenata[j].na_kom_nivou_se_otkljucava);
+            }
+        }
+        if (niz_elemenata.Length > 0) _Menadzer_Podataka.Upisi_Pregledane_Elemente();
+    }
+
+    /// <summary>
+    /// A part node and the shapes after it share the part's title; the room root 290 takes the main title.
+    /// </summary>
+    string Naslov(int indeks_kategorije)
+    {
         int indeks_naslova = 0;
 
-        if (indeks_aktivne_kategorije != 290)
+        if (indeks_kategorije != 290)
         {
             for (int i = 0; i < pocetne_kategorije_naslova.Length; i++)
             {
-                if (pocetne_kategorije_naslova[i] <= indeks_aktivne_kategorije) indeks_naslova = i;
+                if (pocetne_kategorije_naslova[i] <= indeks_kategorije) indeks_naslova = i;
             }
         }
 
-        naslov_kategorije.text = Spisak_Tekstova.niz_imena_kategorija[indeks_naslova];
-        if (PlayerPrefs.GetString("setovan_jezik") == "Arapski")
+        return Popravi(Spisak_Tekstova.niz_imena_kategorija[indeks_naslova]);
+    }
+
+    string Popravi(string tekst)
+    {
+        if (PlayerPrefs.GetString("setovan_jezik") == "Arapski") return ArabicFixer.Fix(tekst);
+        return tekst;
+    }
+
+    /// <summary>
+    /// One level up, -1 above a root: the part nodes hang under 0, the rooms under 290, the decor
+    /// nodes under the chosen room, a category with elements under the node before it.
+    /// </summary>
+    int Roditelj(int indeks_kategorije)
+    {
+        if (indeks_kategorije == 0 || indeks_kategorije == 290) return -1;
+        if (niz_kategorija[indeks_kategorije].ima_subkategorije)
         {
-            naslov_kategorije.text = ArabicFixer.Fix(naslov_kategorije.text);
+            if (indeks_kategorije < 290) return 0;
+            if (indeks_kategorije < 295) return 290;
+            return 291 + indeks_sobe;
+        }
+
+        int indeks_cvora = indeks_kategorije;
+        while (!niz_kategorija[indeks_cvora].ima_subkategorije) indeks_cvora--;
+        return indeks_cvora;
+    }
+
+    void Otvori_Kategoriju(int indeks_kategorije)
+    {
+        if (indeks_kategorije >= 291 && indeks_kategorije <= 294) indeks_sobe = indeks_kategorije - 291;
+        PlayerPrefs.SetInt("indeks_zadnje_aktivirane_kategorije", indeks_kategorije);
+        Aktiviraj_Kategoriju();
+    }
+
+    /// <summary>
+    /// A locked element does nothing; one not bought is paid for first, or with too few coins the
+    /// video-for-coins dialog opens instead.
+    /// </summary>
+    void Kliknuto_Na_Element(int indeks_dugmeta)
+    {
+        int indeks_kategorije = PlayerPrefs.GetInt("indeks_zadnje_aktivirane_kategorije", 0);
+        Element element = niz_kategorija[indeks_kategorije].niz_elemenata[indeks_dugmeta];
+        if (!element.otkljucan) return;
+
+        if (!element.kupljen)
+        {
+            int broj_novcica = PlayerPrefs.GetInt("broj_novcica", 1000);
+            if (element.cena_elementa > broj_novcica)
+            {
+                WatchVideoForCoins_Dijalog.SetActive(true);
+                return;
+            }
+            PlayerPrefs.SetInt("broj_novcica", broj_novcica - element.cena_elementa);
+            _Menadzer_Podataka.SendMessage("Osvezi_broj_novcica");
+            element.kupljen = true;
+            _Menadzer_Podataka.Upisi_Kupljene_Elemente();
+            dugmici_elemenata[indeks_dugmeta].GetChild(0).GetComponent<TextMesh>().text = "";
+        }
+
+        Obuci(indeks_kategorije, indeks_dugmeta);
+    }
+
+    /// <summary>
+    /// The part's Dress_ method, saved. Lashes element 0 is "no lashes", kept as no choice (-1). A
+    /// part that a costume covers takes the costume off, as the start-up restore would otherwise
+    /// put the costume back over it.
+    /// </summary>
+    void Obuci(int indeks_kategorije, int indeks_dugmeta)
+    {
+        int indeks_cvora = Roditelj(indeks_kategorije);
+        switch (indeks_cvora)
+        {
+            case 1: Dress_Boje_Tela(indeks_kategorije, indeks_dugmeta, true); break;
+            case 4: Dress_Paterni(indeks_kategorije, indeks_dugmeta, true); break;
+            case 26: Dress_Tetovaze(indeks_kategorije, indeks_dugmeta, true); break;
+            case 41: Dress_Boje_Ociju(indeks_kategorije, indeks_dugmeta, true); break;
+            case 44:
+                if (indeks_dugmeta > 0) Dress_Trepavice(indeks_kategorije, indeks_dugmeta, true);
+                else { Default_Dress_Trepavice(); PlayerPrefs.SetInt("Dress_Trepavice_kategorija", -1); }
+                break;
+            case 46: Dress_Naocare(indeks_kategorije, indeks_dugmeta, true); break;
+            case 68: Dress_Nos(indeks_kategorije, indeks_dugmeta, true); break;
+            case 82: Dress_Brkovi(indeks_kategorije, indeks_dugmeta, true); break;
+            case 99: Dress_Noge(indeks_kategorije, indeks_dugmeta, true); break;
+            case 121: Dress_Ruke(indeks_kategorije, indeks_dugmeta, true); break;
+            case 143: Dress_Usi(indeks_kategorije, indeks_dugmeta, true); break;
+            case 165: Dress_Rep(indeks_kategorije, indeks_dugmeta, true); break;
+            case 182: Dress_Perike(indeks_kategorije, indeks_dugmeta, true); break;
+            case 205: Dress_Kape(indeks_kategorije, indeks_dugmeta, true); break;
+            case 227: Dress_Outfits(indeks_kategorije, indeks_dugmeta, true); break;
+            case 254: Dress_Celokupni_kostimi(indeks_kategorije, indeks_dugmeta, true); break;
+            case 295: Dress_Zid(indeks_kategorije, indeks_dugmeta, indeks_sobe, true); break;
+            case 316: Dress_Pod(indeks_kategorije, indeks_dugmeta, indeks_sobe, true); break;
+            case 337: Dress_Tepih(indeks_kategorije, indeks_dugmeta, indeks_sobe, true); break;
+            case 353: Dress_Wall_Decor(indeks_kategorije, indeks_dugmeta, indeks_sobe, true); break;
+            case 374: Dress_Floor_Decor(indeks_kategorije, indeks_dugmeta, indeks_sobe, true); break;
+        }
+        if (indeks_cvora >= 99 && indeks_cvora <= 227)
+        {
+            Default_Dress_Celokupni_kostimi();
+            PlayerPrefs.SetInt("Dress_Celokupni_kostimi_kategorija", -1);
+        }
+    }
+
+    /// <summary>
+    /// As in the game's dialogs, a press keeps the slot it hits and the release acts only on that same slot.
+    /// </summary>
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            temp_transform = null;
+            if (Physics.Raycast(ray, out hit)) temp_transform = hit.transform;
+        }
+        else if (Input.GetMouseButtonUp(0))
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            if (Physics.Raycast(ray, out hit) && hit.transform == temp_transform)
+            {
+                temp_transform = null;
+                if (hit.transform == dugme_nazad)
+                {
+                    Zvuci.mZvuci.Pusti_Zvuk_8_();
+                    int indeks_roditelja = Roditelj(PlayerPrefs.GetInt("indeks_zadnje_aktivirane_kategorije", 0));
+                    if (indeks_roditelja < 0) Deaktiviraj_Meni();
+                    else Otvori_Kategoriju(indeks_roditelja);
+                }
+                for (int i = 0; i < prikazane_kategorije.Count; i++)
+                {
+                    if (hit.transform == dugmici_kategorija[i])
+                    {
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();
+                        Otvori_Kategoriju(prikazane_kategorije[i]);
+                        return;
+                    }
+                }
+                for (int j = 0; j < dugmici_elemenata.Length; j++)
+                {
+                    if (hit.transform == dugmici_elemenata[j])
+                    {
+                        Zvuci.mZvuci.Pusti_Zvuk_8_();
+                        Kliknuto_Na_Element(j);
+                    }
+                }
+            }
         }
     }
 
