@@ -137,19 +137,26 @@ public static partial class Sceneri
 		zdravljeBar.Ekran_Grad = g;
 	}
 
-	// The dialogs: siblings of Rate_Dijalog (so Back sends them Close), a collider at z -5 and
-	// buttons at -5.5. Made after the shop, so the shop's Update comes first in a frame.
+	// The dialogs: siblings of Rate_Dijalog (so Back sends them Close), a collider at z -5.2 (in
+	// front of the coin shop's buttons) and buttons at -5.7. Made after the shop, so the shop's
+	// Update comes first in a frame.
 	static void Dijalozi()
 	{
-		Transform dijalozi = Novi("Dijalozi", null, 0f, 0f, -5f).transform;
+		Transform dijalozi = Novi("Dijalozi", null, 0f, 0f, -5.2f).transform;
 		misli.Dijalozi = dijalozi;
-		top.Rate_Dijalog = Skriven("Rate_Dijalog", dijalozi);
+		GameObject g = Dijalog("Rate_Dijalog", dijalozi);
+		RateDijalog ocena = g.AddComponent<RateDijalog>();
+		ocena.dugme_rate = Dugme("dugme_rate", g.transform, -1.2f, -1f, -0.5f);
+		ocena.dugme_later = Dugme("dugme_later", g.transform, 1.2f, -1f, -0.5f);
+		top.Rate_Dijalog = g;
 		ImeLjubimca(dijalozi);
-		top.PumpUpVolumeDijalog = Skriven("PumpUpVolume_Dijalog", dijalozi);
+		g = Dijalog("PumpUpVolume_Dijalog", dijalozi);
+		g.AddComponent<PumpUpVolumeDijalog>().dugme_ok = Dugme("dugme_ok", g.transform, 0f, -1.5f, -0.5f);
+		top.PumpUpVolumeDijalog = g;
 		Umoran(dijalozi);
 		BanerISnimanje();
 
-		GameObject g = Dijalog("ReceivedCoinsDijalog", dijalozi);
+		g = Dijalog("ReceivedCoinsDijalog", dijalozi);
 		ReceivedCoinsDijalog novcanice = g.AddComponent<ReceivedCoinsDijalog>();
 		novcanice.dugme_close = Dugme("dugme_close", g.transform, 0f, -1.5f, -0.5f);
 		novcanice.tekst_broj_novcica = Tekst("tekst_broj_novcica", g.transform, 0f, 0.5f);

@@ -49,6 +49,9 @@ public static partial class Sceneri
 		s.Ekran_Choose_Language = top.Full_Screen[2];
 		s.tabla_za_ekran_choose_language = top.Pozadine_tabla[2];
 		s.Ekran_How_to_play = uputstvo;
+		// It closes on Back like the panels (Close_Escape), back to Settings.
+		System.Array.Resize(ref top.Full_Screen, top.Full_Screen.Length + 1);
+		top.Full_Screen[top.Full_Screen.Length - 1] = uputstvo;
 		s.tabla_za_ekran_how_to_play = tablaUputstva;
 		s.Ekran_About_us = top.Full_Screen[4];
 		s.tabla_za_ekran_about_us = top.Pozadine_tabla[4];

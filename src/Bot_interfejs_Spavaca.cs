@@ -123,7 +123,7 @@ public class Bot_interfejs_Spavaca: MonoBehaviour{
 
 		/// <summary>
 		/// Sleep disables the room-switch colliders so the player cannot leave while the pet
-		/// sleeps; Budjenje turns them back on.
+		/// sleeps; Budjenje, or a room change that wakes the pet (TopInterfejs), turns them back on.
 		/// </summary>
 		public void Spavanjac(){
 			Debug.Log ("Spavanjac!");

@@ -23,7 +23,7 @@ public class Komunikacija : MonoBehaviour
 	public GameObject kovcezic;
     public GameObject Shop_GO;
 
-    public bool is_online = false;
+    public static bool is_online = false;
 
     public Transform GplaySkripta;
     public static bool ima_facebook_app = false;
@@ -139,6 +139,7 @@ public class Komunikacija : MonoBehaviour
 
     void Start () {
 
+        Proveri_Net_za_Rate();
         Proveri_Widget();
         StartCoroutine("Proveri_Video_I_Daily_Bonus");
 	}

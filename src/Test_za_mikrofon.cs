@@ -109,6 +109,7 @@ public class Test_za_mikrofon : MonoBehaviour {
                         }
                         else
                         {
+                            StopCoroutine("CekajPaPricaj");
                             PocinjePrica();
                         }
                     }

@@ -106,7 +106,7 @@ public class TopInterfejs : MonoBehaviour
             // The rate dialog takes priority from the fourth launch on, but only while online;
             // otherwise, from the second launch, the volume prompt can show unless the tutorial
             // just ended or was reactivated.
-            if (ukupni_brojac >= 4 && Komunikacija.Sistem.is_online == true)
+            if (ukupni_brojac >= 4 && Komunikacija.is_online == true)
             {
                 Aktiviraj_Rate();
             }
@@ -249,6 +249,8 @@ public class TopInterfejs : MonoBehaviour
             Karakter.GetChild(0).GetComponent<Animator>().enabled = true;
             Karakter.GetComponent<Kontroler_Animacije_Karaktera>().Pusti_Default_Animaciju();
             Zvuci.mZvuci.Zaustavi_Zvuk_27();
+            dugme_next.GetComponent<BoxCollider>().enabled = true;
+            dugme_previous.GetComponent<BoxCollider>().enabled = true;
         }
 
         Aktiviraj_Sobu(indeks);
@@ -298,6 +300,8 @@ public class TopInterfejs : MonoBehaviour
             Karakter.GetChild(0).GetComponent<Animator>().enabled = true;
             Karakter.GetComponent<Kontroler_Animacije_Karaktera>().Pusti_Default_Animaciju();
             Zvuci.mZvuci.Zaustavi_Zvuk_27();
+            dugme_next.GetComponent<BoxCollider>().enabled = true;
+            dugme_previous.GetComponent<BoxCollider>().enabled = true;
         }
 
         // The songs dialog belongs only to room 3 and is closed when any other room opens.

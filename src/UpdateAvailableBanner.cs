@@ -14,7 +14,8 @@ public class UpdateAvailableBanner : MonoBehaviour {
 	public Transform DugmeQuit;
 
 	/// <summary>
-	/// Set while closing, so the timer, a button or repeated clicks start only one close.
+	/// Set while closing, so the timer, a button or repeated clicks start only one close; cleared
+	/// when the banner shows again.
 	/// </summary>
 	bool zatvara = false;
 
@@ -34,6 +35,7 @@ public class UpdateAvailableBanner : MonoBehaviour {
 	// Use this for initialization
 	void OnEnable()
 	{
+		zatvara = false;
 		StartCoroutine(IskljuciPosleSek(zivot_banera));
 	}
 	IEnumerator IskljuciPosleSek(float trajanje)

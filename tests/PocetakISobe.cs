@@ -90,6 +90,10 @@ public class PocetakISobe
 			Assert.True(Igra.Aktivan("Ikonica_uvo"));
 			Assert.False(Igra.Aktivan("Ikonica_prica"));
 			Assert.NotEqual(12, animator.GetInteger("IndeksAnim"));
+
+			// A second tap talks at once; the listening timer does not start it again.
+			igra.Radi("tap Mikrofon", "wait 1", "tap Mikrofon", "wait 4.5");
+			Assert.False(Igra.Aktivan("Ikonica_prica"));
 		}
 	}
 }

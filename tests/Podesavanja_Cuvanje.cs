@@ -28,6 +28,9 @@ public class Podesavanja_Cuvanje
 			igra.Radi("tap Polje_back");
 			Assert.True(Igra.Aktivan("Full_Screen/Settings"));
 			Assert.False(Igra.Aktivan("Full_Screen/Credits"));
+			igra.Radi("tap Polje_how_to_play", "key back");
+			Assert.True(Igra.Aktivan("Full_Screen/Settings"));
+			Assert.False(Igra.Aktivan("QuitMenu"));
 
 			igra.PonovoPokreni();
 			igra.Radi("wait 2", "tap dugme_settings");

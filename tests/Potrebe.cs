@@ -113,6 +113,10 @@ public class Potrebe
 			igra.Radi("tap dugme_kuhinja");
 			Assert.False(pesma.isPlaying);
 			Assert.False(Igra.Aktivan("Songs_Dijalog"));
+
+			// Woken by a room change, the arrows work again.
+			igra.Radi("tap dugme_spavanje", "tap dugme_svetlo", "tap dugme_kuhinja", "tap dugme_next");
+			Assert.True(Igra.Aktivan("Sobe/Zdravlje_Soba"));
 		}
 	}
 

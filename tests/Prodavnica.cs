@@ -45,7 +45,8 @@ public class ProdavnicaHrane
 		}
 	}
 
-	// Vegetables item 2 costs 30: with 20 coins nothing is bought and the coin shop opens.
+	// Vegetables item 2 costs 30: with 20 coins nothing is bought and the coin shop opens, in front
+	// of the grocery (its exit is the shop's).
 	[Fact]
 	public void Sa_premalo_novcica_kupovina_otvara_prodavnicu_novcica_i_ne_kupuje()
 	{
@@ -55,6 +56,9 @@ public class ProdavnicaHrane
 			Assert.True(Igra.Aktivan("Full_Screen/Shop"));
 			Assert.Equal(20, PlayerPrefs.GetInt("broj_novcica"));
 			Assert.False(PlayerPrefs.HasKey("namirnice"));
+			igra.Radi("tap Full_Screen/Shop/Polje_exit");
+			Assert.False(Igra.Aktivan("Full_Screen/Shop"));
+			Assert.True(Igra.Aktivan("Prodavnica_Hrane_I_Pica"));
 		}
 	}
 }

@@ -116,20 +116,20 @@ public class Slike_Ime_Dijalozi
 		}
 	}
 
-	// The online answer comes as scene 1 opens, before the pet house starts: from the 4th launch
-	// the rate dialog shows.
+	// The online answer to the start's question comes in scene 0 and is kept: from the 4th launch
+	// the rate dialog shows; rate asks Android and closes.
 	[Fact]
 	public void J25_cetvrto_pokretanje_na_mrezi_otvara_dijalog_za_ocenu()
 	{
 		using (Igra igra = new Igra("tutorial_zavrsen", 1, "broj_ulazaka_u_igru", 3))
 		{
-			while (Application.loadedLevel != 1)
-			{
-				igra.Radi("wait 0.01");
-			}
-			igra.Radi("send Komunikacija Ima_Net_za_rate", "wait 0.5");
+			igra.Radi("send Komunikacija Ima_Net_za_rate", "wait 2");
+			Assert.Contains("Android: Proveri_Net_za_Rate()", igra.Log);
 			Assert.True(Igra.Aktivan("Dijalozi/Rate_Dijalog"));
 			Assert.Equal(4, PlayerPrefs.GetInt("broj_ulazaka_u_igru"));
+			igra.Radi("tap dugme_rate");
+			Assert.Contains("Android: Rate()", igra.Log);
+			Assert.False(Igra.Aktivan("Dijalozi/Rate_Dijalog"));
 		}
 	}
 
@@ -143,15 +143,24 @@ public class Slike_Ime_Dijalozi
 			igra.Radi("tap DugmeInstall", "wait 0.1");
 			Assert.True(Zapisano(igra, "Android: UpdateUjIgru()"));
 			Assert.False(Igra.Aktivan("UpdateBanner/UpdateAvailableBanner"));
+			igra.Radi("send Komunikacija ImaUpdate", "tap DugmeQuit", "wait 2");
+			Assert.False(Igra.Aktivan("UpdateBanner/UpdateAvailableBanner"));
 		}
 	}
 
+	// The second launch shows the volume dialog that Android asked for: Back closes it, then Back
+	// with nothing open asks to quit.
 	[Fact]
-	public void J25_nazad_bez_otvorenog_pa_da_izlazi_iz_igre()
+	public void J25_nazad_zatvara_dijalog_pa_bez_otvorenog_da_izlazi_iz_igre()
 	{
-		using (Igra igra = new Igra("tutorial_zavrsen", 1))
+		using (Igra igra = new Igra("tutorial_zavrsen", 1, "broj_ulazaka_u_igru", 1))
 		{
-			igra.Radi("wait 2", "key back");
+			igra.Radi("send Komunikacija PumpUpVolume", "wait 2");
+			Assert.True(Igra.Aktivan("PumpUpVolume_Dijalog"));
+			igra.Radi("key back");
+			Assert.False(Igra.Aktivan("PumpUpVolume_Dijalog"));
+			Assert.False(Igra.Aktivan("QuitMenu"));
+			igra.Radi("key back");
 			Assert.True(Igra.Aktivan("QuitMenu"));
 			igra.Radi("tap YesQuit", "wait 1");
 			Assert.True(Host.QuitRequested);
