@@ -22,6 +22,7 @@ public static class Program
 			}
 		}
 		Igrac igrac = Igrac.Pokreni(podaci);
+		UnityEngine.Random.InitState(Environment.TickCount);
 		TextReader ulaz = fajl == null ? Console.In : new StreamReader(fajl);
 		bool ponovi = fajl != null || Console.IsInputRedirected;
 		string linija;

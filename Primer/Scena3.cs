@@ -26,6 +26,9 @@ public static partial class Sceneri
 		TextMesh poeni = Tekst("Poeni", hud.transform, 0.5f, 5.9f);
 		Transform ikona = Novi("NovcicIkona", hud.transform, 0f, 5.9f).transform;
 
+		// The controller is made before the pause menu, so it sees a Back first: the menu's own Back
+		// then resumes (as in Scena2.cs).
+		GameObject kontrolaGO = Skriven("KontrolaVocke", null);
 		GameObject meni = MeniPauze(k, hud, loader);
 		KrajIgrice kraj = EkranKraja(k, 1, loader);
 		TextMesh skorKraj = Tekst("Score", kraj.transform, 0f, 3f);
@@ -41,7 +44,6 @@ public static partial class Sceneri
 		Transform ok = Hrana(vocke.transform, "OkVocke", 12, "34");
 		Transform pokvarene = Hrana(vocke.transform, "PokvareneVocke", 8, "Pokvarena");
 
-		GameObject kontrolaGO = Skriven("KontrolaVocke", null);
 		KontrolaVocke kontrola = kontrolaGO.AddComponent<KontrolaVocke>();
 		kontrola.KrajEkranGame = kraj.gameObject;
 		kontrola.Hud = hud;

@@ -357,11 +357,12 @@ public class Galavana : MonoBehaviour {
 		if(poeni>999999)
 			poeni = 999999;
 		PlayerPrefs.SetInt("skor", poeni);
-		// Unlike Lost, "high" is not written here; the leaderboard gets the larger of the score
-		// and the stored best.
+		// As in Lost, a new best is stored; the leaderboard gets the larger of the score and the
+		// stored best.
 		int highscore = PlayerPrefs.GetInt("high", 0);
 		if(highscore<poeni){
 			HighScoreText.text = poeni.ToString();
+			PlayerPrefs.SetInt("high", poeni);
 			GameObject.Find("Komunikacija").SendMessage("SkorZaMastermind", poeni);
 		}
 		else {

@@ -407,6 +407,7 @@ public class glavnaKontrola : MonoBehaviour {
 				else if (rez2== "LeaderboardDugme" && !blokirajKliknaSek)
 				{
                     Debug.Log("Prikazi LeaderBoard");
+                    GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().ShowLeaderBoard(7);
 				}
 
 			}

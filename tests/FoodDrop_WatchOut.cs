@@ -7,7 +7,7 @@ using Xunit;
 
 public class FoodDrop_WatchOut
 {
-	// After the countdown the player holds the finger and slides it under each good food falling,
+	// After the countdown Back pauses and Back again resumes; then the player holds the finger and slides it under each good food falling,
 	// then holds it still until the game ends and lets go over the game-over screen. The score is the food eaten; a best of
 	// 100 stays and is what Google Play gets.
 	[Fact]
@@ -16,7 +16,10 @@ public class FoodDrop_WatchOut
 		using (Igra igra = Igra.MiniIgra("FoodDrop", "HighScoreVocke", 100))
 		{
 			Assert.Equal(3, Application.loadedLevel);
-			igra.Radi("tap Objasnjenje", "wait 3", "press Majmun");
+			igra.Radi("tap Objasnjenje", "wait 3", "key back");
+			Assert.True(Igra.Aktivan("PauzaMeni"));
+			igra.Radi("key back", "press Majmun");
+			Assert.False(Igra.Aktivan("PauzaMeni"));
 			for (int i = 0; i < 40; i++)
 			{
 				igra.Radi(Igra.Aktivan("Vocke/OkVocke2/34") ? "drag Vocke/OkVocke2/34" : "wait 0.2");

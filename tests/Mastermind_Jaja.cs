@@ -66,6 +66,7 @@ public class Mastermind_Jaja
 			Assert.True(skor > 30);
 			Assert.Equal(skor.ToString(), Igra.Tekst("Master/Score"));
 			Assert.Equal(skor.ToString(), Igra.Tekst("Master/HighScore"));
+			Assert.Equal(skor, PlayerPrefs.GetInt("high"));
 			Assert.Equal("2", Igra.Tekst("YouWon/Novcici"));
 			Assert.Equal(9, PlayerPrefs.GetInt("dodati_novcici_"));
 			Assert.Contains("Play Games: score " + skor + " reported to leaderboard YOUR_LEADERBOARD_ID_5", igra.Log);

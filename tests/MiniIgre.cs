@@ -114,6 +114,8 @@ public class MiniIgre
 			Assert.Equal(ubijeno, PlayerPrefs.GetInt("Score"));
 			Assert.Equal(7 + novcici, PlayerPrefs.GetInt("dodati_novcici_"));
 			Assert.Contains("Play Games: score " + ubijeno + " reported to leaderboard YOUR_LEADERBOARD_ID_7", igra.Log);
+			igra.Radi("tap LeaderboardDugme");
+			Assert.Contains("Play Games: leaderboard UI shown for YOUR_LEADERBOARD_ID_7", igra.Log);
 			Assert.DoesNotContain(igra.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
 		}
 	}

@@ -6,9 +6,9 @@ namespace UnityEngine
         private const int StartSeed = 12345;
 
         private static System.Random rng = new System.Random(StartSeed);
-        private static int currentSeed = StartSeed;
 
-        // Back to the fixed start seed, so runs after a reset repeat the same sequence.
+        // Back to the fixed start seed, so runs after a reset (the tests) repeat the same sequence;
+        // Primer's start seeds from the clock, as Unity seeds each launch.
         internal static void ResetStatics()
         {
             InitState(StartSeed);
@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public static void InitState(int seed)
         {
-            currentSeed = seed;
             rng = new System.Random(seed);
         }
 
