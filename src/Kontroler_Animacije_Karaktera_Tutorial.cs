@@ -12,13 +12,11 @@ public class Kontroler_Animacije_Karaktera_Tutorial : MonoBehaviour {
 	[System.Serializable]
 	public class Animacija
 	{
-		public string ime_animacije;
 		public int indeks_animacije;
 		public float trajanje_animacije;
 		public bool ima_zvuk;
 		public int broj_zvuka;
 		public float kashnjenje_zvuka;
-		public bool moze_da_se_prekine = true;
 		public bool vraca_se_u_idle = true;
 	}
 

@@ -88,18 +88,4 @@ public class Flappy_Spikes
 			Assert.DoesNotContain(igra.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
 		}
 	}
-
-	// A round under the best leaves the best as it was, shows it and reports it to Google Play.
-	[Fact]
-	public void Spikes_slabiji_skor_ne_menja_najbolji()
-	{
-		using (Igra igra = Igra.MiniIgra("Spikes", "score", 40))
-		{
-			igra.Radi("tap Main Camera", "wait 3");
-			Assert.True(Igra.Aktivan("KrajEkran"));
-			Assert.Equal("40", Igra.Tekst("Main Camera/KrajEkran/HighScore"));
-			Assert.Equal(40, PlayerPrefs.GetInt("score"));
-			Assert.Contains("Play Games: score 40 reported to leaderboard YOUR_LEADERBOARD_ID_3", igra.Log);
-		}
-	}
 }

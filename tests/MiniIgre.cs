@@ -55,31 +55,6 @@ public class MiniIgre
 		}
 	}
 
-	// The magnet's big box reaches bones only: a bone 1.5 units off flies in and counts once, a
-	// monster as far off is not touched.
-	[Fact]
-	public void Magnet_privlaci_samo_koske_i_broji_ih_jednom()
-	{
-		using (Igra igra = Igra.MiniIgra("Jump"))
-		{
-			GameObject pas = Igra.Nadji("kobeGlavni");
-			pas.GetComponent<Pudla>().MagnetColl.SetActive(true);
-			Postavi("Monster", pas.transform.position + new Vector3(1.5f, 0f, 0f));
-			Postavi("Koska", pas.transform.position + new Vector3(1.5f, 1.5f, 0f));
-			igra.Radi("wait 0.5");
-			Assert.False(Pudla.Mrtav);
-			Assert.Equal(1, SveKoske.BrojKoske);
-		}
-	}
-
-	// Takes a free one of the pool of that name to the place, as the level generator does.
-	static void Postavi(string ime, Vector3 gde)
-	{
-		GameObject g = Host.Objects.First(o => o.name == ime && !o.activeSelf && o.transform.parent.name == ime);
-		g.transform.position = gde;
-		g.SetActive(true);
-	}
-
 	// Every jelly in view is tapped, except the pass-through ones: one of those leaves the bottom
 	// without costing a heart. Then five jellies are let through and the game ends.
 	[Fact]

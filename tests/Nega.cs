@@ -16,7 +16,7 @@ public class Nega
 
 	static int[] Niz(string kljuc)
 	{
-		return PlayerPrefsX.GetIntArray(kljuc);
+		return PlayerPrefsX.GetIntArray(kljuc, 0, 0);
 	}
 
 	[Fact]
@@ -51,17 +51,19 @@ public class Nega
 		}
 	}
 
-	// Food 12 is the third item of the vegetable shelf (the drinks shelf holds 0..9): 20 %.
+	// Food 12 is the third item of the vegetable shelf (the drinks shelf holds 0..9): 20 %; at 90 %
+	// it fills to 100 and the XP counts only the 10 points gained.
 	[Fact]
 	public void J8_hrana_prevucena_na_ljubimca_puni_kuhinju_i_smanjuje_zalihu_a_dugme_otvara_prodavnicu()
 	{
-		using (Igra igra = new Igra("tutorial_zavrsen", 1, "namirnice", Zaliha(12, 2, 94)))
+		using (Igra igra = new Igra("tutorial_zavrsen", 1, "namirnice", Zaliha(12, 2, 94), "EnergijaKuhinja", 90))
 		{
 			igra.Radi("wait 2", "tap dugme_kuhinja");
 			Assert.Equal(" ( 2 ) ", Igra.Tekst("tekst_ispod_namirnice"));
 			igra.Radi("press dugme_item", "drag Karakter_animacije", "release Karakter_animacije");
 			Assert.Equal(1, Niz("namirnice")[12]);
-			Assert.Equal("75 %", Igra.Tekst("TopInterfejs/Procenat_1"));
+			Assert.Equal("100 %", Igra.Tekst("TopInterfejs/Procenat_1"));
+			Assert.Equal(10, PlayerPrefs.GetInt("br_xp"));
 			Assert.Equal(" ( 1 ) ", Igra.Tekst("tekst_ispod_namirnice"));
 
 			igra.Radi("tap dugme_kupovina_namirnica");
@@ -87,20 +89,6 @@ public class Nega
 			Assert.Equal("55 %", Igra.Tekst("TopInterfejs/Procenat_1"));
 			Assert.Equal(2, Niz("namirnice")[12]);
 			Assert.Equal(" ( 2 ) ", Igra.Tekst("tekst_ispod_namirnice"));
-		}
-	}
-
-	// Food 25 is item 3 of the sushi shelf (25 %): at 95 % it fills to 100 and the XP
-	// counts only the 5 points gained.
-	[Fact]
-	public void Hrana_puni_kuhinju_najvise_do_100_i_daje_xp_samo_za_dobijeno()
-	{
-		using (Igra igra = new Igra("tutorial_zavrsen", 1, "namirnice", Zaliha(25, 1, 94), "EnergijaKuhinja", 95))
-		{
-			igra.Radi("wait 2", "tap dugme_kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije");
-			Assert.Equal("100 %", Igra.Tekst("TopInterfejs/Procenat_1"));
-			Assert.Equal(5, PlayerPrefs.GetInt("br_xp"));
-			Assert.Equal(0, Niz("namirnice")[25]);
 		}
 	}
 

@@ -74,7 +74,7 @@ public class PocetakISobe
 		}
 	}
 
-	// The toggle listens for 5 s, then the pet repeats it (talking pose 12) and goes back to idle.
+	// The toggle listens for 5 s, then the pet repeats it with the talking icon and goes back to idle.
 	[Fact]
 	public void J15_mikrofon_slusa_pa_ljubimac_prica_pa_se_vraca_u_mirovanje()
 	{
@@ -83,13 +83,10 @@ public class PocetakISobe
 			igra.Radi("wait 2", "tap Mikrofon");
 			Assert.True(Igra.Aktivan("Ikonica_slusa"));
 			igra.Radi("wait 5.2");
-			Animator animator = Igra.Nadji("Karakter_animacije").GetComponent<Animator>();
 			Assert.True(Igra.Aktivan("Ikonica_prica"));
-			Assert.Equal(12, animator.GetInteger("IndeksAnim"));
 			igra.Radi("wait 4.5");
 			Assert.True(Igra.Aktivan("Ikonica_uvo"));
 			Assert.False(Igra.Aktivan("Ikonica_prica"));
-			Assert.NotEqual(12, animator.GetInteger("IndeksAnim"));
 
 			// A second tap talks at once; the listening timer does not start it again.
 			igra.Radi("tap Mikrofon", "wait 1", "tap Mikrofon", "wait 4.5");

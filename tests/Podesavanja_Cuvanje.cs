@@ -115,7 +115,8 @@ public class Podesavanja_Cuvanje
 			igra.Radi("wait 2", "tap dugme_settings", "tap Polje_how_to_play", "tap Tutorial");
 			Assert.Equal(1, PlayerPrefs.GetInt("reaktiviran_tutorial"));
 			Assert.Equal(0, Application.loadedLevel);
-			igra.Radi("wait 7", "tap Dugme_Kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 4", "tap Dugme_Zdravlje", "press dugme_Sundjer", "drag Karakter_animacije", "wait 2", "release Karakter_animacije", "wait 4", "tap Dugme_dnevna_soba", "tap Karakter_animacije", "wait 4", "tap Dugme_Spavaca_Soba", "tap dugme_svetlo", "wait 4", "tap dugme_svetlo", "wait 5.5");
+			igra.Radi(Tutorijal.doSpavanja);
+			igra.Radi("wait 4", "tap dugme_svetlo", "wait 5.5");
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal(0, PlayerPrefs.GetInt("reaktiviran_tutorial"));
 			Assert.True(Igra.Aktivan("Full_Screen/How_to_play"));

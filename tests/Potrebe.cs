@@ -12,11 +12,6 @@ public class Potrebe
 		return DateTime.Now.AddHours(-sati).ToBinary().ToString();
 	}
 
-	static int Indeks()
-	{
-		return Igra.Nadji("Karakter_animacije").GetComponent<Animator>().GetInteger("IndeksAnim");
-	}
-
 	[Fact]
 	public void J6_metri_padaju_svakih_20_s_a_izlaz_zakazuje_podsetnik()
 	{
@@ -73,7 +68,7 @@ public class Potrebe
 		{
 			igra.Radi("wait 2");
 			Assert.True(Igra.Aktivan("toplomer"));
-			Assert.Equal(7, Indeks());
+			Assert.True(EnergyKontroler.bolestanJe);
 			igra.PonovoPokreni();
 			igra.Radi("wait 3");
 			Assert.True(Igra.Aktivan("toplomer"));
@@ -98,12 +93,12 @@ public class Potrebe
 		{
 			igra.Radi("wait 2", "tap dugme_spavanje", "tap dugme_svetlo");
 			Assert.True(Igra.Aktivan("mrak"));
-			Assert.Equal(30, Indeks());
+			Assert.True(EnergyKontroler.spavaTrenutno);
 			igra.Radi("wait 21", "tap dugme_spavanje");
 			Assert.Equal("86 %", Igra.Tekst("TopInterfejs/Procenat_3"));
 			igra.Radi("tap dugme_svetlo");
 			Assert.False(Igra.Aktivan("mrak"));
-			Assert.NotEqual(30, Indeks());
+			Assert.False(EnergyKontroler.spavaTrenutno);
 
 			igra.Radi("tap dugme_radio");
 			Assert.True(Igra.Aktivan("Songs_Dijalog"));
@@ -134,7 +129,7 @@ public class Potrebe
 			igra.PonovoPokreni();
 			igra.Radi("wait 2");
 			Assert.Equal("BEDROOM", Igra.Tekst("Sobe/Spavaca_Soba/Tabla_gore/Tabla/Naslov"));
-			Assert.Equal(30, Indeks());
+			Assert.True(EnergyKontroler.spavaTrenutno);
 			igra.Radi("pause");
 			Assert.Equal(94, PlayerPrefs.GetInt("EnergijaSpavacaSoba"));
 			Assert.Equal(16, PlayerPrefs.GetInt("EnergijaSobaIgra"));

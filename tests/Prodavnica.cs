@@ -10,7 +10,7 @@ public class ProdavnicaHrane
 
 	static int[] Niz(string kljuc)
 	{
-		return PlayerPrefsX.GetIntArray(kljuc);
+		return PlayerPrefsX.GetIntArray(kljuc, 0, 0);
 	}
 
 	// Drinks item 2 costs 30 and is food 2; back from the drinks wraps to the potions, whose item 1

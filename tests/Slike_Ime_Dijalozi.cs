@@ -95,7 +95,7 @@ public class Slike_Ime_Dijalozi
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal("2", Igra.Tekst("Dijalozi/TooTiredToPlay_Dijalog/dugme_energy/kolicina_napitaka"));
 			igra.Radi("tap dugme_energy");
-			Assert.Equal(1, PlayerPrefsX.GetIntArray("napici")[1]);
+			Assert.Equal(1, PlayerPrefsX.GetIntArray("napici", 0, 7)[1]);
 			Assert.False(Igra.Aktivan("TooTiredToPlay_Dijalog"));
 			igra.Radi("tap dugme_spavanje");
 			Assert.Equal("100 %", Igra.Tekst("TopInterfejs/Procenat_3"));

@@ -6,7 +6,7 @@ using Xunit;
 public class Tutorijal
 {
 	// Feed, wash, play and sleep up to the bedroom light.
-	static readonly string[] doSpavanja = { "wait 7", "tap Dugme_Kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 4", "tap Dugme_Zdravlje", "press dugme_Sundjer", "drag Karakter_animacije", "wait 2", "release Karakter_animacije", "wait 4", "tap Dugme_dnevna_soba", "tap Karakter_animacije", "wait 4", "tap Dugme_Spavaca_Soba", "tap dugme_svetlo" };
+	internal static readonly string[] doSpavanja = { "wait 7", "tap Dugme_Kuhinja", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 4", "tap Dugme_Zdravlje", "press dugme_Sundjer", "drag Karakter_animacije", "wait 2", "release Karakter_animacije", "wait 4", "tap Dugme_dnevna_soba", "tap Karakter_animacije", "wait 4", "tap Dugme_Spavaca_Soba", "tap dugme_svetlo" };
 
 	// Scene 1 opens with the name-your-pet dialog: the top bar moves the flag on to 2, the dialog to 3.
 	static void DijalogZaIme(Igra igra)
@@ -25,7 +25,7 @@ public class Tutorijal
 		using (Igra igra = new Igra())
 		{
 			igra.Radi(doSpavanja);
-			Assert.Equal(2, PlayerPrefsX.GetIntArray("namirnice_tutorial")[55]);
+			Assert.Equal(2, PlayerPrefsX.GetIntArray("namirnice_tutorial", 0, 94)[55]);
 			Assert.Contains("Android: Flurry_Event(Tutorial_korak 5_Im_sleepy)", igra.Log);
 			igra.Radi("wait 4", "tap dugme_svetlo", "wait 3");
 			DijalogZaIme(igra);

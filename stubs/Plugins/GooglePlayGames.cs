@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames.BasicApi;
@@ -86,13 +85,11 @@ namespace GooglePlayGames.BasicApi.SavedGame
     public struct SavedGameMetadataUpdate
     {
         private readonly string description;
-        private readonly byte[] pngCoverImage;
         private readonly TimeSpan? playedTime;
 
-        private SavedGameMetadataUpdate(string description, byte[] pngCoverImage, TimeSpan? playedTime)
+        private SavedGameMetadataUpdate(string description, TimeSpan? playedTime)
         {
             this.description = description;
-            this.pngCoverImage = pngCoverImage;
             this.playedTime = playedTime;
         }
 
@@ -106,16 +103,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
             get { return description; }
         }
 
-        public bool IsCoverImageUpdated
-        {
-            get { return pngCoverImage != null; }
-        }
-
-        public byte[] UpdatedPngCoverImage
-        {
-            get { return pngCoverImage; }
-        }
-
         public TimeSpan? UpdatedPlayedTime
         {
             get { return playedTime; }
@@ -124,7 +111,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
         public class Builder
         {
             private string description;
-            private byte[] pngCoverImage;
             private TimeSpan? playedTime;
 
             public Builder WithUpdatedDescription(string newDescription)
@@ -133,9 +119,9 @@ namespace GooglePlayGames.BasicApi.SavedGame
                 return this;
             }
 
+            // The cover image is not kept.
             public Builder WithUpdatedPngCoverImage(byte[] newPngCoverImage)
             {
-                pngCoverImage = newPngCoverImage;
                 return this;
             }
 
@@ -147,7 +133,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
             public SavedGameMetadataUpdate Build()
             {
-                return new SavedGameMetadataUpdate(description, pngCoverImage, playedTime);
+                return new SavedGameMetadataUpdate(description, playedTime);
             }
         }
     }
@@ -173,7 +159,7 @@ namespace GooglePlayGames
 {
     /// <summary>
     /// The Play Games social platform. Activate makes it Social.Active; its local player signs in
-    /// whenever asked. Scores and achievements are written to the log (and kept for the session);
+    /// whenever asked. Scores are written to the log, achievements too (their progress kept for the session);
     /// saved games are files under Application.persistentDataPath.
     /// </summary>
     public class PlayGamesPlatform : ISocialPlatform
@@ -183,7 +169,6 @@ namespace GooglePlayGames
         private readonly PlayGamesClientConfiguration configuration;
         private readonly PlayGamesLocalUser user;
         private readonly FileSavedGameClient savedGameClient;
-        private readonly List<PlayGamesScore> scores = new List<PlayGamesScore>();
         private readonly List<PlayGamesAchievement> achievements = new List<PlayGamesAchievement>();
         private bool authenticated;
 
@@ -268,7 +253,6 @@ namespace GooglePlayGames
             bool done = Require("ReportScore");
             if (done)
             {
-                scores.Add(new PlayGamesScore(board, score, user.id));
                 Debug.Log("Play Games: score " + score + " reported to leaderboard " + board);
             }
             if (callback != null)
@@ -338,11 +322,6 @@ namespace GooglePlayGames
                 get { return "Local Player"; }
             }
 
-            public string id
-            {
-                get { return "local_player"; }
-            }
-
             public bool authenticated
             {
                 get { return platform.IsAuthenticated(); }
@@ -352,22 +331,6 @@ namespace GooglePlayGames
             {
                 platform.Authenticate(callback);
             }
-        }
-
-        private sealed class PlayGamesScore : IScore
-        {
-            internal PlayGamesScore(string board, long value, string userID)
-            {
-                leaderboardID = board;
-                this.value = value;
-                this.userID = userID;
-                date = DateTime.Now;
-            }
-
-            public string leaderboardID { get; set; }
-            public long value { get; set; }
-            public string userID { get; private set; }
-            public DateTime date { get; private set; }
         }
 
         private sealed class PlayGamesAchievement : IAchievement
@@ -384,13 +347,11 @@ namespace GooglePlayGames
 
     /// <summary>
     /// Saved games as files in persistentDataPath/PlayGamesSavedGames: NAME.dat holds the data,
-    /// NAME.meta the played time, the last change and the description, NAME.png the cover image.
+    /// NAME.meta the played time, the last change and the description.
     /// Every call needs a signed-in player and answers synchronously.
     /// </summary>
     internal sealed class FileSavedGameClient : ISavedGameClient
     {
-        private static readonly Regex ValidFilename = new Regex("^[a-zA-Z0-9\\-._~]{1,100}$");
-
         private readonly PlayGamesPlatform platform;
 
         internal FileSavedGameClient(PlayGamesPlatform platform)
@@ -407,11 +368,6 @@ namespace GooglePlayGames
             ConflictResolutionStrategy resolutionStrategy, Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
         {
             SavedGameRequestStatus status = Check("Open");
-            if (status == SavedGameRequestStatus.Success && (filename == null || !ValidFilename.IsMatch(filename)))
-            {
-                Debug.LogError("Play Games: invalid saved game file name: " + filename);
-                status = SavedGameRequestStatus.BadInputError;
-            }
             if (status != SavedGameRequestStatus.Success)
             {
                 callback(status, null);
@@ -497,10 +453,6 @@ namespace GooglePlayGames
                     game.TotalTimePlayed.Ticks.ToString(CultureInfo.InvariantCulture) + "\n"
                     + game.LastModifiedTimestamp.Ticks.ToString(CultureInfo.InvariantCulture) + "\n"
                     + game.Description);
-                if (updateForMetadata.IsCoverImageUpdated)
-                {
-                    File.WriteAllBytes(PathOf(game.Filename, ".png"), updateForMetadata.UpdatedPngCoverImage);
-                }
             }
             catch (IOException e)
             {

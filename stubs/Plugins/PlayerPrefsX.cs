@@ -68,12 +68,6 @@ public static class PlayerPrefsX
         PlayerPrefs.SetString(key, string.Join(",", parts));
     }
 
-    /// <summary>A missing key gives an empty array.</summary>
-    public static int[] GetIntArray(string key)
-    {
-        return GetIntArray(key, 0, 0);
-    }
-
     /// <summary>A missing or unreadable key gives defaultSize elements set to defaultValue.</summary>
     public static int[] GetIntArray(string key, int defaultValue, int defaultSize)
     {

@@ -7,11 +7,8 @@ namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
-        internal readonly string className;
-
         public AndroidJavaObject(string className, params object[] args)
         {
-            this.className = className;
         }
 
         // Logs "Android: Method(arg1, arg2)"; the Java side answers, if at all, through UnitySendMessage.

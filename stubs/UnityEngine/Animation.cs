@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    // A placeholder clip: a length, an optional straight change of local position, local scale and
-    // SpriteRenderer colour over that length, and events (a method sent like SendMessage at a time).
+    // A placeholder clip: a length, an optional straight change of local position and local scale
+    // over that length, and events (a method sent like SendMessage at a time).
     public sealed class AnimationClip : Object
     {
         internal sealed class ClipEvent
@@ -15,10 +15,8 @@ namespace UnityEngine
             internal object argument;
         }
 
-        internal bool loop;
         internal Vector3? positionFrom, positionTo;
         internal Vector3? scaleFrom, scaleTo;
-        internal Color? colorFrom, colorTo;
         internal readonly List<ClipEvent> events = new List<ClipEvent>();
 
         internal AnimationClip(string name, float length)
@@ -43,13 +41,6 @@ namespace UnityEngine
             return this;
         }
 
-        internal AnimationClip Tint(Color from, Color to)
-        {
-            colorFrom = from;
-            colorTo = to;
-            return this;
-        }
-
         internal AnimationClip Event(float time, string method, object argument = null)
         {
             ClipEvent e = new ClipEvent();
@@ -65,12 +56,6 @@ namespace UnityEngine
             return this;
         }
 
-        internal AnimationClip Looping()
-        {
-            loop = true;
-            return this;
-        }
-
         // Sets the object to the clip's look at the given fraction (0..1) of its length.
         internal void Sample(GameObject go, float fraction)
         {
@@ -81,14 +66,6 @@ namespace UnityEngine
             if (scaleFrom.HasValue)
             {
                 go.transform.localScale = Vector3.Lerp(scaleFrom.Value, scaleTo.Value, fraction);
-            }
-            if (colorFrom.HasValue)
-            {
-                SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
-                if (sr != null)
-                {
-                    sr.color = Color.Lerp(colorFrom.Value, colorTo.Value, fraction);
-                }
             }
         }
     }
@@ -142,15 +119,10 @@ namespace UnityEngine
     public sealed class Animation : Behaviour
     {
         private static readonly Dictionary<string, AnimationClip> definitions = new Dictionary<string, AnimationClip>();
-        private static int frame;
 
         private List<string> clipNames = new List<string>();
         private Dictionary<string, AnimationClip> ownClips = new Dictionary<string, AnimationClip>();
         private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        private int lastLiveFrame = -2;
-
-        // When set, the default clip starts each time the object becomes active (checked each frame).
-        internal bool playAutomatically;
 
         // For the host: defines a clip by name for every Animation component (replacing an earlier one).
         // Definitions are host setup and stay across Host.Reset; ClearDefinitions drops them.
@@ -271,19 +243,12 @@ namespace UnityEngine
         // enabled Animation on an active object by Time.deltaTime times the state's speed.
         internal static void FrameStep()
         {
-            frame++;
             List<Animation> live = new List<Animation>(Engine.Live<Animation>());
             foreach (Animation a in live)
             {
                 if (a == null || !a.enabled || !a.gameObject.activeInHierarchy)
                 {
                     continue;
-                }
-                bool appeared = a.lastLiveFrame != frame - 1;
-                a.lastLiveFrame = frame;
-                if (appeared && a.playAutomatically && !a.isPlaying)
-                {
-                    a.Play();
                 }
                 foreach (AnimationState s in new List<AnimationState>(a.states.Values))
                 {
@@ -305,23 +270,7 @@ namespace UnityEngine
             float to = from + delta;
             bool ended = false;
             List<AnimationClip.ClipEvent> due = new List<AnimationClip.ClipEvent>();
-            if (clip.loop && length > 0f)
-            {
-                int laps = 0;
-                while (forward ? to >= length : to < 0f)
-                {
-                    Collect(clip, due, forward ? from : 0f, forward ? length : from, forward, false);
-                    from = forward ? 0f : length;
-                    to += forward ? -length : length;
-                    if (++laps > 100)
-                    {
-                        to = (float)(to - Math.Floor(to / length) * length);
-                        break;
-                    }
-                }
-                Collect(clip, due, forward ? from : to, forward ? to : from, forward, false);
-            }
-            else if (forward)
+            if (forward)
             {
                 ended = to >= length;
                 to = Math.Min(to, length);
@@ -382,12 +331,6 @@ namespace UnityEngine
                 copy[kv.Key] = kv.Value.Copy();
             }
             states = copy;
-            lastLiveFrame = -2;
-        }
-
-        internal static void ResetStatics()
-        {
-            frame = 0;
         }
     }
 }

@@ -14,12 +14,6 @@ namespace UnityEngine
             parameters[name] = value;
         }
 
-        public int GetInteger(string name)
-        {
-            object v;
-            return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0;
-        }
-
         public void SetFloat(string name, float value)
         {
             parameters[name] = value;

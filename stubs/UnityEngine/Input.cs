@@ -16,9 +16,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public enum KeyCode
@@ -83,11 +81,9 @@ namespace UnityEngine
             t.fingerId = prst;
             t.position = pozicija;
             t.phase = faza;
-            t.tapCount = 1;
             int i = dodiri.FindIndex(d => d.fingerId == prst);
             if (i >= 0)
             {
-                t.deltaPosition = pozicija - dodiri[i].position;
                 dodiri[i] = t;
             }
             else
@@ -127,7 +123,6 @@ namespace UnityEngine
             {
                 Touch t = dodiri[i];
                 t.phase = TouchPhase.Stationary;
-                t.deltaPosition = Vector2.zero;
                 dodiri[i] = t;
             }
         }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Physics2D (2D gravity, layer and pair filters, 2D trigger events).
+// Stand-in for the Unity engine: Physics2D (2D gravity, pairs of colliders set to ignore each other, 2D trigger events).
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,13 +1,12 @@
 // Stand-in for the Unity engine: Social, which forwards to the active social platform, and the local platform it starts with.
 using System;
-using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
 {
     /// <summary>
     /// Entry point to the active social platform. Until a platform is activated it is a local one
-    /// whose user signs in at once and which keeps reported scores and achievements in memory.
+    /// whose user signs in at once and which logs reported scores and achievements.
     /// </summary>
     public static class Social
     {
@@ -52,13 +51,11 @@ namespace UnityEngine.SocialPlatforms
 {
     /// <summary>
     /// The platform Social uses before any other is activated: one local user that signs in at
-    /// once, and scores and achievements kept in memory for the session.
+    /// once; scores and achievements are logged.
     /// </summary>
     internal sealed class LocalSocialPlatform : ISocialPlatform
     {
         private readonly LocalUser user;
-        private readonly List<LocalScore> scores = new List<LocalScore>();
-        private readonly List<LocalAchievement> achievements = new List<LocalAchievement>();
 
         internal LocalSocialPlatform()
         {
@@ -78,7 +75,6 @@ namespace UnityEngine.SocialPlatforms
                 Call(callback, false);
                 return;
             }
-            scores.Add(new LocalScore(board, score, user.id, DateTime.Now));
             Debug.Log("Social: score " + score + " reported to " + board);
             Call(callback, true);
         }
@@ -91,14 +87,6 @@ namespace UnityEngine.SocialPlatforms
                 Call(callback, false);
                 return;
             }
-            LocalAchievement achievement = achievements.Find(a => a.id == achievementID);
-            if (achievement == null)
-            {
-                achievement = new LocalAchievement();
-                achievement.id = achievementID;
-                achievements.Add(achievement);
-            }
-            achievement.percentCompleted = Math.Max(achievement.percentCompleted, progress);
             Debug.Log("Social: achievement " + achievementID + " progress " + progress);
             Call(callback, true);
         }
@@ -113,11 +101,6 @@ namespace UnityEngine.SocialPlatforms
 
         private sealed class LocalUser : ILocalUser
         {
-            public string id
-            {
-                get { return "0"; }
-            }
-
             public bool authenticated { get; private set; }
 
             public void Authenticate(Action<bool> callback)
@@ -125,28 +108,6 @@ namespace UnityEngine.SocialPlatforms
                 authenticated = true;
                 Call(callback, true);
             }
-        }
-
-        private sealed class LocalScore : IScore
-        {
-            internal LocalScore(string board, long value, string userID, DateTime date)
-            {
-                leaderboardID = board;
-                this.value = value;
-                this.userID = userID;
-                this.date = date;
-            }
-
-            public string leaderboardID { get; set; }
-            public long value { get; set; }
-            public string userID { get; private set; }
-            public DateTime date { get; private set; }
-        }
-
-        private sealed class LocalAchievement : IAchievement
-        {
-            public string id { get; set; }
-            public double percentCompleted { get; set; }
         }
     }
 }

@@ -15,11 +15,6 @@ namespace UnityEngine.SocialPlatforms
         bool authenticated { get; }
     }
 
-    /// <summary>A score posted to a leaderboard.</summary>
-    public interface IScore
-    {
-    }
-
     /// <summary>The player's progress on one achievement (0 to 100 percent).</summary>
     public interface IAchievement
     {

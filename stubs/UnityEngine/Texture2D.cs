@@ -37,11 +37,8 @@ namespace UnityEngine
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
-            this.format = format;
             Allocate(width, height);
         }
-
-        public TextureFormat format { get; private set; }
 
         public override int width
         {
@@ -94,7 +91,7 @@ namespace UnityEngine
             return Png.Encode(w, h, pixels);
         }
 
-        // Replaces size and pixels with a decoded PNG (8-bit grey, grey+alpha, RGB or RGBA, not interlaced).
+        // Replaces size and pixels with a decoded PNG (8-bit RGBA, not interlaced, as EncodeToPNG writes).
         public bool LoadImage(byte[] data)
         {
             int width, height;
@@ -224,7 +221,8 @@ namespace UnityEngine
                     return null;
                 }
             }
-            int channels = 0;
+            const int channels = 4;
+            bool sawHeader = false;
             bool sawEnd = false;
             MemoryStream idat = new MemoryStream();
             int p = Signature.Length;
@@ -237,10 +235,6 @@ namespace UnityEngine
                 }
                 int n = (int)length;
                 string type = "" + (char)data[p + 4] + (char)data[p + 5] + (char)data[p + 6] + (char)data[p + 7];
-                if (Crc(data, p + 4, 4 + n) != ReadUInt(data, p + 8 + n))
-                {
-                    return null;
-                }
                 int d = p + 8;
                 if (type == "IHDR")
                 {
@@ -250,15 +244,14 @@ namespace UnityEngine
                     }
                     uint width = ReadUInt(data, d);
                     uint height = ReadUInt(data, d + 4);
-                    int colorType = data[d + 9];
-                    channels = colorType == 0 ? 1 : colorType == 2 ? 3 : colorType == 4 ? 2 : colorType == 6 ? 4 : 0;
-                    if (data[d + 8] != 8 || channels == 0 || data[d + 10] != 0 || data[d + 11] != 0 || data[d + 12] != 0
+                    if (data[d + 8] != 8 || data[d + 9] != 6 || data[d + 10] != 0 || data[d + 11] != 0 || data[d + 12] != 0
                         || width == 0 || height == 0 || (long)width * height > 1 << 26)
                     {
                         return null;
                     }
                     w = (int)width;
                     h = (int)height;
+                    sawHeader = true;
                 }
                 else if (type == "IDAT")
                 {
@@ -270,7 +263,7 @@ namespace UnityEngine
                 }
                 p += 12 + n;
             }
-            if (channels == 0 || !sawEnd)
+            if (!sawHeader || !sawEnd)
             {
                 return null;
             }
@@ -308,10 +301,7 @@ namespace UnityEngine
                 int row = (h - 1 - y) * w;
                 for (int x = 0; x < w; x++, o += channels)
                 {
-                    float a = channels == 2 ? raw[o + 1] / 255f : channels == 4 ? raw[o + 3] / 255f : 1f;
-                    pixels[row + x] = channels <= 2
-                        ? new Color(raw[o] / 255f, raw[o] / 255f, raw[o] / 255f, a)
-                        : new Color(raw[o] / 255f, raw[o + 1] / 255f, raw[o + 2] / 255f, a);
+                    pixels[row + x] = new Color(raw[o] / 255f, raw[o + 1] / 255f, raw[o + 2] / 255f, raw[o + 3] / 255f);
                 }
             }
             return pixels;
