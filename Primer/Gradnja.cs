@@ -167,9 +167,9 @@ public static class Gradnja
 	}
 
 	// The pause menu of PauseScript (the mini-games use it): hidden, with its three buttons.
-	public static GameObject MeniPauze(Transform roditelj, GameObject hud, GameObject loader)
+	public static GameObject MeniPauze(Transform roditelj, GameObject hud, GameObject loader, string ime = "PauzaMeni", float z = 5f)
 	{
-		GameObject meni = Skriven("PauzaMeni", roditelj, 0f, 0f, 5f);
+		GameObject meni = Skriven(ime, roditelj, 0f, 0f, z);
 		PauseScript pauza = meni.AddComponent<PauseScript>();
 		pauza.HUD = hud;
 		pauza.Loader = loader;

@@ -80,7 +80,7 @@ public static partial class Sceneri
 		igra.scoreBrojText = Tekst("Score", kraj.transform, 0f, 3f);
 		igra.highscoreBrojText = Tekst("HighScore", kraj.transform, 0f, 2f);
 		igra.finalBrojCoinaText = Tekst("Coins", kraj.transform, 0f, 1f);
-		igra.holderPauza = PauzaZaMasterIJaja(ekran, igra.HUD, loader).gameObject;
+		igra.holderPauza = MeniPauze(ekran, igra.HUD, loader, "Pauza", -5f);
 
 		// The first-run tutorial: a tap on its background starts the game.
 		igra.Tutorial = Skriven("Tutorial", ekran, 0f, 0f, -2f);

@@ -73,7 +73,8 @@ public static partial class Sceneri
 		tabla.YouLost = tabla.KrajHolder2 = KrajMastermind("YouLost", kupovina);
 		// Nothing writes the coins of a first win: the screen shows its default, the 2 it pays.
 		tabla.dobijeni_novcici_won = Tekst("Novcici", tabla.YouWon.transform, 0f, 1f, "2");
-		tabla.HolderPauza = PauzaZaMasterIJaja(null, tabla.DugmePauza, loader).gameObject;
+		// The pause menu in front of the scene, as in Wolf and Eggs.
+		tabla.HolderPauza = MeniPauze(null, tabla.DugmePauza, loader, "Pauza", -5f);
 	}
 
 	// A win or loss screen (YouWon tells them by name) in front of the board.
@@ -87,18 +88,5 @@ public static partial class Sceneri
 		ekran.iksic = Dugme("Iksic", g.transform, 4.5f, 6f).gameObject;
 		ekran.HolderBuy = kupovina;
 		return g;
-	}
-
-	// The pause menu of Mastermind and Wolf and Eggs (PauseScript) in front of the scene.
-	static PauseScript PauzaZaMasterIJaja(Transform roditelj, GameObject hud, GameObject loader)
-	{
-		PauseScript pauza = Skriven("Pauza", roditelj, 0f, 0f, -5f).AddComponent<PauseScript>();
-		pauza.HUD = hud;
-		pauza.Loader = loader;
-		pauza.KlikZvuk = Zvuk(Novi("KlikZvuk", pauza.transform));
-		Dugme("Resume", pauza.transform, 0f, 1.5f, 0f, 2.5f, 1f);
-		Dugme("Restart", pauza.transform, 0f, 0f, 0f, 2.5f, 1f);
-		Dugme("Quit", pauza.transform, 0f, -1.5f, 0f, 2.5f, 1f);
-		return pauza;
 	}
 }
