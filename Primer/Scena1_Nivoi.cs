@@ -112,10 +112,7 @@ public static partial class Sceneri
 	// offers, each with its coin label; the panel's own collider is the slider's background.
 	static void Prodavnica_Novcica()
 	{
-		// In front of the grocery (z -4, buttons -4.5), which stays open under it when it has too few
-		// coins; still behind the dialogs.
 		Transform t = top.Full_Screen[5].transform;
-		t.localPosition = new Vector3(0f, 0f, -1.6f);
 		Shop_Ekran shop = t.gameObject.AddComponent<Shop_Ekran>();
 		shop.Polje_exit = Dugme("Polje_exit", t, 2.3f, 3.4f, -0.5f);
 		shop.Polje_back = Dugme("Polje_back", t, -2.3f, 3.4f, -0.5f);

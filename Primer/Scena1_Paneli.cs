@@ -51,10 +51,11 @@ public static partial class Sceneri
 		misli.Slikanje = slikanje.transform;
 	}
 
-	// The grocery shop (hidden): town menu, nine category shelves, basket, title board, buttons.
+	// The grocery shop (hidden): town menu, nine category shelves, basket, title board, buttons; in
+	// front of the top bar, behind the full-screen panels (the coin shop and Settings open over it).
 	static void Prodavnica()
 	{
-		GameObject g = Skriven("Prodavnica_Hrane_I_Pica", null, 0f, 0f, -4f);
+		GameObject g = Skriven("Prodavnica_Hrane_I_Pica", null, 0f, 0f, -2.4f);
 		Transform t = g.transform;
 		Kolajder(g, 5.7f, 10f);
 		prodavnica = g.AddComponent<Prodavnica_Hrane_I_Pica>();
@@ -137,12 +138,11 @@ public static partial class Sceneri
 		zdravljeBar.Ekran_Grad = g;
 	}
 
-	// The dialogs: siblings of Rate_Dijalog (so Back sends them Close), a collider at z -5.2 (in
-	// front of the coin shop's buttons) and buttons at -5.7. Made after the shop, so the shop's
-	// Update comes first in a frame.
+	// The dialogs: siblings of Rate_Dijalog (so Back sends them Close), a collider at z -5 and
+	// buttons at -5.5. Made after the shop, so the shop's Update comes first in a frame.
 	static void Dijalozi()
 	{
-		Transform dijalozi = Novi("Dijalozi", null, 0f, 0f, -5.2f).transform;
+		Transform dijalozi = Novi("Dijalozi", null, 0f, 0f, -5f).transform;
 		misli.Dijalozi = dijalozi;
 		GameObject g = Dijalog("Rate_Dijalog", dijalozi);
 		RateDijalog ocena = g.AddComponent<RateDijalog>();

@@ -75,12 +75,16 @@ public static partial class Sceneri
 		tabla.dobijeni_novcici_won = Tekst("Novcici", tabla.YouWon.transform, 0f, 1f, "2");
 		// The pause menu in front of the scene, as in Wolf and Eggs.
 		tabla.HolderPauza = MeniPauze(null, tabla.DugmePauza, loader, "Pauza", -5f);
+		// Behind its buttons it covers the screen, so taps do not reach the board's colour buttons.
+		Kolajder(Novi("Pozadina", tabla.HolderPauza.transform, 0f, 0.5f, 0.5f), 11.25f, 20f);
 	}
 
-	// A win or loss screen (YouWon tells them by name) in front of the board.
+	// A win or loss screen (YouWon tells them by name) in front of the board, covering it behind
+	// its buttons.
 	static GameObject KrajMastermind(string ime, GameObject kupovina)
 	{
 		GameObject g = Skriven(ime, null, 0f, 0f, -3f);
+		Kolajder(Novi("Pozadina", g.transform, 0f, 0.5f, 0.5f), 11.25f, 20f);
 		YouWon ekran = g.AddComponent<YouWon>();
 		ekran.BrojSijalica = Tekst("BrojSijalica", g.transform, 0f, 3f);
 		ekran.DugmeContinue = Dugme("DugmeContinue", g.transform, 0f, -2f, 0f, 4f, 1.5f).gameObject;

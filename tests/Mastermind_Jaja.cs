@@ -50,6 +50,9 @@ public class Mastermind_Jaja
 			igra.Radi("tap DugmeForw");
 			Assert.True(Igra.Aktivan("HolderPrviMeni"));
 			igra.Radi("tap PlayDugme", "wait 1", "tap Objasnjenje");
+			// Paused, the board takes no taps.
+			igra.Radi("tap DugmePauza", "tap Boja1", "tap Resume");
+			Assert.Equal(0, Igra.Nadji("Master/Linija0").transform.childCount);
 
 			List<int[]> moguce = Enumerable.Range(0, 1296).Select(n => new int[] { n / 216, n / 36 % 6, n / 6 % 6, n % 6 }).ToList();
 			int[] hint = { 0, 0 };
@@ -78,7 +81,8 @@ public class Mastermind_Jaja
 	}
 
 	// Eight rows without the secret lose: the score carried from earlier wins becomes the best, is
-	// sent, and is reset for the next round; the loss screen's Continue goes back through scene 0.
+	// sent, and is reset for the next round; the loss screen keeps taps off the board, and its
+	// Continue goes back through scene 0.
 	[Fact]
 	public void Mastermind_poraz_cuva_najbolji_skor_i_brise_tekuci()
 	{
@@ -95,7 +99,7 @@ public class Mastermind_Jaja
 			Assert.Equal(0, PlayerPrefs.GetInt("skor"));
 			Assert.Equal("150", Igra.Tekst("Master/HighScore"));
 			Assert.Contains("Play Games: score 150 reported to leaderboard YOUR_LEADERBOARD_ID_5", igra.Log);
-			igra.Radi("tap DugmeContinue");
+			igra.Radi("tap Boja1", "tap DugmeContinue");
 			Assert.Equal(0, Application.loadedLevel);
 			Assert.DoesNotContain(igra.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
 		}

@@ -105,6 +105,11 @@ public class Potrebe
 			igra.Radi("tap Pesma_1");
 			AudioSource pesma = Igra.Nadji("Pesma_1").GetComponent<AudioSource>();
 			Assert.True(pesma.isPlaying);
+			// Closed, the list stops its song: reopened it is silent and a tap plays the song again.
+			igra.Radi("key back", "tap dugme_radio");
+			Assert.False(pesma.isPlaying);
+			igra.Radi("tap Pesma_1");
+			Assert.True(pesma.isPlaying);
 			igra.Radi("tap dugme_kuhinja");
 			Assert.False(pesma.isPlaying);
 			Assert.False(Igra.Aktivan("Songs_Dijalog"));

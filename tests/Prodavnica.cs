@@ -46,7 +46,7 @@ public class ProdavnicaHrane
 	}
 
 	// Vegetables item 2 costs 30: with 20 coins nothing is bought and the coin shop opens, in front
-	// of the grocery (its exit is the shop's).
+	// of the grocery (its exit is the shop's); so does Settings, opened by the coin shop's Back.
 	[Fact]
 	public void Sa_premalo_novcica_kupovina_otvara_prodavnicu_novcica_i_ne_kupuje()
 	{
@@ -59,6 +59,14 @@ public class ProdavnicaHrane
 			igra.Radi("tap Full_Screen/Shop/Polje_exit");
 			Assert.False(Igra.Aktivan("Full_Screen/Shop"));
 			Assert.True(Igra.Aktivan("Prodavnica_Hrane_I_Pica"));
+
+			igra.Radi("tap dugme_novcici", "tap Full_Screen/Shop/Polje_back", "tap Polje_sound");
+			Assert.Equal(0, PlayerPrefs.GetInt("sound_on"));
+			igra.Radi("tap Full_Screen/Settings/Polje_exit");
+			Assert.False(Igra.Aktivan("Full_Screen/Settings"));
+			Assert.False(Igra.Aktivan("Full_Screen/Shop"));
+			igra.Radi("tap dugme_exit");
+			Assert.False(Igra.Aktivan("Prodavnica_Hrane_I_Pica"));
 		}
 	}
 }

@@ -66,6 +66,12 @@ namespace UnityEngine
             paused = false;
         }
 
+        // As in Unity, a source that is disabled or whose object is deactivated stops and stays stopped.
+        internal override void Iskljucen()
+        {
+            Stop();
+        }
+
         public void Pause()
         {
             if (started && !paused)

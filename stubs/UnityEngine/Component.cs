@@ -76,6 +76,10 @@ namespace UnityEngine
                     return;
                 }
                 ukljucen = value;
+                if (!value)
+                {
+                    Iskljucen();
+                }
                 MonoBehaviour mb = this as MonoBehaviour;
                 if (mb != null && go != null && go.activeInHierarchy && !Engine.gradnja)
                 {
@@ -94,6 +98,11 @@ namespace UnityEngine
         public bool isActiveAndEnabled
         {
             get { return ukljucen && go != null && go.activeInHierarchy; }
+        }
+
+        // Called when the behaviour is disabled or its object deactivated.
+        internal virtual void Iskljucen()
+        {
         }
     }
 }

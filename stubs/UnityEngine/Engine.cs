@@ -132,6 +132,11 @@ namespace UnityEngine
                 g.videoAktivan = sada;
                 foreach (Component c in g.komponente.ToArray())
                 {
+                    Behaviour b = c as Behaviour;
+                    if (!sada && b != null)
+                    {
+                        b.Iskljucen();
+                    }
                     MonoBehaviour mb = c as MonoBehaviour;
                     if (mb == null || mb.unisten)
                     {
