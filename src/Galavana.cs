@@ -150,9 +150,10 @@ public class Galavana : MonoBehaviour {
 	}
 
 	private void OnApplicationPause(bool status){
-		// Leaving the app mid-game opens the pause menu; once an end screen is up it is left
-		// alone.
-		if(!KrajHolder.activeSelf && !KrajHolder2.activeSelf){ //ne zelim pauzu ako je zavrsena igra...
+		// Leaving the app mid-game stops time and opens the pause menu; once an end screen is up
+		// it is left alone.
+		if(status && !KrajHolder.activeSelf && !KrajHolder2.activeSelf){ //ne zelim pauzu ako je zavrsena igra...
+			Time.timeScale = 0;
 			if(Kliknuto)
 				PlayerPrefs.SetInt("klik", 1);
 			else

@@ -523,9 +523,9 @@ public class GlavnaSkripta : MonoBehaviour {
 				if (ukupanBrojElemenataLGuTrenutnomTalasu > brojPustenihJajaLG) {
 					float potencijalnaBrzinaAnimacijeZapustanje = brzinaAnimacijePustanja + (randomKoeficientF * brzinaAnimacijePustanja);
 					// The predicted catch time in wall-clock milliseconds is now plus the base
-					// time times the chosen speed. For example, speed 1.2 gives now + 2100 ms.
+					// time divided by the chosen speed. For example, speed 1.25 gives now + 1400 ms.
 					// DateTime.Now does not follow Time.timeScale.
-					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta * potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta / potencijalnaBrzinaAnimacijeZapustanje);
 					// The egg is first checked against the catch times of eggs already falling, so
 					// two eggs never need catching too close together.
 					bool moguce = proveriDaLiJemogucePustitiJaje (vremeHvatanjaPotencijalnogJajeta);
@@ -533,6 +533,7 @@ public class GlavnaSkripta : MonoBehaviour {
 						//uvek je najsporija verzija
 						randomKoeficientF = -1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay = dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(dodatniDelay * 1000 + osnovnoVremeHvatanjaJajeta / (brzinaAnimacijePustanja + randomKoeficientF * brzinaAnimacijePustanja));
 					}
 					roditeljKokoskaLG.GetComponent<Animation> ().Play ("AnimacijaSnosi");
 
@@ -559,11 +560,12 @@ public class GlavnaSkripta : MonoBehaviour {
 			} else if (odakleDapustiJaje == 1) {
 				if (ukupanBrojElemenataLDuTrenutnomTalasu > brojPustenihJajaLD) {
 					float potencijalnaBrzinaAnimacijeZapustanje = brzinaAnimacijePustanja + (randomKoeficientF * brzinaAnimacijePustanja);
-					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta * potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta / potencijalnaBrzinaAnimacijeZapustanje);
 					bool moguce = proveriDaLiJemogucePustitiJaje (vremeHvatanjaPotencijalnogJajeta);
 					if (!moguce) {
 						randomKoeficientF = -1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay = dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(dodatniDelay * 1000 + osnovnoVremeHvatanjaJajeta / (brzinaAnimacijePustanja + randomKoeficientF * brzinaAnimacijePustanja));
 					}
 					roditeljKokoskaLD.GetComponent<Animation> ().Play ("AnimacijaSnosi");
 
@@ -588,11 +590,12 @@ public class GlavnaSkripta : MonoBehaviour {
 			} else if (odakleDapustiJaje == 2) {
 				if (ukupanBrojElemenataDGuTrenutnomTalasu > brojPustenihJajaDG) {
 					float potencijalnaBrzinaAnimacijeZapustanje = brzinaAnimacijePustanja + (randomKoeficientF * brzinaAnimacijePustanja);
-					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta * potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta / potencijalnaBrzinaAnimacijeZapustanje);
 					bool moguce = proveriDaLiJemogucePustitiJaje (vremeHvatanjaPotencijalnogJajeta);
 					if (!moguce) {
 						randomKoeficientF = -1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay = dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(dodatniDelay * 1000 + osnovnoVremeHvatanjaJajeta / (brzinaAnimacijePustanja + randomKoeficientF * brzinaAnimacijePustanja));
 					}
 					roditeljKokoskaDG.GetComponent<Animation> ().Play ("AnimacijaSnosi");
 
@@ -617,11 +620,12 @@ public class GlavnaSkripta : MonoBehaviour {
 			} else if (odakleDapustiJaje == 3) {
 				if (ukupanBrojElemenataDDuTrenutnomTalasu > brojPustenihJajaDD) {
 					float potencijalnaBrzinaAnimacijeZapustanje = brzinaAnimacijePustanja + (randomKoeficientF * brzinaAnimacijePustanja);
-					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta * potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(osnovnoVremeHvatanjaJajeta / potencijalnaBrzinaAnimacijeZapustanje);
 					bool moguce = proveriDaLiJemogucePustitiJaje (vremeHvatanjaPotencijalnogJajeta);
 					if (!moguce) {
 						randomKoeficientF = - 1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay = dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta = (System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) + (int)(dodatniDelay * 1000 + osnovnoVremeHvatanjaJajeta / (brzinaAnimacijePustanja + randomKoeficientF * brzinaAnimacijePustanja));
 					}
 					roditeljKokoskaDD.GetComponent<Animation> ().Play ("AnimacijaSnosi");
 
@@ -863,7 +867,7 @@ public class GlavnaSkripta : MonoBehaviour {
 			// Entries more than nripiob (3500 ms at default speed) away from the new egg are
 			// dropped, which keeps the list short.
 			if ( trenutnoPoredjenjeVreme > nripiob ) {
-				listaVremenaHvatanja.RemoveAt (i);
+				listaVremenaHvatanja.RemoveAt (i--);
 			}
 		}
 

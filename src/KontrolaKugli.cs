@@ -250,8 +250,11 @@ public class KontrolaKugli : MonoBehaviour {
             try
             {
                 // Top-wall names carry a single column digit at index 4, and the ball is placed in
-                // row 0 at that column.
+                // row 0 at that column; a fire ball burns from there.
                 x = int.Parse(Udarena.name.Substring(4, 1));
+                vatrenaPozX = 0;
+                vatrenaPozY = x;
+                ispaljenaVatrena = bojica == 105;
                 DodajNaPoziciji(0, x, bojica);
 
 
@@ -268,10 +271,10 @@ public class KontrolaKugli : MonoBehaviour {
             try
             {
                 // Ball names are "KuglaRed" + row + "Kolona" + column. "KuglaRed" is 8 characters,
-                // so index 8 is the row digit. With a one-digit row, index 15 is the column digit.
-                // Example: "KuglaRed3Kolona5" gives r = 3, c = 5.
-                r = int.Parse(Udarena.name.Substring(8, 1));
-                c = int.Parse(Udarena.name.Substring(15, 1));
+                // so the row runs from index 8 to "Kolona", and the column is the last digit.
+                // Example: "KuglaRed10Kolona5" gives r = 10, c = 5.
+                r = int.Parse(Udarena.name.Substring(8, Udarena.name.IndexOf("Kolona") - 8));
+                c = int.Parse(Udarena.name.Substring(Udarena.name.Length - 1));
 
             }
             catch (UnityException ex)
@@ -933,7 +936,7 @@ public class KontrolaKugli : MonoBehaviour {
                 if ((i + brojDodatnihRedova) % 2 == 1)
                 {
                     startRed++;
-                    if (startRed > 7)
+                    if (startRed > 6)
                     {
                         startRed = 6;
                     }
@@ -966,7 +969,7 @@ public class KontrolaKugli : MonoBehaviour {
             if ((i + brojDodatnihRedova) % 2 == 1)
             {
                 startRed++;
-                if (startRed > 7)
+                if (startRed > 6)
                 {
                     startRed = 6;
                 }

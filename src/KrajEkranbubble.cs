@@ -4,7 +4,7 @@ public class KrajEkranbubble : MonoBehaviour
 {
 		public TextMesh lastScore;
 		public TextMesh bestScore;
-		string rez;
+		string rez = string.Empty;
 		public int KojaIgrica;
 	void Start ()
 		{
@@ -29,9 +29,8 @@ public class KrajEkranbubble : MonoBehaviour
 								AnimateButton (GameObject.Find (rez), 1);
                       
 				} else if (Input.GetMouseButtonUp (0)) {
-						rez = RaycastFunct (Input.mousePosition);
-						// The raycast returns an empty string when nothing is hit, so a release
-						// over empty space does nothing.
+						// The raycast returns an empty string when nothing is hit, so a press
+						// on empty space does nothing.
 						if (rez.Length > 0) {
 						if (rez.Contains ("Dugme")) {
 						AnimateButton (GameObject.Find (rez), 2);

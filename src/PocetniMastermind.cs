@@ -8,7 +8,7 @@ public class PocetniMastermind : MonoBehaviour {
 	/// </summary>
 	public static bool IzMastermind = false;
 
-	private string rez;
+	private string rez = string.Empty;
 
 	public GameObject Tutorijal;
 	public GameObject Master;

@@ -26,6 +26,7 @@ public class TutorialWolfAndEggs : MonoBehaviour {
 	void Update () {
 		// A press only records the target when the ray hits pozadina.
 		if (Input.GetMouseButtonDown(0)) {
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) {

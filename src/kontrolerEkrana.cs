@@ -19,7 +19,7 @@ private bool zabraniKlik;
 	public static bool KrajIgre = false;
 	public static bool Pauza;
 	public static bool aktivanTutorijal;
-	string rez;
+	string rez = string.Empty;
     void Start()
     {
     	// A restart from pause would otherwise keep timeScale at 0.

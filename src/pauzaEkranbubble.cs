@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class pauzaEkranbubble : MonoBehaviour
 {
-	string rez;
+	string rez = string.Empty;
 	/// <summary>
 	/// Quit shows the loader instead of loading a scene directly, and timeScale is reset first so
 	/// the loader runs.

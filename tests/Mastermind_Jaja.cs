@@ -53,6 +53,11 @@ public class Mastermind_Jaja
 			// Paused, the board takes no taps.
 			igra.Radi("tap DugmePauza", "tap Boja1", "tap Resume");
 			Assert.Equal(0, Igra.Nadji("Master/Linija0").transform.childCount);
+			// Leaving the app pauses with time stopped; coming back leaves the menu up.
+			igra.Radi("pause", "resume");
+			Assert.True(Igra.Aktivan("Pauza"));
+			Assert.Equal(0f, Time.timeScale);
+			igra.Radi("tap Resume");
 
 			List<int[]> moguce = Enumerable.Range(0, 1296).Select(n => new int[] { n / 216, n / 36 % 6, n / 6 % 6, n % 6 }).ToList();
 			int[] hint = { 0, 0 };
