@@ -267,9 +267,9 @@ public class Bot_interfejs_Spavaca: MonoBehaviour{
 
 		public void Deaktiviraj_Bubbles(){
 			if(Talk_bubbles != null){
-				// A count of 1 means a first visit, where the talk bubbles are left up;
+				// A stored count of 0 means a first visit, where the talk bubbles are left up;
 				// Talk_bubbles may be unassigned.
-				if(broj_ulazaka_u_sobu != 1){
+				if(PlayerPrefs.GetInt("ulazak_u_spavacu", 0) != 0){
 				Talk_bubbles.GetComponent<Talk_bubbles>().Deaktiviraj_Sve();
 				}
 			}

@@ -375,7 +375,7 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
             // The vertical gap is measured against the pet's position shifted by 0.6. The mouth
             // opens wider as the potion comes closer: under 0.5 on both axes gives pose 0, under
             // 0.65 gives 1, under 0.8 gives 2.
-            razlika_po_y = Mathf.Abs((-(0.5f + 0.1f)) - napici_Holder.GetChild(indeks_aktivne_napici).position.y - Karakter.GetChild(0).transform.position.y);
+            razlika_po_y = Mathf.Abs(napici_Holder.GetChild(indeks_aktivne_napici).position.y - (Karakter.GetChild(0).transform.position.y - (0.5f + 0.1f)));
             Karakter.GetComponent<Kontroler_Animacije_Karaktera>().Zaustavi_Animacije();
                 if (razlika_po_x < 0.50f && razlika_po_y < 0.50f)
                 {

@@ -79,10 +79,11 @@ public class Grad_Ekran : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
+			temp_transform=null;
 			if(Physics.Raycast(ray,out hit))
 			{ 
 				// Only one button can match, since a raycast returns a single transform; a press
-				// that hits none keeps the earlier temp_transform.
+				// that hits none leaves temp_transform empty.
 				if(hit.transform==dugme_povrce)
 				{ 
 					temp_transform=dugme_povrce;

@@ -65,6 +65,7 @@ public class Grow_up_Ekran : MonoBehaviour
     {
         Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava();
 
+        dozvoljen_izlaz = false;
         StartCoroutine(CekajPaOmoguciIzlaz());
 
         // Id 11 is released only by Close_this_ekran. The three button paths call Close directly

@@ -144,12 +144,12 @@ public class Kontroler_Animacije_Karaktera : MonoBehaviour {
 
 	#region OSNOVNE ANIMACIJE
 	/// <summary>
-	/// Acts only when prekini_trenutnu is true and the index is not 0. Otherwise the call has no
-	/// effect.
+	/// Acts only when the index is not 0. With prekini_trenutnu false it does not cut a reaction
+	/// that is still running, and the call then has no effect.
 	/// </summary>
 	public void Pusti_animaciju(int indeks_animacije, bool prekini_trenutnu)
 	{
-		if(prekini_trenutnu == true&&indeks_animacije!=0)
+		if((prekini_trenutnu == true || unutar_korutine == false)&&indeks_animacije!=0)
 		{
 			StopCoroutine("Cekaj_pa_dozvoli_anim");
 			// Starting a coroutine needs an active object, so the start is skipped while the

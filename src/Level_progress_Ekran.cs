@@ -203,7 +203,8 @@ public class Level_progress_Ekran : MonoBehaviour {
             if(brojac > 2){ brojac = 0; break; }
         }
 
-        // Set once a food item is placed, which ends the search through the food categories.
+        // Set once a food item is placed, which ends that slot's search through the food
+        // categories.
         bool zasticeno = false;
        
         for (int i = 0; i < parenti_za_slicice.Length; i++) {
@@ -226,7 +227,7 @@ public class Level_progress_Ekran : MonoBehaviour {
                         parenti_za_slicice[i].GetChild(j).GetComponent<SpriteRenderer>().sortingLayerName = "Interfejs";
 
                         for (int k = 0; k < parenti_za_slicice[i].GetChild(j).childCount; k++) {
-                            if (parenti_za_slicice[i].GetChild(j).GetComponent<SpriteRenderer>() != null) {
+                            if (parenti_za_slicice[i].GetChild(j).GetChild(k).GetComponent<SpriteRenderer>() != null) {
                                 parenti_za_slicice[i].GetChild(j).GetChild(k).GetComponent<SpriteRenderer>().sortingLayerName = "Interfejs";
                             }
                         }
@@ -245,7 +246,8 @@ public class Level_progress_Ekran : MonoBehaviour {
 
             }else{
                 // No clothing in this slot: show the first food item, searched in category then
-                // item order, whose unlock level matches.
+                // item order, whose unlock level matches. Each empty slot searches from the start.
+                zasticeno = false;
                 for(int j = 0; j < Prodavnica_Hrane_skripta.kategorije_.Length;j++ ) { 
                     for (int k = 0; k < Prodavnica_Hrane_skripta.kategorije_[j].itemi.Length; k++) {
                         if (Prodavnica_Hrane_skripta.kategorije_[j].itemi[k].nivo_na_kome_se_otkljucava == dv_level) {

@@ -77,6 +77,7 @@ public class Level_up_Ekran : MonoBehaviour
 		// Mutes the pet's condition sounds while the pop-up is open, and OnDisable restores them.
 		Zvuci.mZvuci.MutirajZvukeBolestanPospanGladanSpava ();
 
+		dozvoljen_izlaz = false;
 		StartCoroutine (CekajPaOmoguciIzlaz ());
 
 		// Runs the unlock for the new level before the scan below, which reads the same level from
@@ -239,6 +240,7 @@ public class Level_up_Ekran : MonoBehaviour
 			{
 				// For a slot with no dress-up item, shows the first food-shop item whose unlock
 				// level equals the current level, 0.3 units below the slot centre.
+				prodavnica_hrane_je_deo=false;
 				for(int j = 0;j<Prodavnica_Hrane_skripta.kategorije_.Length;j++)
 				{
 					for(int k = 0;k<Prodavnica_Hrane_skripta.kategorije_[j].itemi.Length;k++)

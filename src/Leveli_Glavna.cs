@@ -189,7 +189,7 @@ public class Leveli_Glavna : MonoBehaviour {
 		// level.
 		int nivo_plus_govno = trenutni_nivo + PlayerPrefs.GetInt ("napitak_za_povecavanje_ili_smanjivanje", 0);
 
-		if (nivo_plus_govno < niz_rasta [0]) {
+		if (nivo_plus_govno <= niz_rasta [0]) {
 			// Sets the offset so that level plus offset is one above the next growth level. For
 			// example, level 5 gets offset 9-5+1=5, total 10, which is above 9. Past niz_rasta[4]
 			// nothing changes.
@@ -197,19 +197,19 @@ public class Leveli_Glavna : MonoBehaviour {
 			PlayerPrefs.SetInt("napitak_za_povecavanje_ili_smanjivanje",nivo_plus_govno);
 			
 
-		} else if (nivo_plus_govno < niz_rasta [1]) {
+		} else if (nivo_plus_govno <= niz_rasta [1]) {
 			nivo_plus_govno = niz_rasta [1] - trenutni_nivo + 1;
 			PlayerPrefs.SetInt("napitak_za_povecavanje_ili_smanjivanje",nivo_plus_govno);
 			
-		} else if (nivo_plus_govno < niz_rasta [2]) {
+		} else if (nivo_plus_govno <= niz_rasta [2]) {
 			nivo_plus_govno = niz_rasta [2] - trenutni_nivo + 1;
 			PlayerPrefs.SetInt("napitak_za_povecavanje_ili_smanjivanje",nivo_plus_govno);
 			
-		} else if (nivo_plus_govno < niz_rasta [3]) {
+		} else if (nivo_plus_govno <= niz_rasta [3]) {
 			nivo_plus_govno = niz_rasta [3] - trenutni_nivo + 1;
 			PlayerPrefs.SetInt("napitak_za_povecavanje_ili_smanjivanje",nivo_plus_govno);
 			
-		} else if (nivo_plus_govno < niz_rasta [4]) {
+		} else if (nivo_plus_govno <= niz_rasta [4]) {
 			nivo_plus_govno = niz_rasta [4] - trenutni_nivo + 1;
 			PlayerPrefs.SetInt("napitak_za_povecavanje_ili_smanjivanje",nivo_plus_govno);
 			

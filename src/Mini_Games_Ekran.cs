@@ -60,6 +60,7 @@ public class Mini_Games_Ekran : MonoBehaviour {
 		{
 			RaycastHit hit = new RaycastHit();
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			temp_transform=null;
 			if (Physics.Raycast (ray, out hit))
 			{
 				if(hit.transform==Polje_exit)

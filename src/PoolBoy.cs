@@ -58,13 +58,12 @@ public class PoolBoy : MonoBehaviour
             go.transform.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform; //kao put nazad
             go.transform.GetComponent<PoolKapUMoru>().osnovna_pozicija = new Vector3(-200f, -200f, 0f);
             go.SetActive(true);
-            // Assumes the prefab has at least one child; GetChild(0) throws otherwise.
-            if (go.transform.GetChild(0).childCount != 0) //aktiviraj i svu svoju decu
+            if (go.transform.childCount != 0) //aktiviraj i svu svoju decu
             {
-                int broj_dece_u_deci = go.transform.GetChild(0).childCount;
+                int broj_dece_u_deci = go.transform.childCount;
                 for (int i = 0; i < broj_dece_u_deci; i++)
                 {
-                    go.transform.GetChild(0).GetChild(i).gameObject.SetActive(true);
+                    go.transform.GetChild(i).gameObject.SetActive(true);
                 }
             }
             return go;

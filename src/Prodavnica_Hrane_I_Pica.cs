@@ -210,7 +210,8 @@ TopInterfejs.GetComponent<TopInterfejs>().Deaktiviraj_Speech_I_Think_Bubbles();
 	void OnDisable(){
 
 		// Jumps still in flight when the screen closes are finished immediately. This keeps
-		// pictures from staying on the jump slots and keeps the in-flight count correct.
+		// pictures from staying on the jump slots and keeps the in-flight count correct, and the
+		// click-blocking collider comes down with them.
 		for (int i = 0; i < skace.Length; i++) {
 				if (skace [i] == true) {
 					broj_elemenata_koji_skakucu--;
@@ -220,6 +221,7 @@ TopInterfejs.GetComponent<TopInterfejs>().Deaktiviraj_Speech_I_Think_Bubbles();
 				}
 
 		}
+		Dozvoli_Klikove();
 
 		TopInterfejs.GetComponent<TopInterfejs> ().VratiZvukPospanBolestan ();
 
@@ -534,12 +536,17 @@ TopInterfejs.GetComponent<TopInterfejs>().Aktiviraj_Sobu___(indeks);
 
 										Oduzmi_novcice(i);
 
+										// A slot whose jump is still in flight is passed over; the
+										// count above leaves at least one free.
+										while(skace[indeks_za_skakanje]){
+											indeks_za_skakanje = (indeks_za_skakanje + 1) % temp_transform_koji_skace.Length;
+										}
 										Skokni_u_korpu(i, indeks_za_skakanje);
 										Setuj_Bezijera(indeks_za_skakanje);
 										skace[indeks_za_skakanje]=true;
 
 											// Jump slots are reused round-robin, so a new purchase
-											// takes the slot after the previous one.
+											// takes the first free slot after the previous one.
 											indeks_za_skakanje++;
 											if(indeks_za_skakanje== temp_transform_koji_skace.Length){
 												indeks_za_skakanje=0;

@@ -137,7 +137,10 @@ public class Think_bubbles : MonoBehaviour {
         {
             transform.GetChild(3).gameObject.SetActive(true);
         }
-		StartCoroutine(Cekaj_5_sek_pa_deaktiviraj());
+		// A hide still pending from an earlier bubble is dropped, so the new one gets its five
+		// seconds.
+		StopCoroutine("Cekaj_5_sek_pa_deaktiviraj");
+		StartCoroutine("Cekaj_5_sek_pa_deaktiviraj");
     }
     IEnumerator Cekaj_5_sek_pa_deaktiviraj()
     {

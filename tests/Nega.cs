@@ -1,6 +1,6 @@
 // Caring for the pet: tapping it (J7), feeding (J8), potions (J10) and washing (J11), and the rules
-// behind them: the tap allowance, feeding with nothing to give or off the pet, the meter's cap, and
-// the sponge's coin reward.
+// behind them: the tap allowance, feeding with nothing to give or off the pet, the meter's cap, the
+// mouth opening for a potion and the growth potion's size, and the sponge's coin reward.
 using System;
 using UnityEngine;
 using Xunit;
@@ -126,6 +126,32 @@ public class Nega
 			igra.Radi("tap dugme_spavanje");
 			Assert.Equal("100 %", Igra.Tekst("TopInterfejs/Procenat_3"));
 			Assert.Equal(new int[] { 1, 0, 0, 0, 0, 0, 0 }, Niz("napici"));
+		}
+	}
+
+	// A grown pet (size offset 80, the biggest) stands higher: the potion held over its body opens
+	// the mouth widest.
+	[Fact]
+	public void Napitak_nad_porastlim_ljubimcem_otvara_usta_najvise()
+	{
+		using (Igra igra = new Igra("tutorial_zavrsen", 1, "napici", "0,0,1,0,0,0,0", "napitak_za_povecavanje_ili_smanjivanje", 80))
+		{
+			igra.Radi("wait 2", "tap dugme_health", "press dugme_item", "drag Karakter_animacije");
+			Assert.True(Igra.Aktivan("Usta_0"));
+		}
+	}
+
+	// At growth level 9 with no size offset yet, the growth potion (4) takes the pet one size up,
+	// not two.
+	[Fact]
+	public void Napitak_rasta_na_nivou_rasta_daje_sledecu_velicinu()
+	{
+		using (Igra igra = new Igra("tutorial_zavrsen", 1, "br_xp", 3500, "lvl_igraca", 9, "napici", "0,0,0,0,1,0,0"))
+		{
+			igra.Radi("wait 2", "tap dugme_health", "press dugme_item", "drag Karakter_animacije", "release Karakter_animacije", "wait 2.1");
+			Assert.Equal(1, PlayerPrefs.GetInt("napitak_za_povecavanje_ili_smanjivanje"));
+			igra.Radi("tap dugme_lvl", "wait 1");
+			Assert.Equal("KINDERGARTEN", Igra.Tekst("Full_Screen/Level_progress/Velicina"));
 		}
 	}
 

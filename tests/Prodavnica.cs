@@ -1,6 +1,6 @@
 // The grocery shop (J9): the kitchen bar's buy button, the town menu, the shelves, the locked-food
-// dialog and the exit back to the kitchen; and the coin check that sends a player short of coins
-// to the coin shop.
+// dialog and the exit back to the kitchen; the jumps into the basket; and the coin check that
+// sends a player short of coins to the coin shop.
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +42,27 @@ public class ProdavnicaHrane
 			Assert.True(Igra.Aktivan("Karakter_animacije"));
 			Assert.Equal(" ( 1 ) ", Igra.Tekst("tekst_ispod_namirnice"));
 			Assert.Equal("950", Igra.Tekst("TopInterfejs/dugme_shop/Novcici"));
+		}
+	}
+
+	// At level 9: drink 0 jumps from the top shelf, slower than drinks 8 and 9 from the bottom one.
+	// Bought while drink 0 is still in the air, after drink 8 has landed, drink 5 takes the free
+	// jump, not drink 0's: all four land in the basket and no picture stays behind.
+	[Fact]
+	public void Kupovina_dok_skok_jos_traje_uzima_slobodan_skok()
+	{
+		using (Igra igra = new Igra("tutorial_zavrsen", 1, "br_xp", 3500, "lvl_igraca", 9))
+		{
+			igra.Radi("wait 2", "tap dugme_kuhinja", "tap dugme_kupovina_namirnica", "tap dugme_tecnosti", "tap " + police + "0/Item_0",
+				"tap " + police + "0/Item_8", "wait 0.4", "tap " + police + "0/Item_9", "tap " + police + "0/Item_5", "wait 2");
+			Assert.Equal(1, Niz("namirnice")[5]);
+			Assert.Equal(0, Igra.Nadji("Prodavnica_Hrane_I_Pica/Skakac_0").transform.childCount);
+			int uKorpi = 0;
+			foreach (Transform mesto in Igra.Nadji("Prodavnica_Hrane_I_Pica/Korpa").transform)
+			{
+				uKorpi += mesto.childCount;
+			}
+			Assert.Equal(4, uKorpi);
 		}
 	}
 
