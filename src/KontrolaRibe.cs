@@ -511,6 +511,7 @@ public class KontrolaRibe : MonoBehaviour {
 			progress ++;
 			coins ++;
 			ProgressTxt.text = progress.ToString();
+			ScoreHud.text = progress.ToString();
 			// osvezi HUD sa tekstom i novcicima
 			// iinstantiraj zvezdicu
 			GameObject zvezdica = (GameObject) Instantiate(zvezdice);

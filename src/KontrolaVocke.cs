@@ -7,10 +7,10 @@ public class KontrolaVocke : MonoBehaviour {
 	private float PocetnoVreme;
 	// Use this for initialization
 	void Start () {
-		// Drops use realtimeSinceStartup, which keeps running while timeScale is 0, so pausing
-		// still advances the difficulty.
+		// Drops use scaled time, which stops while timeScale is 0, so a pause does not advance the
+		// difficulty.
 		Application.targetFrameRate = 300;
-		PocetnoVreme = Time.realtimeSinceStartup;
+		PocetnoVreme = Time.time;
 		Invoke ("Baci", 1);
 	}
 
@@ -24,17 +24,17 @@ public class KontrolaVocke : MonoBehaviour {
 				BaciOk ();
 			}
 			// Delay shrinks with time: 1.5 s for the first 10 s, down to 0.35 s after 200 s.
-			if (Time.realtimeSinceStartup - PocetnoVreme < 10) {
+			if (Time.time - PocetnoVreme < 10) {
 				Invoke ("Baci", 1.5f);
-			} else if (Time.realtimeSinceStartup - PocetnoVreme < 20) {
+			} else if (Time.time - PocetnoVreme < 20) {
 				Invoke ("Baci", .8f);
-			} else if (Time.realtimeSinceStartup - PocetnoVreme < 40) {
+			} else if (Time.time - PocetnoVreme < 40) {
 				Invoke ("Baci", .6f);
-			} else if (Time.realtimeSinceStartup - PocetnoVreme < 70) {
+			} else if (Time.time - PocetnoVreme < 70) {
 				Invoke ("Baci", .5f);
-			} else if (Time.realtimeSinceStartup - PocetnoVreme < 100) {
+			} else if (Time.time - PocetnoVreme < 100) {
 				Invoke ("Baci", .4f);
-			} else if (Time.realtimeSinceStartup - PocetnoVreme < 200) {
+			} else if (Time.time - PocetnoVreme < 200) {
 				Invoke ("Baci", .375f);
 			} else {
 				Invoke ("Baci", .35f);

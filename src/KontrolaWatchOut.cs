@@ -389,12 +389,14 @@ public class KontrolaWatchOut : MonoBehaviour {
 
 	public void PocniOpet() {
 
+		// Kraj is cleared first, or VratiPozicije would leave the pieces where they collided.
+		Kraj=false;
 		VratiPozicije();
 		broj=0;
+		Brzina=0.065f;
 		Brojka.text="0";
 		BrojKlikaLevo=0;
 		BrojKlikaDesno=0;
-		Kraj=false;
 	}
 
 	public void KlikLevo() {

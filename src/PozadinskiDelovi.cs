@@ -23,6 +23,12 @@ public class PozadinskiDelovi : MonoBehaviour {
 	
 	}
 	
+	void OnEnable() {
+	
+		disable=false;
+	
+	}
+	
 	void OnBecameInvisible() {
 		
 		if (!disable) {

@@ -77,10 +77,8 @@ public class PreprekeLevoDesno : MonoBehaviour {
 			// uzmi jedan pa ga baci na kraj
 			preprekeDesno[nizindekasaDuel[prviIndeks]].GetComponent<Animation>().Play("prepreka");
 			preprekeLevo[nizindekasaDuel[prviIndeks]].GetComponent<Animation>().Play("preprekaLevo");
-			prviIndeks++;
-			// The index is increased before this write, so the flag lands on the next spike rather
-			// than on the one just shown.
 			prepreke[nizindekasaDuel[prviIndeks]] = 1;
+			prviIndeks++;
 		}
 	}
 	

@@ -89,6 +89,8 @@ public class Pudla : MonoBehaviour {
 	public TextMesh Coins;
 
 	bool UbioGaMonster = true;
+	// Bones of this round already added by a death before a revive.
+	int DodateKoske;
 
 	//Trajanja
 
@@ -491,8 +493,8 @@ public class Pudla : MonoBehaviour {
 		Dupli = true;
 		DupliEff.SetActive (true);
 		
-		// A second pickup while active schedules another stop, so the earlier timer still ends the
-		// effect early.
+		// A second pickup while active cancels the earlier stop, so the new full duration applies.
+		CancelInvoke ("PrekiniDupli");
 		Invoke ("PrekiniDupli", DuzinaDupli);
 	}
 	
@@ -843,9 +845,10 @@ public class Pudla : MonoBehaviour {
 		
 		Coins.text = TrenutniKoske+"";
 		
-		// Bones from this round are added to the saved running total.
+		// Bones from this round not added yet are added to the saved running total.
 		int VecKoske = PlayerPrefs.GetInt("dodati_novcici_", 0);
-		VecKoske += TrenutniKoske;
+		VecKoske += TrenutniKoske - DodateKoske;
+		DodateKoske = TrenutniKoske;
 
 		PlayerPrefs.SetInt("dodati_novcici_", VecKoske);
 

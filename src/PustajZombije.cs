@@ -15,6 +15,8 @@ public class PustajZombije : MonoBehaviour {
 
 	int[] pomocniNiz;
 	bool stani;
+	// pauza pred treci krug, krugovi je ne brisu
+	bool staniKrug;
 
 	bool DvaURedu;
 
@@ -53,9 +55,9 @@ public class PustajZombije : MonoBehaviour {
 	IEnumerator TreciKrug()
 	{
 		yield return new WaitForSeconds(128f);
-		stani = true;
+		staniKrug = true;
 		yield return new WaitForSeconds(4f);
-		stani = false;
+		staniKrug = false;
 		drugiKrug = false;
 		treciKrug = true;
 	}
@@ -143,7 +145,7 @@ public class PustajZombije : MonoBehaviour {
 		
 		// ako se nista ne desava nastavljam bacanje zombija
 		// ovaj deo je za dva reda
-		if (!stani)
+		if (!stani && !staniKrug)
 		{
 			if (DvaURedu)
 			{
@@ -245,21 +247,24 @@ public class PustajZombije : MonoBehaviour {
 		int brojac = 0;
 
 		// uzimam broj neaktivnih
-		for (int i=0; i<max; i++)
+		for (int i=min; i<max; i++)
 		{
-			// Only children 0..max-1 are scanned, so obicniHolder needs at least max children (84
-			// in the last wave) or GetChild throws.
+			// Only the wave's children min..max-1 are scanned, so obicniHolder needs at least max
+			// children (84 in the last wave) or GetChild throws.
 			if (!obicniHolder.GetChild(i).gameObject.activeInHierarchy)
 			{
 				brojac++;
 			}
 		}
+		// svi zombiji ovog kruga su vec aktivni
+		if (brojac == 0)
+			return;
 		
 		// taj broj je uslov za velicinu niza
 		pomocniNiz = new int[brojac];
 		int it = 0;
 		// punim pomocni niz brojevima koji dobivam na osnovu broja neaktivnih zombija
-		for (int i=0; i<max; i++)
+		for (int i=min; i<max; i++)
 		{
 			if (!obicniHolder.GetChild(i).gameObject.activeInHierarchy)
 			{
@@ -274,10 +279,9 @@ public class PustajZombije : MonoBehaviour {
 		// ako je zombi vec aktivan preskacem ga
 		if (arg == 1)
 		{			
-			// Random.Range(int,int) excludes the upper bound, so broj falls in min..Length-1; when
-			// min is at or above the count of inactive children in 0..max-1, Range returns min and
-			// pomocniNiz[broj] is read past its end.
-			int broj = Random.Range(min,pomocniNiz.Length);						
+			// Random.Range(int,int) excludes the upper bound, so broj is a position in pomocniNiz,
+			// which holds the inactive children of min..max-1.
+			int broj = Random.Range(0,pomocniNiz.Length);						
 
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
@@ -289,7 +293,7 @@ public class PustajZombije : MonoBehaviour {
 		// obican zombi po stazi
 		else if (arg == 2)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);
+			int broj = Random.Range(0,pomocniNiz.Length);
 
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
@@ -300,7 +304,7 @@ public class PustajZombije : MonoBehaviour {
 		// obican zombi po stazi
 		else if (arg == 3)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);
+			int broj = Random.Range(0,pomocniNiz.Length);
 
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
@@ -311,7 +315,7 @@ public class PustajZombije : MonoBehaviour {
 		// obican zombi po stazi
 		else if (arg == 4)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);
+			int broj = Random.Range(0,pomocniNiz.Length);
 
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
@@ -322,7 +326,7 @@ public class PustajZombije : MonoBehaviour {
 		// obican zombi po stazi
 		else if (arg == 5)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);
+			int broj = Random.Range(0,pomocniNiz.Length);
 
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
@@ -336,7 +340,7 @@ public class PustajZombije : MonoBehaviour {
 		else if (arg == 6)
 		{			
 			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(0)*razmak,obicniHolder.position.y,obicniHolder.position.z);					
@@ -345,7 +349,7 @@ public class PustajZombije : MonoBehaviour {
 			
 			// broj2 can equal broj; the first zombie is already active by then, so the check below
 			// skips it and only one lane gets a zombie.
-			int broj2 = Random.Range(min,pomocniNiz.Length);			
+			int broj2 = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(1)*razmak,obicniHolder.position.y,obicniHolder.position.z);															
@@ -356,14 +360,14 @@ public class PustajZombije : MonoBehaviour {
 		else if (arg == 7)
 		{			
 			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(1)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 			
-			int broj2 = Random.Range(min,pomocniNiz.Length);			
+			int broj2 = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy )
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(2)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -374,14 +378,14 @@ public class PustajZombije : MonoBehaviour {
 		// dobija svoje pozicije na osnovu pomocnog niza
 		else if (arg == 8)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{				
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(2)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(3)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -392,14 +396,14 @@ public class PustajZombije : MonoBehaviour {
 		// dobija svoje pozicije u nizu na osnovu pomocnog niza
 		else if (arg == 9)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(3)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(4)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -410,14 +414,14 @@ public class PustajZombije : MonoBehaviour {
 		// dobija svoje pozicije na osnovu pomocnog niza
 		else if (arg == 10)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(0)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(4)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -428,14 +432,14 @@ public class PustajZombije : MonoBehaviour {
 		// dobija svoje pozicije u nizu na osnovu pomocnog niza
 		else if (arg == 11)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(1)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(3)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -445,14 +449,14 @@ public class PustajZombije : MonoBehaviour {
 		// opste jednako kao i za gornje
 		else if (arg == 12)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(0)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(3)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -461,14 +465,14 @@ public class PustajZombije : MonoBehaviour {
 		}
 		else if (arg == 13)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(1)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(4)*razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -477,14 +481,14 @@ public class PustajZombije : MonoBehaviour {
 		}
 		else if (arg == 14)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(2)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(4)* razmak,obicniHolder.position.y,obicniHolder.position.z);
@@ -493,14 +497,14 @@ public class PustajZombije : MonoBehaviour {
 		}
 		else if (arg == 15)
 		{			
-			int broj = Random.Range(min,pomocniNiz.Length);			
+			int broj = Random.Range(0,pomocniNiz.Length);			
 			if (!obicniHolder.GetChild(pomocniNiz[broj]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj]).position = new Vector3(sirinaLevo+(razmak/2)+(0)*razmak,obicniHolder.position.y,obicniHolder.position.z);
 				obicniHolder.GetChild(pomocniNiz[broj]).gameObject.SetActive(true);					
 			}
 
-			int broj2 = Random.Range(min,pomocniNiz.Length);
+			int broj2 = Random.Range(0,pomocniNiz.Length);
 			if (!obicniHolder.GetChild(pomocniNiz[broj2]).gameObject.activeInHierarchy)
 			{
 				obicniHolder.GetChild(pomocniNiz[broj2]).position = new Vector3(sirinaLevo+(razmak/2)+(2)*razmak,obicniHolder.position.y,obicniHolder.position.z);
