@@ -76,7 +76,10 @@ public static partial class Sceneri
 
 		g = Dijalog("TryThese_Dijalog", dijalozi);
 		TryTheseDijalog probaj = g.AddComponent<TryTheseDijalog>();
-		probaj.Dugme_Quit = Dugme("Dugme_Quit", g.transform, 0f, -2f, -0.5f);
+		// Its child 1 holds the pressed and normal look and a third part that a press shows.
+		probaj.Dugme_Quit = DugmeSaIzgledom("Dugme_Quit", g.transform);
+		probaj.Dugme_Quit.localPosition = new Vector3(0f, -2f, -0.5f);
+		Novi("Senka", probaj.Dugme_Quit.GetChild(1));
 		probaj.Top_Interfejs = top.transform;
 		upis.Try_these_dijalog = g;
 

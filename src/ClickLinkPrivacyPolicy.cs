@@ -17,6 +17,7 @@ public class ClickLinkPrivacyPolicy : MonoBehaviour {
 	void Update () {
 		
 		if (Input.GetMouseButtonDown(0)) {
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) {

@@ -52,7 +52,9 @@ public class Credits_ekran : MonoBehaviour {
 
 	void  OnDisable()
 	{
-		TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();    
+		// Skipped when TopInterfejs is already destroyed, as while the scene is torn down.
+		if(TopInterfejs!=null)
+			TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();    
 	}
 
 
@@ -73,13 +75,14 @@ public class Credits_ekran : MonoBehaviour {
 
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if(Physics.Raycast(ray,out hit))
 			{ 
 
-				// A press that hits none of these buttons leaves temp_transform holding the button
-				// from the previous press.
+				// A press that hits none of these buttons leaves temp_transform empty, so its release
+				// does nothing.
 				if(hit.transform==Polje_exit)
 				{ 
 					Klik_na_dole_na_dugme(Polje_exit);

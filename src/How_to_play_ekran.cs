@@ -43,7 +43,9 @@ public class How_to_play_ekran : MonoBehaviour
 
     void OnDisable()
     {
-        TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();
+        // Skipped when TopInterfejs is already destroyed, as while the scene is torn down.
+        if (TopInterfejs != null)
+            TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();
     }
 
     void Klik_na_dole_na_dugme(Transform dugme)
@@ -60,6 +62,7 @@ public class How_to_play_ekran : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 

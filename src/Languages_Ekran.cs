@@ -47,7 +47,9 @@ public class Languages_Ekran : MonoBehaviour
 
     private void OnDisable()
     {
-        TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();
+        // Skipped when TopInterfejs is already destroyed, as while the scene is torn down.
+        if (TopInterfejs != null)
+            TopInterfejs.GetComponent<TopInterfejs>().VratiZvukPospanBolestan();
     }
 
     private void Klik_na_dole_na_dugme(Transform dugme)
@@ -59,6 +61,7 @@ public class Languages_Ekran : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray _ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit _hit;
 

@@ -16,6 +16,11 @@ public class SaveGame: MonoBehaviour
 	/// this one.
 	/// </summary>
 	public static SaveGame control;
+	/// <summary>
+	/// The realtimeSinceStartup already added to ukupnoVremeUApplikaciji in this session, so each
+	/// snapshot (and the quit) adds only the time since the last one.
+	/// </summary>
+	public static float uracunato_vreme = 0f;
 	private string putanja;
 
 	/// <summary>
@@ -228,11 +233,12 @@ public class SaveGame: MonoBehaviour
 		{
 			this.DeviceID = SystemInfo.deviceUniqueIdentifier;
 
-			// realtimeSinceStartup counts from app launch, not from the last save. Each call adds
-			// the whole session so far. For example, a stored 100 with 30 seconds running gives
-			// 130, and a second call at 40 seconds gives 170.
+			// realtimeSinceStartup counts from app launch, so only the part not yet counted is
+			// added. For example, a stored 100 with 30 seconds running gives 130, and a second call
+			// at 40 seconds gives 140.
 			ukupnoVremeUApplikaciji = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0f);
-			ukupnoVremeUApplikaciji += Time.realtimeSinceStartup;
+			ukupnoVremeUApplikaciji += Time.realtimeSinceStartup - uracunato_vreme;
+			uracunato_vreme = Time.realtimeSinceStartup;
 			PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", ukupnoVremeUApplikaciji);
 			// Flushes prefs right away so the new total survives even if the file write that
 			// follows fails.
@@ -456,8 +462,15 @@ public class SaveGame: MonoBehaviour
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-			loadovani_podaci = (PlayerData)bf.Deserialize(file);
-			file.Close();
+			// Closed in finally, so a corrupt file or a rejected type does not leave it open.
+			try
+			{
+				loadovani_podaci = (PlayerData)bf.Deserialize(file);
+			}
+			finally
+			{
+				file.Close();
+			}
 			
 			Zapamti_U_PP ();
 		}

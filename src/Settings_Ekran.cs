@@ -166,6 +166,7 @@ public class Settings_Ekran : MonoBehaviour {
 		// The other buttons arrive through Kliknuto_dugme.
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;

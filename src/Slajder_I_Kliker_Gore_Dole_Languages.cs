@@ -354,6 +354,8 @@ public class Slajder_I_Kliker_Gore_Dole_Languages : MonoBehaviour
 					brzina_kretanja = 0;
 					bool_prst_gore = false;
 					
+					// The target is held to the ends; a slow release near an end can aim past it.
+					krajnja_pozicija_objekta_koji_se_pomera.y = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.y, levo_kraj, desno_kraj);
 					if(objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera){
 						objekat_koji_se_pomera.localPosition = krajnja_pozicija_objekta_koji_se_pomera;
 					}

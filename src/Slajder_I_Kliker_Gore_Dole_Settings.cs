@@ -338,7 +338,7 @@ public class Slajder_I_Kliker_Gore_Dole_Settings : MonoBehaviour
                 {
                     // The 0.001 margin stops float noise at an end from retargeting forever.
                     // Inside the range the glide ends and the list is placed exactly on its
-                    // target.
+                    // target, held to the ends (a slow release near an end can aim past it).
                     if (objekat_koji_se_pomera.localPosition.y < (levo_kraj - 0.001f))
                     {
                         krajnja_pozicija_objekta_koji_se_pomera.y = levo_kraj;
@@ -352,6 +352,7 @@ public class Slajder_I_Kliker_Gore_Dole_Settings : MonoBehaviour
 
                         brzina_kretanja = 0f;
                         bool_prst_gore = false;
+                        krajnja_pozicija_objekta_koji_se_pomera.y = Mathf.Clamp(krajnja_pozicija_objekta_koji_se_pomera.y, levo_kraj, desno_kraj);
                         if (objekat_koji_se_pomera.localPosition != krajnja_pozicija_objekta_koji_se_pomera)
                         {
                             objekat_koji_se_pomera.localPosition = krajnja_pozicija_objekta_koji_se_pomera;

@@ -204,12 +204,12 @@ public class Spisak_Tekstova : MonoBehaviour {
         for (int j = 0; j < tekst_selektovan.Length; j++) //podesavanje liste u kojoj smestam xml stringove
         {
             tekst_selektovan[j] = xmlnode_za_data_set.ChildNodes[j].InnerText;
-            // float.Parse uses the current culture, so on a locale with a decimal comma "1.2" is
-            // not read as 1.2.
-            velicina_teksta_tj_skala[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[0].Value.ToString());
-            offset_x[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[1].Value.ToString());
-            offset_y[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[2].Value.ToString());
-            line_break[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[3].Value.ToString());
+            // The XML writes decimals with a dot, so they are read in the invariant culture: "1.2"
+            // is 1.2 on a device locale with a decimal comma too.
+            velicina_teksta_tj_skala[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            offset_x[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[1].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            offset_y[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[2].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            line_break[j] = float.Parse(xmlnode_za_data_set.ChildNodes[j].Attributes[3].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         }//popunili smo unutrasnje liste podacima
 
         // Example: base scale (1,1,1) with XML scale 0.8 gives (0.8,0.8,0.8); base x 2 with

@@ -616,8 +616,8 @@ public class TopInterfejs : MonoBehaviour
         Zvuci.mZvuci.VratiZvukeBolestanPospanGladanSpava();
     }
     /// <summary>
-    /// The short wait lets the click sound play; time in this session is added to the stored total
-    /// and saved before the app quits.
+    /// The short wait lets the click sound play; time in this session that no save has counted yet
+    /// is added to the stored total and saved before the app quits.
     /// </summary>
     IEnumerator Quittt()
     {
@@ -626,7 +626,8 @@ public class TopInterfejs : MonoBehaviour
 
         float Sacuvanoverme = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0); // uzme vreme koja je bila sacuvana
 
-        Sacuvanoverme = Sacuvanoverme + Time.realtimeSinceStartup;
+        Sacuvanoverme = Sacuvanoverme + Time.realtimeSinceStartup - SaveGame.uracunato_vreme; // samo vreme koje jos nije uracunato
+        SaveGame.uracunato_vreme = Time.realtimeSinceStartup;
         PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", Sacuvanoverme); // sacuva ga u playerprefs
         PlayerPrefs.Save();
 

@@ -56,6 +56,7 @@ public class TryTheseDijalog : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))//0 levi mis//1 desni
 		{
+			temp_transform = null;
 			Ray ray;
 			RaycastHit hit;
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -64,6 +65,7 @@ public class TryTheseDijalog : MonoBehaviour {
 				if (hit.transform == Dugme_Quit) 
 				{
 					temp_transform = Dugme_Quit;
+					Klik_na_dole_na_dugme(Dugme_Quit);
 				}
 
 			}			

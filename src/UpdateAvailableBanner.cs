@@ -80,6 +80,7 @@ public class UpdateAvailableBanner : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit))

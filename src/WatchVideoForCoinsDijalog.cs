@@ -49,6 +49,7 @@ public class WatchVideoForCoinsDijalog : MonoBehaviour
 		
 		if(Input.GetMouseButtonDown(0))//0 levi mis//1 desni
 		{
+			temp_transform = null;
 			Ray ray;
 			RaycastHit hit;
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);

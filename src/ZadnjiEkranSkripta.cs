@@ -80,7 +80,10 @@ public class ZadnjiEkranSkripta: MonoBehaviour
             Osvezi_Listu_Slika();
 
             trenutni_r_b_slike = fajlovi_.Count - 1;
-			Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika_pom, tabla_pom, mat_slike_pom);
+            // An empty folder (every photo deleted meanwhile, or the new one not written yet) has
+            // nothing to show.
+            if (trenutni_r_b_slike >= 0)
+				Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika, tabla, mat_slike);
 
             PostaviDugmice();
 		}
@@ -125,9 +128,10 @@ public class ZadnjiEkranSkripta: MonoBehaviour
 
 
         // putanja is the full path that gets polled below. putanja_uredjaj is the folder-relative
-        // name handed to CaptureScreenshot. Both must end in the same timestamp.
-        putanja = Application.persistentDataPath + "/My Talking Virtual Princess/Photo0" + System.DateTime.UtcNow.ToString("HHmmssddMMMMyyyy") + ".png";
-        string putanja_uredjaj = "/My Talking Virtual Princess/Photo0" + System.DateTime.UtcNow.ToString("HHmmssddMMMMyyyy") + ".png";
+        // name handed to CaptureScreenshot. Both must end in the same timestamp, so it is read once.
+        string vreme = System.DateTime.UtcNow.ToString("HHmmssddMMMMyyyy");
+        putanja = Application.persistentDataPath + "/My Talking Virtual Princess/Photo0" + vreme + ".png";
+        string putanja_uredjaj = "/My Talking Virtual Princess/Photo0" + vreme + ".png";
 
         // Waiting lets the frame render without the objects hidden above, so they stay out of the
         // shot.
@@ -205,6 +209,7 @@ public class ZadnjiEkranSkripta: MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 

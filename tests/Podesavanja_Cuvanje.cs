@@ -106,6 +106,20 @@ public class Podesavanja_Cuvanje
 		}
 	}
 
+	// Each save and the quit add only the play time that no earlier one counted.
+	[Fact]
+	public void J21_vise_cuvanja_racuna_vreme_igre_jednom()
+	{
+		using (Igra igra = new Igra("tutorial_zavrsen", 1))
+		{
+			igra.Radi("wait 2", "key P", "wait 10", "key P");
+			Assert.Equal(Time.realtimeSinceStartup, PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji"), 1f);
+			igra.Radi("wait 5", "key back", "tap YesQuit", "wait 1");
+			Assert.True(Host.QuitRequested);
+			Assert.Equal(Time.realtimeSinceStartup, PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji"), 1f);
+		}
+	}
+
 	// The replay runs the whole tutorial again; its end reopens Settings, which opens How to play.
 	[Fact]
 	public void J4_tutorijal_iz_how_to_play_se_ponavlja_i_vraca_na_how_to_play()
