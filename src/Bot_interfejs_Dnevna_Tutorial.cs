@@ -36,6 +36,7 @@ public class Bot_interfejs_Dnevna_Tutorial : MonoBehaviour
         // which button that was.
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray raycast_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit raycast_hit;
 

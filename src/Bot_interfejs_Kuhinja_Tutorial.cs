@@ -254,6 +254,7 @@ public class Bot_interfejs_Kuhinja_Tutorial : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray raycast_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit raycast_hit;
 
@@ -337,8 +338,9 @@ public class Bot_interfejs_Kuhinja_Tutorial : MonoBehaviour
             }
 
             // Any drop ends the drag. One unit is used only when it was fed, the food goes back to
-            // its rest position, and the list is scanned again from one before it. If the last
-            // unit was used, that scan goes on to another food.
+            // its rest position, and the list is scanned again from the same index, so the same
+            // food stays shown while any is left. If the last unit was used, that scan goes on to
+            // another food.
             if (kliknuta_namirnica)
             {
                 kliknuta_namirnica = false;
@@ -352,7 +354,7 @@ public class Bot_interfejs_Kuhinja_Tutorial : MonoBehaviour
 
                 Karakter.GetComponent<Kontroler_Animacije_Karaktera_Tutorial>().Ponovo_pokreni_animator();
                 Namirnice_Holder.GetChild(indeks_aktivne_namirnice).localPosition = reset_pozicija_namirnica;
-                Proveri_namirnice(indeks_aktivne_namirnice - 1, namirnice);
+                Proveri_namirnice(indeks_aktivne_namirnice, namirnice);
             }
         }
 
@@ -361,9 +363,8 @@ public class Bot_interfejs_Kuhinja_Tutorial : MonoBehaviour
             // While held, the food follows the cursor in world x and y at z 0.
             Namirnice_Holder.GetChild(indeks_aktivne_namirnice).localPosition = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
             razlika_po_x = Mathf.Abs(Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.x - Karakter.GetChild(0).transform.position.x);
-            // The y distance adds a -0.6 offset and subtracts the character's y instead of taking
-            // a plain difference.
-            razlika_po_y = Mathf.Abs(-0.6f - Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.y - Karakter.GetChild(0).transform.position.y);
+            // The y distance is measured to the mouth, 0.6 below the character's position.
+            razlika_po_y = Mathf.Abs(Namirnice_Holder.GetChild(indeks_aktivne_namirnice).position.y - (Karakter.GetChild(0).transform.position.y - 0.6f));
 
             Karakter.GetComponent<Kontroler_Animacije_Karaktera_Tutorial>().Zaustavi_Animacije();
 

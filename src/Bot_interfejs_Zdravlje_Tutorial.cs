@@ -184,7 +184,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		
 		
 		if(pocetni_indeks < 0)
-			pocetni_indeks = 0; 
+			pocetni_indeks = napici.Length - 1; 
 		
 		else if( pocetni_indeks > napici.Length )
 			pocetni_indeks = napici.Length; 
@@ -322,6 +322,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0)) {
 			
+			temp_transform = null; 
 			
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
@@ -485,10 +486,9 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 				
 				napici_Holder.GetChild(indeks_aktivne_napici).localPosition = reset_pozicija_napitaka; 
 				
-				// The search restarts at index - 1, which puts the next shown drink back at the
-				// same slot when its count is still positive. Otherwise it moves on to the next
-				// drink that is in stock.
-				Proveri_napici(indeks_aktivne_napici - 1, napici);
+				// The search restarts at the same index, which keeps the same drink shown when its
+				// count is still positive. Otherwise it moves on to the next drink that is in stock.
+				Proveri_napici(indeks_aktivne_napici, napici);
 				
 				
 				

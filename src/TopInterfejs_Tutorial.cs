@@ -242,6 +242,7 @@ public class TopInterfejs_Tutorial : MonoBehaviour {
 	/// </summary>
 	void Update() {
 		if (Input.GetMouseButtonDown(0)){
+			temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit)){
@@ -312,8 +313,6 @@ public class TopInterfejs_Tutorial : MonoBehaviour {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)){
-				// temp_transform is never cleared, so a release over the last pressed button still
-				// fires even after a press that hit nothing.
 				if (hit.transform == temp_transform) {
       				if (hit.transform == dugme_next.transform) {
 						Sledeca_Soba(1);

@@ -38,7 +38,7 @@ public class Tutorial_main : MonoBehaviour
 
     /// <summary>
     /// Set only when the sleep fill finishes, so Budjenje ignores taps while the meter is still
-    /// rising.
+    /// rising; Budjenje clears it, so one wake ends the tutorial once.
     /// </summary>
     private bool odspavao;
 
@@ -448,6 +448,7 @@ public class Tutorial_main : MonoBehaviour
     {
         if (odspavao)
         {
+            odspavao = false;
             if (PlayerPrefs.GetInt("reaktiviran_tutorial", 0) != 1)
             {
                 Komunikacija.Sistem.Eventi("Tutorial_korak 6_Waking_up");

@@ -32,6 +32,22 @@ public class Tutorijal
 		}
 	}
 
+	// The washing step's bar shows the player's drinks: Previous from the first goes round to the
+	// last one in stock, and a drink given to the pet stays shown while any is left.
+	[Fact]
+	public void J2_napitak_dat_ljubimcu_ostaje_prikazan()
+	{
+		using (Igra igra = new Igra("napici", "1,2,0,0,0,0,0"))
+		{
+			igra.Radi(doSpavanja[..7]);
+			Assert.Equal("Napitak_0 ( 1 ) ", Igra.Tekst("tekst_ispod_napici"));
+			igra.Radi("tap dugme_prethodni_item");
+			Assert.Equal("Napitak_1 ( 2 ) ", Igra.Tekst("tekst_ispod_napici"));
+			igra.Radi("press dugme_item", "drag Karakter_animacije", "release Karakter_animacije");
+			Assert.Equal("Napitak_1 ( 1 ) ", Igra.Tekst("tekst_ispod_napici"));
+		}
+	}
+
 	[Fact]
 	public void J3_preskakanje_tutorijala_daje_isti_kraj()
 	{
