@@ -167,6 +167,7 @@ public class Bot_interfejs_Spavaca: MonoBehaviour{
 		}
 		void Update(){
 			if (Input.GetMouseButtonDown (0)) {
+				temp_transform = null;
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 			if (Physics.Raycast (ray, out hit)) {

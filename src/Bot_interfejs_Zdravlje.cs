@@ -254,6 +254,7 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
         }
 
 		if (Input.GetMouseButtonDown (0)) {
+				temp_transform = null;
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit)) {

@@ -687,6 +687,7 @@ public class Grow_up_Ekran : MonoBehaviour
         // Physics.Raycast only hits 3D colliders, so every button and the exit field need one.
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
         

@@ -398,6 +398,7 @@ public class Level_progress_Ekran : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray _ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit _hit;
 

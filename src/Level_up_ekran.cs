@@ -405,6 +405,7 @@ public class Level_up_Ekran : MonoBehaviour
 		// also switch to their pressed look.
 		if(Input.GetMouseButtonDown(0))
 		{
+			temp_transform=null;
 			RaycastHit hit = new RaycastHit();
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast (ray, out hit))

@@ -464,7 +464,7 @@ TopInterfejs.GetComponent<TopInterfejs>().Aktiviraj_Sobu___(indeks);
 		}
 
 		if (Input.GetMouseButtonDown (0)) {
-			
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit)) {

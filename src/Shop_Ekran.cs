@@ -233,7 +233,7 @@ public class Shop_Ekran : MonoBehaviour
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			
