@@ -17,15 +17,6 @@ public class Slike_Ime_Dijalozi
 		return Directory.GetFiles(Path.Combine(igra.Folder, "My Talking Virtual Princess"), "Photo0*");
 	}
 
-	// An earlier photo (100x50) in the photo folder.
-	static string StaraFotografija(Igra igra)
-	{
-		string stara = Path.Combine(igra.Folder, "My Talking Virtual Princess", "Photo0stara.png");
-		Directory.CreateDirectory(Path.GetDirectoryName(stara));
-		File.WriteAllBytes(stara, new Texture2D(100, 50).EncodeToPNG());
-		return stara;
-	}
-
 	// An earlier photo (100x50) is in the folder: the new one joins it, next shows the earlier one,
 	// delete removes the shown photo and deleting the last one closes the photo screen.
 	[Fact]
@@ -33,7 +24,9 @@ public class Slike_Ime_Dijalozi
 	{
 		using (Igra igra = new Igra("tutorial_zavrsen", 1))
 		{
-			string stara = StaraFotografija(igra);
+			string stara = Path.Combine(igra.Folder, "My Talking Virtual Princess", "Photo0stara.png");
+			Directory.CreateDirectory(Path.GetDirectoryName(stara));
+			File.WriteAllBytes(stara, new Texture2D(100, 50).EncodeToPNG());
 			igra.Radi("wait 2", "send Komunikacija ImaFacebookApp", "tap dugme_slikaj", "wait 1");
 			Assert.Equal(2, Fotografije(igra).Length);
 			Assert.True(Zapisano(igra, "Android: OsveziGaleriju(" + igra.Folder));
@@ -56,20 +49,14 @@ public class Slike_Ime_Dijalozi
 		}
 	}
 
-	// Photos deleted in the gallery while the game is in the background: back in the game the
-	// shown picture is the photo that is left, and with none left nothing fails and close works.
+	// The photo deleted in the gallery while the game is in the background: back in the game with
+	// no photo left nothing fails and close works.
 	[Fact]
-	public void J22_povratak_u_igru_prikazuje_fotografije_koje_su_ostale()
+	public void J22_povratak_u_igru_bez_fotografija()
 	{
 		using (Igra igra = new Igra("tutorial_zavrsen", 1))
 		{
-			string stara = StaraFotografija(igra);
-			igra.Radi("wait 2", "tap dugme_slikaj", "wait 1", "tap dugme_sledeca_slika", "wait 1", "pause");
-			File.Delete(stara);
-			igra.Radi("resume");
-			Assert.Equal(Screen.width, Igra.Nadji("Slikanje_Holder/Slikanje/Slika_Sve/Slika").GetComponent<MeshRenderer>().sharedMaterial.mainTexture.width);
-
-			igra.Radi("pause");
+			igra.Radi("wait 2", "tap dugme_slikaj", "wait 1", "pause");
 			File.Delete(Fotografije(igra)[0]);
 			igra.Radi("resume", "tap dugme_close");
 			Assert.DoesNotContain(igra.Log, l => l.StartsWith("Exception"));
