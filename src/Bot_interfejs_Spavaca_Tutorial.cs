@@ -119,6 +119,7 @@ public class Bot_interfejs_Spavaca_Tutorial : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray raycast_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit raycast_hit;
 

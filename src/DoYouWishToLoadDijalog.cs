@@ -53,6 +53,7 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
 		
 		
 		if(Input.GetMouseButtonDown(0)) {
+			temp_transform = null;
 			
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			

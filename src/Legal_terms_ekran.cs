@@ -52,6 +52,7 @@ public class Legal_terms_ekran : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray _ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit _hit;
 
@@ -78,8 +79,7 @@ public class Legal_terms_ekran : MonoBehaviour
             Ray _ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit _hit;
 
-            // temp_transform keeps its value after release, so this compares against the most
-            // recent press on any of the five fields.
+            // temp_transform holds the field of this press, if it was one of the five.
             if (Physics.Raycast(_ray, out _hit) && _hit.transform == temp_transform)
             {              
                 if (_hit.transform == Polje_exit) { Zvuci.mZvuci.Pusti_Zvuk_8_(); Close_this_ekran(); }

@@ -711,6 +711,7 @@ public class TopInterfejs : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 

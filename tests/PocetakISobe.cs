@@ -35,6 +35,11 @@ public class PocetakISobe
 			Soba(2, "Zdravlje_Soba", "HEALTH ROOM", "65 %");
 			igra.Radi("tap dugme_play_room");
 			Soba(0, "Dnevna_Soba", "LIVING ROOM", "25 %");
+
+			// A release over an icon opens its room only after a press on that icon, not after a
+			// press on the pet that follows an earlier press on the icon.
+			igra.Radi("press dugme_kuhinja", "drag Karakter_animacije", "release Karakter_animacije", "press Karakter_animacije", "drag dugme_kuhinja", "release dugme_kuhinja");
+			Assert.True(Igra.Aktivan("Bottom_Interfejs/Bottom_Interfejs_Dnevna"));
 		}
 	}
 
