@@ -86,7 +86,7 @@ public class GlavnaSkripta : MonoBehaviour {
 	private int ukupanBrojElemenataDDuTrenutnomTalasu;
 	private int brojPustenihJajaDD;
 
-	private float nripiob;
+	private float granicaZaBrisanjeVremena;
 
 	public GameObject pp0;
 	public GameObject cp0;
@@ -148,10 +148,10 @@ public class GlavnaSkripta : MonoBehaviour {
 
 	void Pocetak(){
 		// The base catch time is scaled by the release speed once, at game start. With speed 1 it
-		// stays 1750 ms, and nripiob becomes 3500 ms, the age beyond which stored catch times are
-		// pruned.
+		// stays 1750 ms, and granicaZaBrisanjeVremena becomes 3500 ms, the age beyond which stored
+		// catch times are pruned.
 		osnovnoVremeHvatanjaJajeta = osnovnoVremeHvatanjaJajeta * brzinaAnimacijePustanja;
-		nripiob = osnovnoVremeHvatanjaJajeta*2;
+		granicaZaBrisanjeVremena = osnovnoVremeHvatanjaJajeta*2;
 
 		listaVremenaHvatanja = new ArrayList ();
 		pilistorci = new ArrayList ();
@@ -173,7 +173,7 @@ public class GlavnaSkripta : MonoBehaviour {
 		//max broj jaja je 50
 		redJaja = new Queue();
 		for (int i=0; i<50;i++){
-			temp = Instantiate (JajePrefab) as GameObject;
+			temp = Instantiate (JajePrefab);
 			temp.transform.parent = RoditeljJaja.transform;
 			redJaja.Enqueue(temp);
 			temp = null;
@@ -487,7 +487,7 @@ public class GlavnaSkripta : MonoBehaviour {
 
 	}
 
-	public IEnumerator PustiJaje(float a, int brojPustenihJajaUTalasu){
+	public IEnumerator PustiJaje(float pauza, int brojPustenihJajaUTalasu){
 
 		float dodatniDelay = 0;
 
@@ -792,7 +792,7 @@ public class GlavnaSkripta : MonoBehaviour {
 			GameOver ();
 		} else {
 				if (trebaDaPustiPilistorca) {
-				GameObject pilistorac = Instantiate (pileAnimacija) as GameObject;
+				GameObject pilistorac = Instantiate (pileAnimacija);
 				pilistorci.Add(pilistorac);
 				pilistorac.transform.GetChild (0).transform.GetComponent<Animation>() ["mrdajL"].speed = brzinaAnimacijePilistorca;
 				pilistorac.SetActive (true);
@@ -829,8 +829,7 @@ public class GlavnaSkripta : MonoBehaviour {
 		yield return new WaitForSeconds (5f);
 		Zec.SetActive (false);
 		daLiJeZecAktivan = false;
-		float novoVreme = vreme;
-		StartCoroutine (pokreniPaljenjeZeca ( novoVreme));
+		StartCoroutine (pokreniPaljenjeZeca (vreme));
 	}
 
 	/// <summary>
@@ -864,9 +863,9 @@ public class GlavnaSkripta : MonoBehaviour {
 			if (trenutnoPoredjenjeVreme < 1100) {
 				mozeUstvari = false;
 			}
-			// Entries more than nripiob (3500 ms at default speed) away from the new egg are
-			// dropped, which keeps the list short.
-			if ( trenutnoPoredjenjeVreme > nripiob ) {
+			// Entries more than granicaZaBrisanjeVremena (3500 ms at default speed) away from the new
+			// egg are dropped, which keeps the list short.
+			if ( trenutnoPoredjenjeVreme > granicaZaBrisanjeVremena ) {
 				listaVremenaHvatanja.RemoveAt (i--);
 			}
 		}

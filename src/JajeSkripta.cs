@@ -57,9 +57,9 @@ public class JajeSkripta : MonoBehaviour {
 		if (!GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkripta>().krajIgre) {
 			GameObject piletara;
 			if (!GameObject.Find("OrtografskaKamera").GetComponent <GlavnaSkripta>().daLiJeZecAktivan) {
-				piletara = (GameObject)Instantiate(SlomljenoJajePrefab);
+				piletara = Instantiate(SlomljenoJajePrefab);
 			} else {
-				piletara = (GameObject)Instantiate(SlomljenoJaje_pola_pileta);
+				piletara = Instantiate(SlomljenoJaje_pola_pileta);
 			}		
 			visinaPolomjenogJajeta = piletara.transform.localScale.y;
 			
@@ -69,12 +69,11 @@ public class JajeSkripta : MonoBehaviour {
 			//razbijeno jaje se postavlja na mesto gde je jaje palo, spusteno za polovinu svoje visine
 			piletara.transform.position = new Vector3(x, y, z);
 
-			piletara.gameObject.SetActive(true);
-			float rrrr = (0.5f);
+			piletara.SetActive(true);
 			// Sends the spawned object and 0.5 as a pair to DeaktivirajObjekat on the camera.
 			tempStorage = new object[2];
 			tempStorage[0] = piletara;
-			tempStorage[1] = rrrr;
+			tempStorage[1] = 0.5f;
 			GameObject.Find("OrtografskaKamera").SendMessage("DeaktivirajObjekat", tempStorage);
 		}
 		

@@ -70,11 +70,11 @@ public class testSkriptaZaEvent : MonoBehaviour {
 		
 		// The parent's name "0" to "4" gives the row; any other name leaves the row at 0.
 		int r = 0;
-		if (transform.parent.gameObject.transform.name == "0") {r = 0;}
-		if (transform.parent.gameObject.transform.name == "1") {r = 1;}
-		if (transform.parent.gameObject.transform.name == "2") {r = 2;}
-		if (transform.parent.gameObject.transform.name == "3") {r = 3;}
-		if (transform.parent.gameObject.transform.name == "4") {r = 4;}
+		if (transform.parent.name == "0") {r = 0;}
+		if (transform.parent.name == "1") {r = 1;}
+		if (transform.parent.name == "2") {r = 2;}
+		if (transform.parent.name == "3") {r = 3;}
+		if (transform.parent.name == "4") {r = 4;}
 		
 		// The camera receives [row, position] as boxed ints, in that order.
 		tempStorage = new object[2];
