@@ -43,14 +43,14 @@ public class Kontrola : MonoBehaviour {
 
 		// Two play counters are bumped per start: one across all games and one keyed by the loaded
 		// scene index, so each game's count is kept apart.
-		int Aaa = PlayerPrefs.GetInt ("odigrana_partija", 0);
-		Aaa++;
-		PlayerPrefs.SetInt ("odigrana_partija", Aaa);
+		int odigranihPartija = PlayerPrefs.GetInt ("odigrana_partija", 0);
+		odigranihPartija++;
+		PlayerPrefs.SetInt ("odigrana_partija", odigranihPartija);
 
-		string Aaaa = "odigrana_partija_igre_" + Application.loadedLevel.ToString ();
-		int Aaaaa = PlayerPrefs.GetInt (Aaaa, 0);
-		Aaaaa++;
-		PlayerPrefs.SetInt (Aaaa, Aaaaa);
+		string kljucIgre = "odigrana_partija_igre_" + Application.loadedLevel.ToString ();
+		int odigranihPartijaIgre = PlayerPrefs.GetInt (kljucIgre, 0);
+		odigranihPartijaIgre++;
+		PlayerPrefs.SetInt (kljucIgre, odigranihPartijaIgre);
 	}	
 
 	public void KrajIgre(){
