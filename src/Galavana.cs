@@ -134,7 +134,7 @@ public class Galavana : MonoBehaviour {
 		// Shows the secret row under TatkoZaKombinaciju; spacing is 1.588 per slot, starting at x
 		// -0.526.
 		for(int q = 0; q < 4; q++){
-			LopticaKomb = Instantiate(prefabovi[kombinacija[q]], new Vector3(-0.526f+q*1.588f, 9.808f, 0), Quaternion.identity) as GameObject;
+			LopticaKomb = Instantiate(prefabovi[kombinacija[q]], new Vector3(-0.526f+q*1.588f, 9.808f, 0), Quaternion.identity);
 			LopticaKomb.transform.parent = TatkoZaKombinaciju.transform;
 		}
 
@@ -197,7 +197,7 @@ public class Galavana : MonoBehaviour {
 					   			postavljeno[q] = true;
 					   			// Pegs are parented to the current row, so they stay when the row
 					   			// advances.
-					   			Zabrisanje[q] = Instantiate(prefabovi[i]) as GameObject;
+					   			Zabrisanje[q] = Instantiate(prefabovi[i]);
 					   			Zabrisanje[q].transform.parent = TatkoLinija[indekslinija].transform;
 					   			Zabrisanje[q].transform.localPosition = new Vector3(pozicije[q].x, 0, 0);
 					   			boje[q] = i;
@@ -226,7 +226,7 @@ public class Galavana : MonoBehaviour {
 					DugmeOK.SetActive(false);
 					// Moves the OK button up one row step (1.98) for the next guess, before
 					// indekslinija is raised in KrajLinije.
-					DugmeOK.transform.localPosition = new Vector3(-3.06f, -1.3f + 1.98f*(indekslinija+1), 0);
+					DugmeOK.transform.localPosition = new Vector3(-3.06f, -1.3f + razlikavelikay*(indekslinija+1), 0);
 					KrajLinije();
 					GameObject.Find("ZvuciMaster").SendMessage("PustiZvuk", 3);
 				}else if(hit.transform == DugmePauza.transform){
@@ -411,11 +411,11 @@ public class Galavana : MonoBehaviour {
 			if(iznakipoz == 4){
 				//pobeda
 				int skorzina = 0;
-				int temp;
+				int sekunde;
 				// Time bonus is 10000 divided by the whole seconds squared, e.g. 20 s gives 25;
 				// under 1 s the divisor is 0 and throws.
-				temp = (int)Time.timeSinceLevelLoad;
-				skorzina = 10000/(temp*temp);
+				sekunde = (int)Time.timeSinceLevelLoad;
+				skorzina = 10000/(sekunde*sekunde);
 				// Fewer rows used gives more points: 200 for the first row, down to 10 for the
 				// eighth.
 				switch(indekslinija){
@@ -461,38 +461,38 @@ public class Galavana : MonoBehaviour {
 				if(k == 0)
 					tackica = Instantiate(CrnaTackaPrefab, 
 					                      new Vector3(tackica1x, tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(k == 1)
 					tackica = Instantiate(CrnaTackaPrefab, 
 					                      new Vector3(tackica1x+razlikamalax, tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(k == 2)
 					tackica = Instantiate(CrnaTackaPrefab, 
 					                      new Vector3(tackica1x, tackica1y+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(k == 3)
 					tackica = Instantiate(CrnaTackaPrefab, 
 					                      new Vector3(tackica1x+razlikamalax, tackica1y+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				tackica.transform.parent = ParentZaTackice.transform;
 			}
 			for(int i = k; i < (samoznak+k); i++){
 				if(i == 0)
 					tackica = Instantiate(BelaTackaPrefab, 
 					                      new Vector3(tackica1x, tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(i == 1)
 					tackica = Instantiate(BelaTackaPrefab, 
 					                      new Vector3(tackica1x+razlikamalax, tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(i == 2)
 					tackica = Instantiate(BelaTackaPrefab, 
 					                      new Vector3(tackica1x, tackica1y+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				else if(i == 3)
 					tackica = Instantiate(BelaTackaPrefab, 
 					                      new Vector3(tackica1x+razlikamalax, tackica1y+(indekslinija-1)*razlikavelikay, 0), 
-					                      Quaternion.identity) as GameObject;
+					                      Quaternion.identity);
 				tackica.transform.parent = ParentZaTackice.transform;
 			}
 			// Counters and slot flags are cleared so the next row starts empty.
