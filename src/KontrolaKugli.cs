@@ -196,7 +196,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < celelopte1.Length; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (celelopte1[i] != null)
                     celelopte1[i].GetChild(j).transform.localScale = new Vector3(.78f, .6f, transform.localScale.z);
@@ -208,7 +208,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < celelopte1.Length; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (celelopte1[i] != null)
                     celelopte1[i].GetChild(j).transform.localScale = new Vector3(.6f, .78f, transform.localScale.z);
@@ -218,7 +218,7 @@ public class KontrolaKugli : MonoBehaviour {
         yield return new WaitForSeconds(.04f);
         for (int i = 0; i < celelopte1.Length; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (celelopte1[i] != null)
                     celelopte1[i].GetChild(j).transform.localScale = new Vector3(.67f, .67f, transform.localScale.z);
@@ -528,7 +528,7 @@ public class KontrolaKugli : MonoBehaviour {
         // -1 marks an empty cell in matricaKonacna and "no colour" in bojaZaUnistenje.
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 matricaKonacna[i][j] = -1;
                 bojaZaUnistenje[i][j] = -1;
@@ -572,7 +572,7 @@ public class KontrolaKugli : MonoBehaviour {
     {
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
 
                 bojaZaUnistenje[i][j] = -1;
@@ -627,7 +627,7 @@ public class KontrolaKugli : MonoBehaviour {
 
                 //ispitivanje za ispaljivanje voda
                 if (!pogodjenaVodena && !ispaljenaVatrena)
-                    DeptFirstSearch(x, y, boja, false);
+                    DepthFirstSearch(x, y, boja, false);
                 else if (pogodjenaVodena && !ispaljenaVatrena)
                 {
                     UnistiCeoRed(x, y, boja);
@@ -638,7 +638,7 @@ public class KontrolaKugli : MonoBehaviour {
 
 
                 for (int i = 0; i < R; i++)
-                    for (int j = 0; j < 7; j++)
+                    for (int j = 0; j < C; j++)
                     {
 
                         visited[i][j] = false;
@@ -654,7 +654,7 @@ public class KontrolaKugli : MonoBehaviour {
 
                     score += count;
 
-                    DeptFirstSearch(x, y, boja, true);
+                    DepthFirstSearch(x, y, boja, true);
                     // A coin for large groups: count / 2 > 4 needs count of 10 or more, in integer
                     // division. No coin is given when a bomb took part.
                     if (((count/2) > 4)&&!imaBomba)
@@ -705,7 +705,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
 
                 ostaje[i][j] = false;
@@ -717,7 +717,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < trenutniBrojRedova; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (!ostaje[i][j])
                 {
@@ -740,7 +740,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (!ostaje[i][j])
                 {
@@ -764,13 +764,13 @@ public class KontrolaKugli : MonoBehaviour {
     {
 
         for (int i = 0; i < R; i++)
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
 
                 visited[i][j] = false;
             }
 
-        for (int j = 0; j < 7; j++)
+        for (int j = 0; j < C; j++)
         {
             if (matricaKonacna[0][j] > -1)
             {
@@ -891,7 +891,7 @@ public class KontrolaKugli : MonoBehaviour {
     /// </summary>
     int BrojKugliLevo(int x, int y)
     {
-        int startRed = y;
+        int startKolona = y;
         int brPomernih = 0;
         bool ok = true;
         for (int i = x - 1; i > -1; i--)
@@ -901,12 +901,12 @@ public class KontrolaKugli : MonoBehaviour {
 
                 if ((i + brojDodatnihRedova) % 2 == 0)
                 {
-                    if (startRed > 0)
+                    if (startKolona > 0)
                     {
-                        startRed--;
+                        startKolona--;
                     }
                 }
-                if (matricaKonacna[i][startRed] != -1)
+                if (matricaKonacna[i][startKolona] != -1)
                 {
                     brPomernih++;
                 }
@@ -925,7 +925,7 @@ public class KontrolaKugli : MonoBehaviour {
     /// </summary>
     int BrojKugliDesno(int x, int y)
     {
-        int startRed = y;
+        int startKolona = y;
         int brPomernih = 0;
         bool ok = true;
         for (int i = x - 1; i > -1; i--)
@@ -935,13 +935,13 @@ public class KontrolaKugli : MonoBehaviour {
 
                 if ((i + brojDodatnihRedova) % 2 == 1)
                 {
-                    startRed++;
-                    if (startRed > 6)
+                    startKolona++;
+                    if (startKolona > 6)
                     {
-                        startRed = 6;
+                        startKolona = 6;
                     }
                 }
-                if (matricaKonacna[i][startRed] != -1)
+                if (matricaKonacna[i][startKolona] != -1)
                 {
                     brPomernih++;
                 }
@@ -961,25 +961,25 @@ public class KontrolaKugli : MonoBehaviour {
     void UnistiPoVertikaliDesno(int x, int y)
     {
         unisteneVatrenom[x][y] = true;
-        int startRed = y;
+        int startKolona = y;
         int brPomernih = 0;
         for (int i = x - 1; i > -1; i--)
         {
 
             if ((i + brojDodatnihRedova) % 2 == 1)
             {
-                startRed++;
-                if (startRed > 6)
+                startKolona++;
+                if (startKolona > 6)
                 {
-                    startRed = 6;
+                    startKolona = 6;
                 }
             }
-            if (matricaKonacna[i][startRed] != -1)
+            if (matricaKonacna[i][startKolona] != -1)
             {
                 brPomernih++;
-                bojaZaUnistenje[i][startRed] = matricaKonacna[i][startRed];
-                unisteneVatrenom[i][startRed] = true;
-                matricaKonacna[i][startRed] = -1;
+                bojaZaUnistenje[i][startKolona] = matricaKonacna[i][startKolona];
+                unisteneVatrenom[i][startKolona] = true;
+                matricaKonacna[i][startKolona] = -1;
                 score++;
 
 
@@ -996,23 +996,23 @@ public class KontrolaKugli : MonoBehaviour {
     void UnistiPoVertikaliLevo(int x, int y)
     {
         unisteneVatrenom[x][y] = true;
-        int startRed = y;
+        int startKolona = y;
         int brPomernih = 0;
         for (int i = x - 1; i > -1; i--)
         {
             if ((i + brojDodatnihRedova) % 2 == 0)
             {
-                if (startRed > 0)
+                if (startKolona > 0)
                 {
-                    startRed--;
+                    startKolona--;
                 }
             }
-            if (matricaKonacna[i][startRed] != -1)
+            if (matricaKonacna[i][startKolona] != -1)
             {
                 brPomernih++;
-                bojaZaUnistenje[i][startRed] = matricaKonacna[i][startRed];
-                unisteneVatrenom[i][startRed] = true;
-                matricaKonacna[i][startRed] = -1;
+                bojaZaUnistenje[i][startKolona] = matricaKonacna[i][startKolona];
+                unisteneVatrenom[i][startKolona] = true;
+                matricaKonacna[i][startKolona] = -1;
                 score++;
                
 
@@ -1113,7 +1113,7 @@ public class KontrolaKugli : MonoBehaviour {
         if (matricaKonacna[x][y] == -1)
         {
             for (int i = 0; i < R; i++)
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < C; j++)
                 {
 
                     visited[i][j] = false;
@@ -1133,7 +1133,7 @@ public class KontrolaKugli : MonoBehaviour {
                             visited[r2][c2] = true;
                             if (matricaKonacna[r2][c2] == 104)
                             {
-                                for (int i = 0; i < 7; i++)
+                                for (int i = 0; i < C; i++)
                                 {
                                     if (matricaKonacna[r2][i] != -1)
                                     {
@@ -1166,7 +1166,7 @@ public class KontrolaKugli : MonoBehaviour {
     /// false it only counts. With set true it also removes the cells. Both passes share visited, so
     /// the caller must clear it between them.
     /// </summary>
-    public void DeptFirstSearch(int r, int c, int color, bool set)
+    public void DepthFirstSearch(int r, int c, int color, bool set)
     {
         for (int dx = -1; dx <= 1; dx++)
             for (int dy = -1; dy <= 1; dy++)
@@ -1193,7 +1193,7 @@ public class KontrolaKugli : MonoBehaviour {
                                 // Recurses before the removal below, so cells are removed on the
                                 // way back out. The bomb check after the call still sees 102
                                 // because this cell is only set to -1 afterwards.
-                                DeptFirstSearch(r2, c2, color, set);
+                                DepthFirstSearch(r2, c2, color, set);
 
                                 if (set)
                                 {
@@ -1368,8 +1368,7 @@ public class KontrolaKugli : MonoBehaviour {
 
                     }
                     laser.transform.localScale = new Vector3(temp* dodatak, laser.transform.localScale.y, laser.transform.localScale.z);
-                    float tempPom = l * 2;
-                    laser.transform.GetChild(0).GetComponent<Renderer>().material.mainTextureScale = new Vector2(tempPom * 1.7f, 1);
+                    laser.transform.GetChild(0).GetComponent<Renderer>().material.mainTextureScale = new Vector2(l * 2 * 1.7f, 1);
 
                     // A wall bounce mirrors only the horizontal part of the direction.
                     Vector3 reflectionDir = new Vector3(-direction.x, direction.y, 0);
@@ -1418,8 +1417,7 @@ public class KontrolaKugli : MonoBehaviour {
 
 
                             laser2.transform.localScale = new Vector3(temp2 + pomZaL, laser.transform.localScale.y, laser.transform.localScale.z);
-                            float tempPom2 = l2 * 2;
-                            laser2.transform.GetChild(0).GetComponent<Renderer>().material.mainTextureScale = new Vector2(tempPom2 * 1.5f, 1);
+                            laser2.transform.GetChild(0).GetComponent<Renderer>().material.mainTextureScale = new Vector2(l2 * 2 * 1.5f, 1);
 
 
                         }
@@ -1523,7 +1521,7 @@ public class KontrolaKugli : MonoBehaviour {
         }
 
 
-        if (trenutniBrojRedova != 11 && ograniciSpustanjeJednom)
+        if (trenutniBrojRedova != R && ograniciSpustanjeJednom)
         {
             ograniciSpustanjeJednom = false;
             SpustiRed();
@@ -1532,7 +1530,7 @@ public class KontrolaKugli : MonoBehaviour {
         yield return new WaitForSeconds(.2f);
         IspitajBrojRedova();
         yield return new WaitForSeconds(.05f);
-        if (trenutniBrojRedova < 11)
+        if (trenutniBrojRedova < R)
         {
         }
         else
@@ -1673,7 +1671,7 @@ public class KontrolaKugli : MonoBehaviour {
         for (int i = 0; i < R; i++)
         {
             int brojac = 0;
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (matricaKonacna[i][j] != -1)
                 {
@@ -1735,7 +1733,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 holderKugle.transform.GetChild(i).GetChild(j).gameObject.name = prviDeo + i + drugiDeo + j;
             }
@@ -1750,7 +1748,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < 3; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 matricaKonacna[i][j] = Random.Range(0, 5);
 
@@ -1835,7 +1833,7 @@ public class KontrolaKugli : MonoBehaviour {
         // be numbered from 0.
         for (int i = 0; i < holderKugle.transform.childCount - pomBrojacRedova - 1; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 holderKugle.transform.GetChild(i).GetChild(j).gameObject.name = prviDeo + (i + 1 + pomBrojacRedova) + drugiDeo + j;
             }
@@ -1851,7 +1849,7 @@ public class KontrolaKugli : MonoBehaviour {
         int index = 0;
         for (int i = holderKugle.transform.childCount - 1; i >= holderKugle.transform.childCount - pomBrojacRedova - 1; i--)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 holderKugle.transform.GetChild(i).GetChild(j).gameObject.name = prviDeo + index + drugiDeo + j;
             }
@@ -1876,13 +1874,13 @@ public class KontrolaKugli : MonoBehaviour {
 
         // After the sort, index i in celelopte1 is the row object named for row i. Every
         // celelopte1[i].GetChild(j) lookup relies on this.
-        celelopte1 = celelopte1.OrderBy(platform => platform.transform.gameObject.name).ToArray();
+        celelopte1 = celelopte1.OrderBy(redKugli => redKugli.name).ToArray();
 
 
         // Moves every row down one, dropping the bottom row, and empties row 0 for the new balls.
         for (int i = R - 1; i > 0; i--)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 matricaKonacna[i][j] = matricaKonacna[i - 1][j];
             }
@@ -1890,7 +1888,7 @@ public class KontrolaKugli : MonoBehaviour {
 
 
 
-        for (int j = 0; j < 7; j++)
+        for (int j = 0; j < C; j++)
         {
 
             matricaKonacna[0][j] = -1;
@@ -1910,7 +1908,7 @@ public class KontrolaKugli : MonoBehaviour {
       105 - vatrena    
      */
 
-        for (int j = 0; j < 7; j++)
+        for (int j = 0; j < C; j++)
         {
             // Odds for each new top-row cell: 0-3 bomb, 4-7 rainbow, 8-11 metal, 12-15 water,
             // 16-99 a normal colour 0-4. Water appears only when more than 6 rows are filled.
@@ -1972,7 +1970,7 @@ public class KontrolaKugli : MonoBehaviour {
 
         for (int i = 0; i < 1; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (matricaKonacna[i][j] == -1)
                 {
@@ -1981,8 +1979,8 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 101)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = rainbow;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = rainbow;
 
                     // The first time a special type appears, its tutorial is shown once and a
                     // PlayerPrefs key is stored so that it never shows again.
@@ -1995,8 +1993,8 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 102)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = bomba;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = bomba;
 
                     if (!PlayerPrefs.HasKey("tutBomba") && !kontrolerEkrana.aktivanTutorijal)
                     {
@@ -2007,8 +2005,8 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 103)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = metal;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = metal;
 
                     if (!PlayerPrefs.HasKey("tutMetalna") && !kontrolerEkrana.aktivanTutorijal)
                     {
@@ -2019,8 +2017,8 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 104)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = vodena;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = vodena;
 
                     if (!PlayerPrefs.HasKey("tutVodena") && !kontrolerEkrana.aktivanTutorijal)
                     {
@@ -2031,27 +2029,27 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 105)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = vatrena;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = vatrena;
                 }
                 else
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
                     if (matricaKonacna[i][j] == 0)
                     {
 
-                        b3.sprite = plava;
+                        slika.sprite = plava;
                     }
 
                     else if (matricaKonacna[i][j] == 1)
-                        b3.sprite = zelena;
+                        slika.sprite = zelena;
                     else if (matricaKonacna[i][j] == 2)
-                        b3.sprite = crvena;
+                        slika.sprite = crvena;
                     else if (matricaKonacna[i][j] == 3)
-                        b3.sprite = narandzasta;
+                        slika.sprite = narandzasta;
                     else if (matricaKonacna[i][j] == 4)
-                        b3.sprite = ljubicasta;
+                        slika.sprite = ljubicasta;
 
                 }
             }
@@ -2075,7 +2073,7 @@ public class KontrolaKugli : MonoBehaviour {
         
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
 
                 if (matricaKonacna[i][j] == -1)
@@ -2116,43 +2114,43 @@ public class KontrolaKugli : MonoBehaviour {
 
 
                         lopticaPadaObicna.transform.position = new Vector3(celelopte1[i].GetChild(j).transform.position.x, celelopte1[i].GetChild(j).transform.position.y, 5);
-                        SpriteRenderer b3P = lopticaPadaObicna.GetComponent<SpriteRenderer>();
+                        SpriteRenderer slikaPadajuce = lopticaPadaObicna.GetComponent<SpriteRenderer>();
                         if (bojaZaUnistenje[i][j] == 0)
                         {
 
-                            b3P.sprite = plava;
+                            slikaPadajuce.sprite = plava;
                         }
 
                         else if (bojaZaUnistenje[i][j] == 1)
-                            b3P.sprite = zelena;
+                            slikaPadajuce.sprite = zelena;
                         else if (bojaZaUnistenje[i][j] == 2)
-                            b3P.sprite = crvena;
+                            slikaPadajuce.sprite = crvena;
                         else if (bojaZaUnistenje[i][j] == 3)
-                            b3P.sprite = narandzasta;
+                            slikaPadajuce.sprite = narandzasta;
                         else if (bojaZaUnistenje[i][j] == 4)
-                            b3P.sprite = ljubicasta;
+                            slikaPadajuce.sprite = ljubicasta;
                         else if (bojaZaUnistenje[i][j] == 101)
-                            b3P.sprite = rainbow;
+                            slikaPadajuce.sprite = rainbow;
                         else if (bojaZaUnistenje[i][j] == 102)
                         {
                             efekatUnistenja = Instantiate(VatrometEffect);
                             efekatUnistenja.transform.position = new Vector3(celelopte1[i].GetChild(j).transform.position.x, celelopte1[i].GetChild(j).transform.position.y, -4);
                             efekatUnistenja.GetComponent<ParticleSystem>().startColor = new Color(255, 195, 0);
-                            b3P.sprite = bomba;
+                            slikaPadajuce.sprite = bomba;
                         }
                         else if (bojaZaUnistenje[i][j] == 103)
-                            b3P.sprite = metal;
+                            slikaPadajuce.sprite = metal;
                         else if (bojaZaUnistenje[i][j] == 104)
-                            b3P.sprite = vodena;
+                            slikaPadajuce.sprite = vodena;
                         else if (bojaZaUnistenje[i][j] == 105)
-                            b3P.sprite = vatrena;
+                            slikaPadajuce.sprite = vatrena;
                     }
                     else if (unistene[i][j])
                     {
                       
                         StartCoroutine("ZvukaKadaLopticaPadne", 0.85f);
                         lopticaPadaObicna = Instantiate(lopticaObicnaPrefab);
-                        SpriteRenderer b3P = lopticaPadaObicna.GetComponent<SpriteRenderer>();
+                        SpriteRenderer slikaPadajuce = lopticaPadaObicna.GetComponent<SpriteRenderer>();
 
 
                         if (bojaZaUnistenje[i][j] >= 0 && bojaZaUnistenje[i][j] < 5)
@@ -2161,25 +2159,25 @@ public class KontrolaKugli : MonoBehaviour {
                             if (bojaZaUnistenje[i][j] == 0)
                             {
 
-                                b3P.sprite = plava;
+                                slikaPadajuce.sprite = plava;
                             }
 
                             else if (bojaZaUnistenje[i][j] == 1)
-                                b3P.sprite = zelena;
+                                slikaPadajuce.sprite = zelena;
                             else if (bojaZaUnistenje[i][j] == 2)
-                                b3P.sprite = crvena;
+                                slikaPadajuce.sprite = crvena;
                             else if (bojaZaUnistenje[i][j] == 3)
-                                b3P.sprite = narandzasta;
+                                slikaPadajuce.sprite = narandzasta;
                             else if (bojaZaUnistenje[i][j] == 4)
-                                b3P.sprite = ljubicasta;
+                                slikaPadajuce.sprite = ljubicasta;
                         }
                        
                         else if (bojaZaUnistenje[i][j] == 103)
-                            b3P.sprite = metal;                        
+                            slikaPadajuce.sprite = metal;                        
                         else if (bojaZaUnistenje[i][j] == 104)
-                            b3P.sprite = vodena;
+                            slikaPadajuce.sprite = vodena;
                         else if (bojaZaUnistenje[i][j] == 105)
-                            b3P.sprite = vatrena;
+                            slikaPadajuce.sprite = vatrena;
 
 
 
@@ -2196,52 +2194,52 @@ public class KontrolaKugli : MonoBehaviour {
                 else if (matricaKonacna[i][j] == 101)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = rainbow;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = rainbow;
                 }
                 else if (matricaKonacna[i][j] == 102)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = bomba;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = bomba;
                 }
                 else if (matricaKonacna[i][j] == 103)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = metal;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = metal;
                 }
                 else if (matricaKonacna[i][j] == 104)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = vodena;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = vodena;
                 }
 
                 else if (matricaKonacna[i][j] == 105)
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
-                    b3.sprite = vatrena;
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    slika.sprite = vatrena;
                 }
                 else
                 {
                     celelopte1[i].GetChild(j).gameObject.SetActive(true);
-                    SpriteRenderer b3 = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
+                    SpriteRenderer slika = celelopte1[i].GetChild(j).GetComponent<SpriteRenderer>();
                     if (matricaKonacna[i][j] == 0)
                     {
 
-                        b3.sprite = plava;
+                        slika.sprite = plava;
                     }
 
                     else if (matricaKonacna[i][j] == 1)
-                        b3.sprite = zelena;
+                        slika.sprite = zelena;
                     else if (matricaKonacna[i][j] == 2)
-                        b3.sprite = crvena;
+                        slika.sprite = crvena;
                     else if (matricaKonacna[i][j] == 3)
-                        b3.sprite = narandzasta;
+                        slika.sprite = narandzasta;
                     else if (matricaKonacna[i][j] == 4)
-                        b3.sprite = ljubicasta;
+                        slika.sprite = ljubicasta;
 
                 }
 
@@ -2249,12 +2247,12 @@ public class KontrolaKugli : MonoBehaviour {
         }
         // Points gained by this shot. More than 15 wobbles the whole board. Zero means nothing was
         // cleared, so after 0.5 s the game checks whether all rows are full.
-        int pomScore2 = score - stariScore;
-        if (pomScore2 > 3)
+        int poeniPogotka = score - stariScore;
+        if (poeniPogotka > 3)
             Dodaj_novcic();
 
 
-        if (pomScore2 > 15)
+        if (poeniPogotka > 15)
         {
             StartCoroutine("EfekatSvihLoptica", 1);
         }
@@ -2269,7 +2267,7 @@ public class KontrolaKugli : MonoBehaviour {
         imaBomba = false;
         dodajNovcicezaBombu = true;
 
-        if (pomScore2 == 0)
+        if (poeniPogotka == 0)
             StartCoroutine("ProveriKrajIgre");
 
 
@@ -2302,7 +2300,7 @@ public class KontrolaKugli : MonoBehaviour {
         yield return new WaitForSeconds(.65f);
         for (int i = 0; i < R; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 if (matricaKonacna[i][j] == -1 && unisteneVodenom[i][j])
                 {
@@ -2328,7 +2326,7 @@ public class KontrolaKugli : MonoBehaviour {
     {
         yield return new WaitForSeconds(.5f);
         
-        if (trenutniBrojRedova == 11)
+        if (trenutniBrojRedova == R)
         {
             KrajIgre();
         }
@@ -2364,10 +2362,9 @@ public class KontrolaKugli : MonoBehaviour {
             Komunikacija.Sistem.ScoreZaBubble(bStore);
 
         PlayerPrefs.SetInt("LastScore", score);
-        int varOduzmi = 0;
 
 
-        this.kontrolaEkrana.UpaliEkran(varOduzmi);
+        kontrolaEkrana.UpaliEkran(0);
 
         OsvojeniNovciciTXT.text = coins.ToString();
 
@@ -2386,7 +2383,7 @@ public class KontrolaKugli : MonoBehaviour {
         {
 
             print("\n");
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < C; j++)
             {
                 print(matricaKonacna[i][j]);
             }

@@ -123,10 +123,10 @@ int trenutnaBoja;
 		void FixedUpdate ()
 		{
 				if (kreceSe) {
-						// The angle is in degrees and 0.0174532925 converts it to radians. At 45°
+						// The angle is in degrees and Mathf.Deg2Rad converts it to radians. At 45°
 						// and speed 17, each axis moves about 12 units per second.
-						transform.Translate (Vector3.right * smer * speed * Mathf.Cos (0.0174532925f * ugao) * Time.deltaTime);
-						transform.Translate (Vector3.up * (speed * Mathf.Sin (0.0174532925f * ugao)) * Time.deltaTime);
+						transform.Translate (Vector3.right * smer * speed * Mathf.Cos (Mathf.Deg2Rad * ugao) * Time.deltaTime);
+						transform.Translate (Vector3.up * (speed * Mathf.Sin (Mathf.Deg2Rad * ugao)) * Time.deltaTime);
 				}
 		}
 	
