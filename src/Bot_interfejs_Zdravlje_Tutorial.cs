@@ -128,7 +128,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 			pocetni_indeks = napici.Length; 
 		
 		
-		bool no_nitems = true; 
+		bool nista_nisam_nasao = true; 
 		
 		
 		for(int i = pocetni_indeks; i < napici.Length; i++) {
@@ -137,7 +137,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 				
 				indeks_aktivne_napici = i;
 				
-				no_nitems = false; 
+				nista_nisam_nasao = false; 
 				
 				Prikazi_namirnicu(i) ; 
 				
@@ -147,14 +147,14 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		}
 		
 		
-		if(no_nitems){
+		if(nista_nisam_nasao){
 			for(int  j = 0; j < pocetni_indeks; j++){
 				
 				if(napici[j] > 0){
 					
 					indeks_aktivne_napici = j;
 					
-					no_nitems = false; 
+					nista_nisam_nasao = false; 
 					
 					Prikazi_namirnicu(j); 
 					
@@ -165,7 +165,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		}
 		
 		
-		if(no_nitems){
+		if(nista_nisam_nasao){
 			
 			indeks_aktivne_napici = 7; 
 			
@@ -190,7 +190,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 			pocetni_indeks = napici.Length; 
 		
 		
-		bool no_nitems = true; 
+		bool nista_nisam_nasao = true; 
 		
 		
 		// With pocetni_indeks clamped to napici.Length (7), napici[7] would be read here, so
@@ -201,7 +201,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 				
 				indeks_aktivne_napici = i;
 				
-				no_nitems = false; 
+				nista_nisam_nasao = false; 
 				
 				Prikazi_namirnicu(i) ; 
 				
@@ -212,7 +212,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		
 		
 		
-		if(no_nitems){
+		if(nista_nisam_nasao){
 			
 			for(int j = napici.Length - 1; j > pocetni_indeks; j--){
 				
@@ -220,7 +220,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 					
 					indeks_aktivne_napici = j;
 					
-					no_nitems = false; 
+					nista_nisam_nasao = false; 
 					
 					Prikazi_namirnicu(j) ; 
 					
@@ -231,7 +231,7 @@ public class Bot_interfejs_Zdravlje_Tutorial : MonoBehaviour {
 		}
 		
 		
-		if(no_nitems){
+		if(nista_nisam_nasao){
 			
 			indeks_aktivne_napici = 7; 
 			
