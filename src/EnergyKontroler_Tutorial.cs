@@ -561,15 +561,15 @@ public class EnergyKontroler_Tutorial : MonoBehaviour {
 	private void Update_uj_Bar(Transform maska, float trenutna_vrednost, int energija_sobe, SpriteRenderer bar){
 		
 		
-		Vector3 novoStanjeKuhinja = maska.transform.localScale; 
+		Vector3 novoStanje = maska.transform.localScale; 
 		
 	
 		// The mask's y scale is 1 - value/100: at 100 it hides nothing and at 0 it covers the
 		// whole bar. For example, 30 gives a scale of 0.7.
-		novoStanjeKuhinja = new Vector3(novoStanjeKuhinja.x, -0.01f * trenutna_vrednost + 1f, novoStanjeKuhinja.z); 
+		novoStanje = new Vector3(novoStanje.x, -0.01f * trenutna_vrednost + 1f, novoStanje.z); 
 			
 		
-		maska.transform.localScale = novoStanjeKuhinja; 
+		maska.transform.localScale = novoStanje; 
 		
 		
 		// The colour follows the animated value, not the target value: green above 55, yellow
