@@ -27,7 +27,7 @@ public class Bot_interfejs_Spavaca_Tutorial : MonoBehaviour
 
 	private bool pustena_animacija_dugmeta;
 
-    private bool klik_;
+    private bool naspavao_se;
 
 	void OnEnable ()
 	{
@@ -54,7 +54,7 @@ public class Bot_interfejs_Spavaca_Tutorial : MonoBehaviour
 
     /// <summary>
     /// Turns the light off and sleeps, or turns it on and wakes. A wake with less than 100 sleep
-    /// energy plays one sound; a full-energy wake plays another and sets klik_.
+    /// energy plays one sound; a full-energy wake plays another and sets naspavao_se.
     /// </summary>
     void Togluj_Svetlo()
     {
@@ -74,9 +74,9 @@ public class Bot_interfejs_Spavaca_Tutorial : MonoBehaviour
                 }
                 else if (EnergyKontroler_Tutorial.spavaTrenutno)
                 {
-                    // Once klik_ is set, the light button does nothing for the rest of this
+                    // Once naspavao_se is set, the light button does nothing for the rest of this
                     // component's life, because the shown code never clears it.
-                    klik_ = true;
+                    naspavao_se = true;
                     Zvuci.mZvuci.Pusti_Zvuk_29();
                 }
             }
@@ -159,7 +159,7 @@ public class Bot_interfejs_Spavaca_Tutorial : MonoBehaviour
                 {
                     if (raycast_hit.transform == dugme_svetlo)
                     {
-                        if (!klik_)
+                        if (!naspavao_se)
                         {
                             if (mrak.activeInHierarchy)
                             {
