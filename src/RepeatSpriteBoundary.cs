@@ -13,14 +13,14 @@ public class RepeatSpriteBoundary : MonoBehaviour {
 		SpriteRenderer renderer = imageClone.AddComponent<SpriteRenderer>();
 		imageClone.transform.position = transform.position;
 		renderer.sprite = sprite.sprite;
-		int x = 0;
+		int row = 0;
 		// Rows are added until they cover the rounded world height; each tile steps down and left
 		// from the object's position.
-		for (int height = (int)Mathf.Round(sprite.bounds.size.y); x * spriteSize.y < height; x += 1) {
-			int y = 0;
-			for (int width = (int)Mathf.Round(sprite.bounds.size.x); y * spriteSize.x < width; y += 1) {
-				GameObject clone = (GameObject)Instantiate(imageClone);
-				clone.transform.position = transform.position - new Vector3(spriteSize.x * y, spriteSize.y * x, 0);
+		for (int height = (int)Mathf.Round(sprite.bounds.size.y); row * spriteSize.y < height; row += 1) {
+			int column = 0;
+			for (int width = (int)Mathf.Round(sprite.bounds.size.x); column * spriteSize.x < width; column += 1) {
+				GameObject clone = Instantiate(imageClone);
+				clone.transform.position = transform.position - new Vector3(spriteSize.x * column, spriteSize.y * row, 0);
 				clone.transform.parent = transform;
 			}
 		}
