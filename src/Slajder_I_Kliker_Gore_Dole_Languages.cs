@@ -80,7 +80,7 @@ public class Slajder_I_Kliker_Gore_Dole_Languages : MonoBehaviour
 	void Kliknuto_Dugme(int indeks_dugmeta){
 		// Reports the tapped child's index to the parent object through
 		// SendMessage("Kliknuto_dugme").
-		this.transform.parent.SendMessage("Kliknuto_dugme", (int)indeks_dugmeta);
+		this.transform.parent.SendMessage("Kliknuto_dugme", indeks_dugmeta);
 	}
 	void Kliknuto_OK(){
 	}

@@ -69,7 +69,7 @@ public class Slajder_I_Kliker_Gore_Dole_Privacy_Policy : MonoBehaviour
 		transform_koji_se_animira = dugme;
 	}
 	void Kliknuto_Dugme(int indeks_dugmeta){
-		this.transform.parent.SendMessage("Kliknuto_dugme", (int)indeks_dugmeta);
+		this.transform.parent.SendMessage("Kliknuto_dugme", indeks_dugmeta);
 	}
 	void Kliknuto_OK(){
 	}
