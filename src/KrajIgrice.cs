@@ -70,24 +70,24 @@ public class KrajIgrice : MonoBehaviour {
 			Igrica="Wolf and eggs";
 		}
 		
-		string GodinaInStr=string.Empty;
+		string PartijaInStr=string.Empty;
 		
 		// Pads the count to four digits, so 7 becomes "0007" and 42 becomes "0042"; counts of 1000
 		// or more are left as they are.
 		if (KojaPartija<10) {
-			GodinaInStr="000"+KojaPartija.ToString();
+			PartijaInStr="000"+KojaPartija.ToString();
 		}
 		
 		else if (KojaPartija<100) {
-			GodinaInStr="00"+KojaPartija.ToString();
+			PartijaInStr="00"+KojaPartija.ToString();
 		}
 		
 		else if (KojaPartija<1000) {
-			GodinaInStr="0"+KojaPartija.ToString();
+			PartijaInStr="0"+KojaPartija.ToString();
 		}
 		
 		else {
-			GodinaInStr=KojaPartija.ToString();
+			PartijaInStr=KojaPartija.ToString();
 		}
 		
 		// From 50 games on, the achievement for that scene is requested every game over; only
@@ -117,7 +117,7 @@ public class KrajIgrice : MonoBehaviour {
 		
 		
 		
-		Komunikacija.Sistem.Eventi_Param("MINI GAMES - GAME OVER - "+Igrica,GodinaInStr);
+		Komunikacija.Sistem.Eventi_Param("MINI GAMES - GAME OVER - "+Igrica,PartijaInStr);
 		Komunikacija.Sistem.Eventi_Param_Int("MINI GAMES - GAME OVER - "+Igrica,KojaPartija);
 		
 		
