@@ -498,8 +498,8 @@ public class ZadnjiEkranSkripta: MonoBehaviour
 	/// width 1080 becomes 1080x540. Scaling is skipped when the width already matches.
 	/// </summary>
 	private void SkalirajPredefinisanu(int novaSirina, string putanjaslike) {
-		float rasotOriginalne = predefinisanaTekstura.height / (float)predefinisanaTekstura.width;
-		float novaVisina = rasotOriginalne * novaSirina;
+		float odnosOriginalne = predefinisanaTekstura.height / (float)predefinisanaTekstura.width;
+		float novaVisina = odnosOriginalne * novaSirina;
 		if (predefinisanaTekstura.width != novaSirina) {
 			Debug.Log ("skalira predefinisanu");
 			TextureScale.Bilinear (predefinisanaTekstura, novaSirina, (int)novaVisina);
@@ -524,7 +524,7 @@ public class ZadnjiEkranSkripta: MonoBehaviour
 	private void CombineTextures(Texture2D predefinisana, Texture2D screen)
 	{
         Debug.Log("CombineTextures");
-        int vertikalnoPomeranjePostera = 0;
+        int horizontalnoPomeranjePostera = 0;
 		int i, j;
 
 		var texture = new Texture2D(Screen.width, Screen.height, TextureFormat.ARGB32, true);
@@ -547,9 +547,9 @@ public class ZadnjiEkranSkripta: MonoBehaviour
                 // Where the overlay is not fully opaque, the photo pixel is brightened by adding
                 // 0.3 grey. Fully opaque overlay pixels replace the photo pixel.
                 if (predefinisana_pixeli[i + j * predefinisana.width].a < 1.0f)
-                    screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + vertikalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width] = colorNoviFilter + screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + vertikalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width];
+                    screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + horizontalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width] = colorNoviFilter + screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + horizontalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width];
                 else
-                    screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + vertikalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width] = predefinisana_pixeli[i + j * predefinisana.width];
+                    screen_pixeli[(texture.width / 2 - predefinisana.width / 2 + horizontalnoPomeranjePostera) + i + (texture.height / 2 - predefinisana.height / 2 + patosVisine + j) * texture.width] = predefinisana_pixeli[i + j * predefinisana.width];
 
             }
         }
