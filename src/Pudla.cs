@@ -24,7 +24,7 @@ public class Pudla : MonoBehaviour {
 	
 	Vector2 BrzinaVel; //Za Pauzu, cuva brzinu
 
-	float pommm;
+	float pomeraj;
 	string rez;
 
 	private float PocetnoVreme;
@@ -133,9 +133,7 @@ public class Pudla : MonoBehaviour {
 	}
 
 	private void PustiPozadinsku(int Poz){
-		GameObject Zvuci = GameObject.Find ("ZvuciSve");
-		
-		Zvuci.SendMessage ("PromeniPozadinsku", Poz);
+		GameObject.Find ("ZvuciSve").SendMessage ("PromeniPozadinsku", Poz);
 	}
 		
 	void Start () {
@@ -683,7 +681,7 @@ public class Pudla : MonoBehaviour {
 			// Double points doubles every award, for example 20 becomes 40.
 			PoeniBroj += 2 * brojka;
 		} else {
-			PoeniBroj += (int)brojka;
+			PoeniBroj += brojka;
 		}
 	}
 	
@@ -733,11 +731,11 @@ public class Pudla : MonoBehaviour {
 		
 			// Tilt is divided by 6 and clamped, so the player moves at most 0.8 units per physics
 			// step.
-			pommm =  Mathf.Clamp (dir.z / 6, -0.8f, 0.8f);
+			pomeraj =  Mathf.Clamp (dir.z / 6, -0.8f, 0.8f);
 			
-				Direction = Mathf.Lerp (Direction, pommm, 0.2f);
+				Direction = Mathf.Lerp (Direction, pomeraj, 0.2f);
 
-			transform.Translate(pommm,0,0);
+			transform.Translate(pomeraj,0,0);
 		
 			// Small dead zone of 0.005 stops the sprite flipping back and forth on tiny tilts.
 			if (Direction < -0.005f && !Levo) {
@@ -818,8 +816,7 @@ public class Pudla : MonoBehaviour {
 		// receiver always gets the current best.
 		if((int)PoeniBroj > PlayerPrefs.GetInt("PoeniBroj"))
 		{
-			GameObject pom = GameObject.Find("Komunikacija");
-			pom.SendMessage("ScorezaJump", (int)PoeniBroj);
+			GameObject.Find("Komunikacija").SendMessage("ScorezaJump", (int)PoeniBroj);
 
 			PlayerPrefs.SetInt("PoeniBroj", (int)PoeniBroj);
 			
@@ -829,9 +826,7 @@ public class Pudla : MonoBehaviour {
 			else
 			{
 				HighScoreText.text = PlayerPrefs.GetInt("PoeniBroj") + "";
-				int tmp = PlayerPrefs.GetInt("PoeniBroj");
-				GameObject pom = GameObject.Find("Komunikacija");
-				pom.SendMessage("ScorezaJump", tmp);
+				GameObject.Find("Komunikacija").SendMessage("ScorezaJump", PlayerPrefs.GetInt("PoeniBroj"));
 			}
 
 		SacuvajVrednosti ();
