@@ -11,10 +11,10 @@ public class DestroyEffect : MonoBehaviour
 	void Start ()
 	{
         // The effect removes itself after 0.25 seconds.
-        StartCoroutine(loadlevel(0.25f));
+        StartCoroutine(unistiPosle(0.25f));
 	}
 
-    IEnumerator loadlevel(float waitTime)
+    IEnumerator unistiPosle(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
 

@@ -117,7 +117,7 @@ public class KontrolaRibe : MonoBehaviour {
 	{
 		// Trag starts three bubbles, 0.1 s apart, scaled 0.6, 0.9 and 1.2, so the trail grows from
 		// the tail.
-		GameObject mehur = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+		GameObject mehur = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity);
 		mehur.transform.localScale = 0.6f * mehur.transform.localScale;
 		mehur.GetComponent<Rigidbody>().AddForce(Vector3.forward * 3.0f);
 		
@@ -131,7 +131,7 @@ public class KontrolaRibe : MonoBehaviour {
 		// sacekaj 0.1 sekundu
 		yield return new WaitForSeconds(0.1f);
 		// obican mehur
-		GameObject mehur1 = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+		GameObject mehur1 = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity);
 		mehur1.transform.localScale = 0.9f * mehur1.transform.localScale;
 		mehur1.GetComponent<Rigidbody>().AddForce(Vector3.forward * 3.0f);
 		// da odvoji mehure od ribe a da nema potrebe za brzinom
@@ -143,7 +143,7 @@ public class KontrolaRibe : MonoBehaviour {
 		// sacekaj 0.1 sekundu
 		yield return new WaitForSeconds(0.1f);
 		// obican mehur
-		GameObject mehur2 = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity) as GameObject;
+		GameObject mehur2 = Instantiate(kojiMehuric, rep.transform.position, Quaternion.identity);
 		mehur2.transform.localScale = 1.2f * mehur2.transform.localScale;
 		mehur2.GetComponent<Rigidbody>().AddForce(Vector3.forward * 3.0f);
 	}
@@ -166,8 +166,7 @@ public class KontrolaRibe : MonoBehaviour {
 		// resets velocity and gives the full brzYosa jump.
 		if (prviPutIgramDuel && !KrajIgre)
 		{
-			int broj = 3;
-			GameObject.Find("Dijalozi").SendMessage("KojiDijalog", broj); 
+			GameObject.Find("Dijalozi").SendMessage("KojiDijalog", 3); 
 			prviPutIgramDuel = false;
 			// pusti ribu da krece
 			GetComponent<Rigidbody>().isKinematic = false;
@@ -210,7 +209,7 @@ public class KontrolaRibe : MonoBehaviour {
 			float xposPomoc = Random.Range(pomXLevo, pomXDesno); 
 			// Vertical span is -2.5 to 3.5, not symmetric around zero.
 			float yposPomoc = Random.Range(-pomYDole, pomYGore);
-			GameObject pom = Instantiate(pomoc, new Vector3(xposPomoc, yposPomoc, 0), Quaternion.identity) as GameObject;
+			GameObject pom = Instantiate(pomoc, new Vector3(xposPomoc, yposPomoc, 0), Quaternion.identity);
 			zadnjaPozNovcica = pom.transform.position;
 			Debug.Log(" Novcic zadnja poz " +zadnjaPozNovcica);
 
@@ -236,7 +235,7 @@ public class KontrolaRibe : MonoBehaviour {
 			
 			float xposPomoc = Random.Range(pomXLevo, pomXDesno); 
 			float yposPomoc = Random.Range(-pomYDole, pomYGore);
-			GameObject pom = Instantiate(pomoc, new Vector3(xposPomoc, yposPomoc, 0), Quaternion.identity) as GameObject;
+			GameObject pom = Instantiate(pomoc, new Vector3(xposPomoc, yposPomoc, 0), Quaternion.identity);
 			zadnjaPozNovcica = pom.transform.position;
 
 		}
@@ -514,7 +513,7 @@ public class KontrolaRibe : MonoBehaviour {
 			ScoreHud.text = progress.ToString();
 			// osvezi HUD sa tekstom i novcicima
 			// iinstantiraj zvezdicu
-			GameObject zvezdica = (GameObject) Instantiate(zvezdice);
+			GameObject zvezdica = Instantiate(zvezdice);
 			zvezdica.transform.position = other.transform.position;
 			zvezdica.GetComponent<KretanjeZvezdica>().target = CoinsHud.transform.position;
 			StartCoroutine(OsveziHUDCoins());

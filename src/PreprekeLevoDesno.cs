@@ -190,11 +190,11 @@ public class PreprekeLevoDesno : MonoBehaviour {
 	}
 
 	// desno
-	public void kolikoPreprekaDesno(int nesto)
+	public void kolikoPreprekaDesno(int broj)
 	{
 		// Before the right side is shown, the left side hides using the count from its previous
 		// shuffle; the new spikes appear 0.15 s later.
-		brojPreprekaDesno = nesto;
+		brojPreprekaDesno = broj;
 		NapraviNizDesno();
 		UgasiPreprekeLevo();
 		StartCoroutine(PDesno());
@@ -219,9 +219,9 @@ public class PreprekeLevoDesno : MonoBehaviour {
 	}
 	
 	// levo
-	public void kolikoPreprekaLevo(int nesto)
+	public void kolikoPreprekaLevo(int broj)
 	{
-		brojPreprekaLevo = nesto;
+		brojPreprekaLevo = broj;
 		NapraviNizLevo();
 		UgasiPreprekeDesno();
 		StartCoroutine(PLevo());
