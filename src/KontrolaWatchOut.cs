@@ -262,7 +262,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		novcic_zvuk.Play();
 
-		GameObject zvezda=Instantiate(zvezdice) as GameObject;
+		GameObject zvezda=Instantiate(zvezdice);
 		zvezda.transform.position=novcic.transform.GetChild(0).transform.position;
 		zvezda.GetComponent<KretanjeZvezdica>().target=coinHUDicon.position;
 
