@@ -71,9 +71,9 @@ public class ImpactVocke : MonoBehaviour {
 				// Only the child named "34" scores and sends stars to the coin icon.
 				if (col.transform.name == "34") {
 					Score++;
-					GameObject za=Instantiate (zvezdice);
-					za.transform.position = this.transform.position;
-					za.GetComponent<KretanjeZvezdica> ().target = iconHUDcoin.transform.position;
+					GameObject zvezda=Instantiate (zvezdice);
+					zvezda.transform.position = this.transform.position;
+					zvezda.GetComponent<KretanjeZvezdica> ().target = iconHUDcoin.transform.position;
 					// The second score text updates after 0.4 seconds, roughly when the stars
 					// arrive.
 					StartCoroutine (CekPaOsvezi ());

@@ -83,14 +83,12 @@ public class KontrolaVocke : MonoBehaviour {
 	}
 	void BaciOk(){
 		// Takes a random pooled item; an empty pool makes GetChild fail.
-		int a = Random.Range (0, OkVockeHolder.childCount);
-		Transform t = OkVockeHolder.GetChild (a);
+		Transform t = OkVockeHolder.GetChild (Random.Range (0, OkVockeHolder.childCount));
 		t.parent = OkVockeHolder2;
 		t.gameObject.SetActive (true);
 	}
 	void BaciPokvarenu(){
-		int a = Random.Range (0, PokvareneVockeHolder.childCount);
-		Transform t = PokvareneVockeHolder.GetChild (a);
+		Transform t = PokvareneVockeHolder.GetChild (Random.Range (0, PokvareneVockeHolder.childCount));
 		t.parent = PokvareneVockeHolder2;
 		t.gameObject.SetActive (true);
 
