@@ -20,7 +20,7 @@ public class PoolBoy : MonoBehaviour
         }
         else //da bi instancirao ako nema slobodnih za aktivaciju
         {
-            GameObject go = (GameObject)Instantiate(prefab_objekta);
+            GameObject go = Instantiate(prefab_objekta);
             go.transform.parent = transform; //za sada neka drzi ispod svog pool-a, posle se odparentuje kad se izvadi
             go.transform.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform; //kao put nazad
             // Returned objects are parked at this off-screen point.
@@ -54,7 +54,7 @@ public class PoolBoy : MonoBehaviour
         }
         else
         { //da bi instancirao ako nema slobodnih za aktivaciju
-            GameObject go = (GameObject)Instantiate(prefab_objekta);
+            GameObject go = Instantiate(prefab_objekta);
             go.transform.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform; //kao put nazad
             go.transform.GetComponent<PoolKapUMoru>().osnovna_pozicija = new Vector3(-200f, -200f, 0f);
             go.SetActive(true);
@@ -95,7 +95,7 @@ public class PoolBoy : MonoBehaviour
         }
         else
         {
-            GameObject go = (GameObject)Instantiate(prefab_objekta);
+            GameObject go = Instantiate(prefab_objekta);
             go.transform.parent = transform;
             go.transform.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = transform;
             go.transform.GetComponent<PoolKapUMoru>().osnovna_pozicija = new Vector3(-200f, -200f, 0f);
