@@ -89,13 +89,13 @@ public class TopInterfejs : MonoBehaviour
             Leveli_Glavna.GetComponent<Leveli_Glavna>().DodajXP(5);
 
             // Energy change scales with the number of games played: with odigrana_partija = 3,
-            // vreme = 15, sleep and kitchen energy drop by 15 and the day room gains 75. The
+            // potrosena_energija = 15, sleep and kitchen energy drop by 15 and the day room gains 75. The
             // counter is reset to 0 right after reading so the same games are not charged twice.
-            int vreme = (5 * PlayerPrefs.GetInt("odigrana_partija", 1));
+            int potrosena_energija = (5 * PlayerPrefs.GetInt("odigrana_partija", 1));
             PlayerPrefs.SetInt("odigrana_partija", 0);
-            Kontroler_Energije.GetComponent<EnergyKontroler>().SmanjiEnergijuSpavanje(vreme);
-            Kontroler_Energije.GetComponent<EnergyKontroler>().SmanjiEnergijuKuhinja(vreme);
-            Kontroler_Energije.GetComponent<EnergyKontroler>().DodajEnergijuDnevna((5 * vreme), 3);
+            Kontroler_Energije.GetComponent<EnergyKontroler>().SmanjiEnergijuSpavanje(potrosena_energija);
+            Kontroler_Energije.GetComponent<EnergyKontroler>().SmanjiEnergijuKuhinja(potrosena_energija);
+            Kontroler_Energije.GetComponent<EnergyKontroler>().DodajEnergijuDnevna((5 * potrosena_energija), 3);
         }
         else
         {
@@ -624,11 +624,11 @@ public class TopInterfejs : MonoBehaviour
         Debug.Log("Izasao iz aplikacije!");
         yield return new WaitForSeconds(0.5f);
 
-        float Sacuvanoverme = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0); // uzme vreme koja je bila sacuvana
+        float sacuvano_vreme = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0); // uzme vreme koja je bila sacuvana
 
-        Sacuvanoverme = Sacuvanoverme + Time.realtimeSinceStartup - SaveGame.uracunato_vreme; // samo vreme koje jos nije uracunato
+        sacuvano_vreme = sacuvano_vreme + Time.realtimeSinceStartup - SaveGame.uracunato_vreme; // samo vreme koje jos nije uracunato
         SaveGame.uracunato_vreme = Time.realtimeSinceStartup;
-        PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", Sacuvanoverme); // sacuva ga u playerprefs
+        PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", sacuvano_vreme); // sacuva ga u playerprefs
         PlayerPrefs.Save();
 
 
