@@ -363,13 +363,13 @@ public class EnergyKontroler : MonoBehaviour
     void ProveriSobePoslePauze()
     {
         long temp = 0;
-        System.DateTime naRetkuSad = System.DateTime.Now;
+        System.DateTime trenutnoVreme = System.DateTime.Now;
         temp = System.Convert.ToInt64(System.DateTime.Now.ToBinary().ToString());
         // If no exit time has been saved yet, the current time is used as the fallback, so the gap
         // is zero and nothing drains on the very first launch.
         long pom = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz", temp.ToString()));
         System.DateTime staroVreme = System.DateTime.FromBinary(pom);
-        System.TimeSpan Razlika = naRetkuSad.Subtract(staroVreme);
+        System.TimeSpan Razlika = trenutnoVreme.Subtract(staroVreme);
 
 
         ProveriDnevnuSobu(Razlika);
@@ -490,17 +490,13 @@ public class EnergyKontroler : MonoBehaviour
         inicijalizacija = true;
 
         // ucitava vrednost energije dnevna soba
-        int energija_sobaIgra = PlayerPrefs.GetInt("EnergijaSobaIgra", 25);
-        energijaDnevnaSoba = energija_sobaIgra;
+        energijaDnevnaSoba = PlayerPrefs.GetInt("EnergijaSobaIgra", 25);
 
-        int energija_kuhinja = PlayerPrefs.GetInt("EnergijaKuhinja", 55);
-        energijaKuhinjaSoba = energija_kuhinja;
+        energijaKuhinjaSoba = PlayerPrefs.GetInt("EnergijaKuhinja", 55);
 
-        int energija_kupatilo = PlayerPrefs.GetInt("EnergijaKupatilo", 65);
-        energijaKupatiloSoba = energija_kupatilo;
+        energijaKupatiloSoba = PlayerPrefs.GetInt("EnergijaKupatilo", 65);
 
-        int energija_spavaca = PlayerPrefs.GetInt("EnergijaSpavacaSoba", 85);
-        energijaSpavacaSoba = energija_spavaca;
+        energijaSpavacaSoba = PlayerPrefs.GetInt("EnergijaSpavacaSoba", 85);
 
     }
 
