@@ -120,26 +120,26 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
 					pocetni_indeks = napici.Length;
 				}
 			}
-			bool bool_za_provere = true;
+			bool nista_nisam_nasao = true;
 			for (int i = pocetni_indeks; i < napici.Length ; i++) {
 				if(napici[i] > 0){
 					indeks_aktivne_napici = i;
-					bool_za_provere = false;
+					nista_nisam_nasao = false;
 					Prikazi_namirnicu (i);
 					break;
 				}
 			}
-			if (bool_za_provere) {
+			if (nista_nisam_nasao) {
 				for (int i = 0; i < pocetni_indeks; i++) {
 					if (napici [i] > 0) {
 						indeks_aktivne_napici = i;
-						bool_za_provere = false;
+						nista_nisam_nasao = false;
 						Prikazi_namirnicu (i);
 						break;
 					}
 				}
 			}
-			if (bool_za_provere) {
+			if (nista_nisam_nasao) {
 				indeks_aktivne_napici = 7;
 				Prikazi_namirnicu (7);
 			}
@@ -148,7 +148,7 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
 			// Sound 9 when no potion is left, sound 33 when one was found, but only after the
 			// first silent call.
 			if(bool_za_zvuk){
-				if(bool_za_provere){
+				if(nista_nisam_nasao){
 					Zvuci.mZvuci.Pusti_Zvuk_9();
 				}else{
 					Zvuci.mZvuci.Pusti_Zvuk_33();
@@ -173,33 +173,33 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
 				pocetni_indeks = napici.Length;
 			}
 		}
-		bool bool_za_provere = true;
+		bool nista_nisam_nasao = true;
 		for (int i = pocetni_indeks; i > -1 ; i--) {
 			if(napici[i] > 0){
 				indeks_aktivne_napici = i;
-				bool_za_provere = false;
+				nista_nisam_nasao = false;
 				Prikazi_namirnicu (i);
 				break;
 			}
 		}
-		if (bool_za_provere) {
+		if (nista_nisam_nasao) {
 			for (int i = napici.Length -1; i > pocetni_indeks; i--) {
 				if (napici [i] > 0) {
 					indeks_aktivne_napici = i;
-					bool_za_provere = false;
+					nista_nisam_nasao = false;
 					Prikazi_namirnicu (i);
 					break;
 				}
 			}
 		}
-		if (bool_za_provere) {
+		if (nista_nisam_nasao) {
 			indeks_aktivne_napici = 7;
 			Prikazi_namirnicu (7);
 		}
 		
 		
 		if(bool_za_zvuk){
-			if(bool_za_provere){
+			if(nista_nisam_nasao){
 				Zvuci.mZvuci.Pusti_Zvuk_9();
 			}else{
 				Zvuci.mZvuci.Pusti_Zvuk_33();
@@ -456,8 +456,7 @@ public class Bot_interfejs_Zdravlje: MonoBehaviour{
 			Zvuci.mZvuci.Pusti_Zvuk_36();
 			// The negated current level is stored under this key before the size is set; whatever
 			// reads the key gets the sign, which tells it the direction.
-			int pom = -Leveli_Glavna.trenutni_nivo;
-			PlayerPrefs.SetInt ("napitak_za_povecavanje_ili_smanjivanje", pom);
+			PlayerPrefs.SetInt ("napitak_za_povecavanje_ili_smanjivanje", -Leveli_Glavna.trenutni_nivo);
 			LeveliGlavna.SendMessage("Setuj_Velicinu", Leveli_Glavna.trenutni_nivo);
         }
 		
