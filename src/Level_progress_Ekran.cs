@@ -168,7 +168,7 @@ public class Level_progress_Ekran : MonoBehaviour {
         kategorija_koja_se_otkljucava = new int[] { -1, -1, -1 };
         // The target is the level being reached: with trenutni_nivo 4, the screen shows items
         // whose unlock level is 5.
-        int dv_level = Leveli_Glavna.trenutni_nivo + 1;
+        int sledeci_nivo = Leveli_Glavna.trenutni_nivo + 1;
         int brojac = 0;
        
         // Only categories without subcategories and with at least one element are scanned, in
@@ -180,7 +180,7 @@ public class Level_progress_Ekran : MonoBehaviour {
 
                     // The break below stops at the first matching element, so each category fills
                     // at most one slot.
-                    if(Dress_skripta.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava == dv_level){
+                    if(Dress_skripta.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava == sledeci_nivo){
                         
                         // When category 318 would fill the second slot it is passed over, and the
                         // break still moves on to the next category.
@@ -205,7 +205,7 @@ public class Level_progress_Ekran : MonoBehaviour {
 
         // Set once a food item is placed, which ends that slot's search through the food
         // categories.
-        bool zasticeno = false;
+        bool postavljena_hrana = false;
        
         for (int i = 0; i < parenti_za_slicice.Length; i++) {
             if(kategorija_koja_se_otkljucava[i] != -1){
@@ -247,20 +247,20 @@ public class Level_progress_Ekran : MonoBehaviour {
             }else{
                 // No clothing in this slot: show the first food item, searched in category then
                 // item order, whose unlock level matches. Each empty slot searches from the start.
-                zasticeno = false;
+                postavljena_hrana = false;
                 for(int j = 0; j < Prodavnica_Hrane_skripta.kategorije_.Length;j++ ) { 
                     for (int k = 0; k < Prodavnica_Hrane_skripta.kategorije_[j].itemi.Length; k++) {
-                        if (Prodavnica_Hrane_skripta.kategorije_[j].itemi[k].nivo_na_kome_se_otkljucava == dv_level) {
+                        if (Prodavnica_Hrane_skripta.kategorije_[j].itemi[k].nivo_na_kome_se_otkljucava == sledeci_nivo) {
                             // Placed 0.3 units below the slot centre. GetChild(0) then assumes it
                             // is the slot's only child.
                             Prodavnica_Hrane_skripta.kategorije_[j].itemi[k].bazen_iz_koga_se_vade_slicice.Aktiviraj_i_Parentuj(new Vector3(parenti_za_slicice[i].transform.position.x , parenti_za_slicice[i].transform.position.y - 0.3f , parenti_za_slicice[i].transform.position.z),parenti_za_slicice[i]);
                             parenti_za_slicice[i].GetChild(0).GetComponent<SpriteRenderer>().sortingLayerName = "Interfejs";
-                            zasticeno = true;
+                            postavljena_hrana = true;
                             break;
                         }
                     }
 
-                    if (zasticeno == true)
+                    if (postavljena_hrana == true)
                         break;
                 }
             }

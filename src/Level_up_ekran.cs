@@ -154,7 +154,7 @@ public class Level_up_Ekran : MonoBehaviour
 		// Slots left empty this time must not keep the previous showing's item.
 		kategorija_koja_se_otkljucava = new int[] { -1, -1, -1 };
 		int lokalni_nivo = Leveli_Glavna.trenutni_nivo;
-		int j2 = 0;
+		int brojac = 0;
 
 		// Scans categories without subcategories in order, and each one fills at most one slot
 		// with its first element whose unlock level equals the current level. For example, if
@@ -168,29 +168,29 @@ public class Level_up_Ekran : MonoBehaviour
 				{
 					if(Dress_skripta.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava==lokalni_nivo)
 					{
-						Debug.Log("kategorija_koja_se_otkljucava["+j2+"] je : "+i+"   a element koji se otkljucava["+j2+"] je : "+j);
+						Debug.Log("kategorija_koja_se_otkljucava["+brojac+"] je : "+i+"   a element koji se otkljucava["+brojac+"] je : "+j);
 						// A match in category 318 while filling the second slot is not recorded.
 						// The break below still ends that category's search, so the slot stays
 						// open for a later category.
-						if(j2==1 && i==318)
+						if(brojac==1 && i==318)
 						{
 
 						}
 						else
 						{
-							kategorija_koja_se_otkljucava[j2] = i;
-							element_koji_se_otkljucava[j2] = j;
-							j2++;
+							kategorija_koja_se_otkljucava[brojac] = i;
+							element_koji_se_otkljucava[brojac] = j;
+							brojac++;
 						}
 
 						break;
 					}
 				}
 			}
-			// Once j2 passes 2, all three slots are filled and the category scan ends.
-			if(j2>2)
+			// Once brojac passes 2, all three slots are filled and the category scan ends.
+			if(brojac>2)
 			{
-				j2=0;
+				brojac=0;
 				break;
 			}
 		}
