@@ -27,7 +27,7 @@ public class Menadzer_Podataka : MonoBehaviour {
     /// Animation frames. The length 20 sets both the frame count and the divisor for each step in
     /// Osvezi_broj_novcica.
     /// </summary>
-    int[] random_niz = new int[20];
+    int[] niz_vrednosti_animacije = new int[20];
     void Start() {
         // The flag is set only here, so the item tables are written to PlayerPrefs once per
         // install. Later edits to prices or levels in the data will not reach players who already
@@ -273,15 +273,15 @@ public class Menadzer_Podataka : MonoBehaviour {
     /// </summary>
     public void Procitaj_Levele_Elemenata() {
         for (int i = 0; i < _Dress_up_Glavna.niz_kategorija.Length; i++) {
-            int[] niz_cena_u_kategoriji = PlayerPrefsX.GetIntArray("leveli_elemenata_" + i, 0, _Dress_up_Glavna.niz_kategorija[i].niz_elemenata.Length);
-            for (int j = 0; j < niz_cena_u_kategoriji.Length; j++) _Dress_up_Glavna.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava = niz_cena_u_kategoriji[j];
+            int[] niz_levela_u_kategoriji = PlayerPrefsX.GetIntArray("leveli_elemenata_" + i, 0, _Dress_up_Glavna.niz_kategorija[i].niz_elemenata.Length);
+            for (int j = 0; j < niz_levela_u_kategoriji.Length; j++) _Dress_up_Glavna.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava = niz_levela_u_kategoriji[j];
         }
     }
     public void Upisi_Levele_Elemenata() {
         for (int i = 0; i < _Dress_up_Glavna.niz_kategorija.Length; i++) {
-            int[] niz_cena_u_kategoriji = new int[_Dress_up_Glavna.niz_kategorija[i].niz_elemenata.Length];
-            for (int j = 0; j < niz_cena_u_kategoriji.Length; j++) niz_cena_u_kategoriji[j] = _Dress_up_Glavna.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava;
-            PlayerPrefsX.SetIntArray("leveli_elemenata_" + i, niz_cena_u_kategoriji);
+            int[] niz_levela_u_kategoriji = new int[_Dress_up_Glavna.niz_kategorija[i].niz_elemenata.Length];
+            for (int j = 0; j < niz_levela_u_kategoriji.Length; j++) niz_levela_u_kategoriji[j] = _Dress_up_Glavna.niz_kategorija[i].niz_elemenata[j].na_kom_nivou_se_otkljucava;
+            PlayerPrefsX.SetIntArray("leveli_elemenata_" + i, niz_levela_u_kategoriji);
         }
     }
 
@@ -343,9 +343,9 @@ public class Menadzer_Podataka : MonoBehaviour {
             if (vreme < Time.time) {
                 vreme = Time.time + korak;
 
-                for (int i = 0; i < niz_tekstova_za_balans_novcica.Length; i++) niz_tekstova_za_balans_novcica[i].text = random_niz[indeks_].ToString();
+                for (int i = 0; i < niz_tekstova_za_balans_novcica.Length; i++) niz_tekstova_za_balans_novcica[i].text = niz_vrednosti_animacije[indeks_].ToString();
                 indeks_ += 1;
-                if (indeks_ == random_niz.Length) {
+                if (indeks_ == niz_vrednosti_animacije.Length) {
                     for (int i = 0; i < niz_tekstova_za_balans_novcica.Length; i++) niz_tekstova_za_balans_novcica[i].text = broj_novcica.ToString();
                     animacija_novcici = false;
                 }
@@ -382,10 +382,10 @@ public class Menadzer_Podataka : MonoBehaviour {
         if (razlika > 10 || razlika < -10) {
             // Integer division per frame. Example: 1000 shown and 1200 stored gives -200 / 20 =
             // -10 per frame, so the frames read 1010, 1020, ..., 1200.
-            int razlika_ = razlika / random_niz.Length;
+            int razlika_ = razlika / niz_vrednosti_animacije.Length;
             razlika = razlika_;
-            for (int i = 0; i < random_niz.Length; i++) {
-                random_niz[i] = broj_novcica_na_poceku - razlika;
+            for (int i = 0; i < niz_vrednosti_animacije.Length; i++) {
+                niz_vrednosti_animacije[i] = broj_novcica_na_poceku - razlika;
                 razlika += razlika_;
             }
             // Restarting from frame 0 lets a new update replace an animation already running.
