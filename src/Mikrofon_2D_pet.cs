@@ -11,7 +11,7 @@ public class Mikrofon_2D_pet : MonoBehaviour {
     private float[] curValues = new float[8];
     public string selectedDevice = "";
     float pom;
-    float DrugiPom;
+    float jacinaZvuka;
     float rms,db;
     int count = 0;
     float vremePaljenja, duzinaZvuka;
@@ -146,17 +146,17 @@ public class Mikrofon_2D_pet : MonoBehaviour {
             }
             pom = pom * 10;
 
-            if (DrugiPom < pom)
+            if (jacinaZvuka < pom)
             {
-                DrugiPom = Mathf.Lerp(DrugiPom, pom, 0.5f);
+                jacinaZvuka = Mathf.Lerp(jacinaZvuka, pom, 0.5f);
             }
             else
             {
-                DrugiPom = Mathf.Lerp(pom, DrugiPom, 0.5f);
+                jacinaZvuka = Mathf.Lerp(pom, jacinaZvuka, 0.5f);
             }
-            DrugiPom = Mathf.Clamp(DrugiPom, 0f, 0.9f);
+            jacinaZvuka = Mathf.Clamp(jacinaZvuka, 0f, 0.9f);
 
-            Karakter.GetChild(0).GetComponent<Animator>().SetFloat("JacinaZvuka", DrugiPom);
+            Karakter.GetChild(0).GetComponent<Animator>().SetFloat("JacinaZvuka", jacinaZvuka);
         }
 	}
 }
