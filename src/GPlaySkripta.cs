@@ -66,13 +66,13 @@ public class GPlaySkripta : MonoBehaviour {
             return;
         }
         // enable Save UI
-        PlayGamesClientConfiguration PlayGames = new PlayGamesClientConfiguration.Builder()
+        PlayGamesClientConfiguration konfiguracija = new PlayGamesClientConfiguration.Builder()
                 .EnableSavedGames()
                 .Build();
         // The configuration with saved games enabled is installed before Activate makes Play Games
         // the active Social platform, which every later cast of Social.Active to PlayGamesPlatform
         // depends on.
-        PlayGamesPlatform.InitializeInstance(PlayGames);
+        PlayGamesPlatform.InitializeInstance(konfiguracija);
         PlayGamesPlatform.DebugLogEnabled = true;
         PlayGamesPlatform.Activate();
             
