@@ -60,8 +60,8 @@ public class KontrolaAnimacijaAvatara : MonoBehaviour {
 		yield return new WaitForSeconds (duzina);
 	}
 
-	IEnumerator PustiZvukSaKashnjenjem (int zvuk, float duzina) {
-		yield return new WaitForSeconds (duzina);
+	IEnumerator PustiZvukSaKashnjenjem (int zvuk, float kashnjenje) {
+		yield return new WaitForSeconds (kashnjenje);
 	}
 
 	public void PoceoGolicanje () {
