@@ -89,8 +89,8 @@ public class TopInterfejs : MonoBehaviour
             Leveli_Glavna.GetComponent<Leveli_Glavna>().DodajXP(5);
 
             // Energy change scales with the number of games played: with odigrana_partija = 3,
-            // potrosena_energija = 15, sleep and kitchen energy drop by 15 and the day room gains 75. The
-            // counter is reset to 0 right after reading so the same games are not charged twice.
+            // potrosena_energija = 15, sleep and kitchen energy drop by 15 and the day room gains 75.
+            // The counter is reset to 0 right after reading so the same games are not charged twice.
             int potrosena_energija = (5 * PlayerPrefs.GetInt("odigrana_partija", 1));
             PlayerPrefs.SetInt("odigrana_partija", 0);
             Kontroler_Energije.GetComponent<EnergyKontroler>().SmanjiEnergijuSpavanje(potrosena_energija);
